@@ -1,0 +1,124 @@
+using System;
+using System.Windows.Forms;
+using QUADATIA.CommunicationLibrary;
+using QUADATIA.UI.Controls;
+
+namespace ElviTor
+{
+    public partial class RoverDifference : UserControlEx, IGetViewData
+    {
+        public RoverDifference()
+        {
+            this.InitializeComponent();
+        }
+
+        protected override void Initialize()
+        {
+            base.Initialize();
+                       
+            this.cbRefType.Items.Clear();
+            foreach (RefType type in this.Document.Analyzer.SupportRefType)
+            {
+                this.cbRefType.Items.Add(ProtocolGps.RefType2Str(type));
+            }
+            // Enabled follows the receiver's GLONASS capability; the Checked value set here is
+            // overwritten by the saved setting below.
+            this.checkGlonass.Enabled = this.checkGlonass.Checked = this.Document.GpsMsg.GpsInformation.Data.Glonass;
+            // For MagellanData the saved format and cutoff are ignored; the panel always starts on
+            // RTCM32 with a fixed cutoff text.
+            if (this.Document.GpsMsg is MagellanData)
+            {
+                string str;
+                str = ProtocolGps.RefType2Str(RefType.RTCM32);
+                this.cbRefType.SelectedIndex = this.cbRefType.Items.IndexOf(str);
+                this.cbCutoff.Text = StringLookup.Strings.aph(52484);
+            }
+            else
+            {
+                string str = ProtocolGps.RefType2Str(this.Document.EnvironmentSet.OemRoverSet.RefType_Out);
+                this.cbRefType.SelectedIndex = this.cbRefType.Items.IndexOf(str);
+                // IndexOf gives -1 when the saved format is not in the supported list, so fall
+                // back to the first entry.
+                if (this.cbRefType.SelectedIndex == -1)
+                {
+                    this.cbRefType.SelectedIndex = 0;
+                }
+                this.cbCutoff.Text = this.Document.EnvironmentSet.OemRoverSet.ecutoff.ToString();
+            }
+            this.checkGlonass.Checked = this.Document.EnvironmentSet.OemRoverSet.IsUsingGlonass;
+            this.checkGga.Checked = this.Document.EnvironmentSet.OemRoverSet.GgaNeed;
+            this.cbGgaInterval.Text = this.Document.EnvironmentSet.OemRoverSet.GgaInterval.ToString();
+        }
+
+        protected override void Release()
+        {
+            // Leaving the panel writes the current control values back into OemRoverSet.
+            this.GetViewData();
+            base.Release();
+        }
+
+        private void OnGlonassKey(object s, EventArgs e)
+        {
+            this.checkGlonass.Checked = !this.checkGlonass.Checked;
+        }
+
+        private void checkGga_CheckStateChanged(object s, EventArgs e)
+        {
+            this.cbGgaInterval.Enabled = this.checkGga.Checked;
+        }
+
+        protected override void RegistAccelerator()
+        {
+            base.AddKey(this.checkGlonass, Keys.G, new EventHandler(this.OnGlonassKey));
+        }
+
+        public bool GetViewData()
+        {
+            // Maps by fixed position, not by the SupportRefType order that filled the list, so
+            // that order must stay NMEA, CMR, RTCM32, RTCM30, RTCM23. Index -1 or above 4 leaves
+            // RefType_Out unchanged.
+            switch (this.cbRefType.SelectedIndex)
+            {
+                case 0:
+                    this.Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.NMEA;
+                    break;
+
+                case 1:
+                    this.Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.CMR;
+                    break;
+
+                case 2:
+                    this.Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.RTCM32;
+                    break;
+
+                case 3:
+                    this.Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.RTCM30;
+                    break;
+
+                case 4:
+                    this.Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.RTCM23;
+                    break;
+
+                default:
+                    break;
+            }
+            // int.Parse throws on empty or non-numeric text, so both combo boxes must hold whole
+            // numbers when this runs.
+            this.Document.EnvironmentSet.OemRoverSet.ecutoff = int.Parse(this.cbCutoff.Text);
+            this.Document.EnvironmentSet.OemRoverSet.IsUsingGlonass = this.checkGlonass.Checked;
+            this.Document.EnvironmentSet.OemRoverSet.GgaNeed = this.checkGga.Checked;
+            // The interval is saved even while GGA output is off and its box is disabled.
+            this.Document.EnvironmentSet.OemRoverSet.GgaInterval = int.Parse(this.cbGgaInterval.Text);
+            return true;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

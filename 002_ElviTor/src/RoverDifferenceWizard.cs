@@ -1,0 +1,129 @@
+using System;
+using System.Windows.Forms;
+using QUADATIA.CommunicationLibrary;
+using QUADATIA.Globle;
+using QUADATIA.UI.Controls;
+
+namespace ElviTor
+{
+    /// <summary>
+    /// 对话框
+    /// </summary>
+    public partial class RoverDifferenceWizard : UserControlEx, IGetViewData
+    {
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        public RoverDifferenceWizard()
+        {
+            this.InitializeComponent();
+        }
+
+        /// <summary>
+        /// 初始化
+        /// </summary>
+        protected override void Initialize()
+        {
+            base.Initialize();
+
+            cbRefType.Items.Clear();
+            // The combo lists only the formats the current analyzer reports as supported, so its
+            // indexes depend on that list's order.
+            foreach (QUADATIA.CommunicationLibrary.RefType item in Document.Analyzer.SupportRefType)
+            {
+                this.cbRefType.Items.Add(ProtocolGps.RefType2Str(item));
+            }
+
+            // Second-constellation use can only be switched on when the board reports it; line 290
+            // then overwrites the checked state with the stored setting but leaves Enabled as set
+            // here.
+            this.chkEnableGlnOut.Enabled = this.chkEnableGlnOut.Checked = Document.GpsMsg.GpsInformation.Data.Glonass;
+
+            if (Document.GpsMsg is MagellanData)
+            {
+                // IndexOf returns -1 when this format is not in the supported list, which leaves
+                // nothing selected for this receiver type.
+                this.cbRefType.SelectedIndex = this.cbRefType.Items.IndexOf(ProtocolGps.RefType2Str(RefType.RTCM32));
+                this.txtEcutoff.Text = "10";
+            }
+            else
+            {
+                string type = ProtocolGps.RefType2Str(QUADATIA.Globle.Document.EnvironmentSet.OemRoverSet.RefType_Out);
+                this.cbRefType.SelectedIndex = this.cbRefType.Items.IndexOf(type);
+                // A stored format the board does not support falls back to the first entry.
+                if (cbRefType.SelectedIndex == -1) { cbRefType.SelectedIndex = 0; }
+                this.txtEcutoff.Text = QUADATIA.Globle.Document.EnvironmentSet.OemRoverSet.ecutoff.ToString();
+            }
+            this.chkEnableGlnOut.Checked = QUADATIA.Globle.Document.EnvironmentSet.OemRoverSet.IsUsingGlonass;
+            this.chkRTKT.Checked = QUADATIA.Globle.Document.EnvironmentSet.OemRoverSet.GgaNeed;
+            this.txtRTKTInterval.Text = QUADATIA.Globle.Document.EnvironmentSet.OemRoverSet.GgaInterval.ToString();
+        }
+
+        /// <summary>
+        /// 释放
+        /// </summary>
+        protected override void Release()
+        {
+            // Closing the panel writes the current control values back into the rover settings.
+            this.GetViewData();
+            base.Release();
+        }
+
+        void chkEnableGlnOut_Toggle(object sender, EventArgs e)
+        {
+            // The shortcut flips the box even when it is disabled.
+            this.chkEnableGlnOut.Checked = !this.chkEnableGlnOut.Checked;
+        }
+
+        void chkRTKT_CheckedChanged(object sender, EventArgs e)
+        {
+            this.txtRTKTInterval.Enabled = this.chkRTKT.Checked;
+        }
+
+        /// <summary>
+        /// 快捷键
+        /// </summary>
+        protected override void RegistAccelerator()
+        {
+            this.AddKey(this.chkEnableGlnOut, Keys.G, this.chkEnableGlnOut_Toggle);
+        }
+
+        /// <summary>
+        /// 获取窗口中的数据
+        /// </summary>
+        /// <returns>true</returns>
+        public bool GetViewData()
+        {
+            #region DifferenceWizardView
+            //获取移动站设置
+            switch (this.cbRefType.SelectedIndex)
+
+            {
+                // The index is mapped to a format by fixed position, not by the text shown, so it
+                // matches only when the supported list is in this exact order; an index of -1 or
+                // above 4 leaves RefType_Out unchanged.
+                case 0:
+                    QUADATIA.Globle.Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.RTCM; break;
+                case 1:
+                    QUADATIA.Globle.Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.RTCM16; break;
+                case 2:
+                    QUADATIA.Globle.Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.RTCM32; break;
+                case 3:
+                    QUADATIA.Globle.Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.RTCA; break;
+                case 4:
+                    QUADATIA.Globle.Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.CMR; break;
+            }
+
+            // Throws FormatException if the cutoff text is empty or not a whole number.
+            QUADATIA.Globle.Document.EnvironmentSet.OemRoverSet.ecutoff = int.Parse(this.txtEcutoff.Text);
+            QUADATIA.Globle.Document.EnvironmentSet.OemRoverSet.IsUsingGlonass = this.chkEnableGlnOut.Checked;
+            QUADATIA.Globle.Document.EnvironmentSet.OemRoverSet.GgaNeed = this.chkRTKT.Checked;
+            // The interval is parsed even when position output is unchecked, so an invalid entry
+            // still throws.
+            QUADATIA.Globle.Document.EnvironmentSet.OemRoverSet.GgaInterval = int.Parse(this.txtRTKTInterval.Text);
+            #endregion
+
+            return true;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace ElviTor.Registration
+{
+    /// <summary>
+    /// Registers a satellite positioning receiver; no result is returned to the caller.
+    /// </summary>
+    internal interface IGpsRegistration
+    {
+        void RegGps();
+    }
+}
