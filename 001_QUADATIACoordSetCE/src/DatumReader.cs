@@ -440,7 +440,7 @@ namespace QUADATIA.CoordSetCE
 
                 // A UI culture starting with "zh" selects the Chinese names. Any other culture
                 // selects the English column.
-                bool bCN = (CultureInfo.CurrentUICulture.Name.Substring(0, 2) == "zh");
+                bool bCN = CultureInfo.CurrentUICulture.Name.StartsWith("zh");
 
                 System.Text.Encoding encoding = System.Text.Encoding.ASCII;
                 try
@@ -530,7 +530,7 @@ namespace QUADATIA.CoordSetCE
             try
             {
                 List<string> vCountry = new List<string>();
-                bool bCN = (CultureInfo.CurrentUICulture.Name.Substring(0, 2) == "zh");
+                bool bCN = CultureInfo.CurrentUICulture.Name.StartsWith("zh");
                System.Text.Encoding encoding=  System.Text.Encoding.ASCII;
                 try
                 {

@@ -9,8 +9,6 @@ using ICSharpCode.SharpZipLib.Zip;
 using QUADATIA.CommunicationLibrary;
 using QUADATIA.Data;
 using QUADATIA.UI.Controls;
-using QUADATIA.Win32.BaseForms;
-using QUADATIA.Win32.Dialogs;
 
 
 namespace ElviTor

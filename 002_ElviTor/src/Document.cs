@@ -1,12 +1,11 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Resources;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using ICSharpCode.SharpZipLib.Zip;
-using QUADATIA.Win32.BaseForms;
-using QUADATIA.Win32.Dialogs;
 using QUADATIA.CommunicationLibrary;
 using QUADATIA.Data;
 using QUADATIA.UI.Controls;
@@ -16,7 +15,7 @@ namespace ElviTor
     /// <summary>
     /// 全局数据类
     /// </summary>
-    public class Document
+    public partial class Document
     {
         /// <summary>
         /// 获取系统的编码类型
@@ -91,6 +90,32 @@ namespace ElviTor
         /// 其他设置类
         /// </summary>
         public static MySetting MySet;
+
+        /// <summary>
+        /// 工程文件名（在工程目录中）。
+        /// </summary>
+        public const string ProjectExtName = "Project.hprj";
+
+        /// <summary>
+        /// 点名的格式：名称末尾的数字为点号（命名组 ID），前面的部分为点名前缀。
+        /// </summary>
+        public const string PointNameExp = @"^(?<Family>.*?)(?<ID>\d+)$";
+
+        /// <summary>
+        /// 界面放大倍数（按屏幕 DPI，96 DPI 为 1）；大于 1 时使用高分辨率的图片。
+        /// </summary>
+        public static float ZoomOut
+        {
+            get { return HDFunction.HDSet.ScaleY; }
+        }
+
+        /// <summary>
+        /// 主界面。
+        /// </summary>
+        public static MainForm mainForm
+        {
+            get { return Program.mainForm; }
+        }
 
         /// <summary>
         /// The order matters here. The settings objects must exist before the project is built from

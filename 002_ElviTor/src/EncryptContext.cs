@@ -25,7 +25,8 @@ namespace ElviTor
         {
             Load,
             Active,
-            Enable
+            Enable,
+            Nothing
         }
         /// <summary>
         /// Load sets this back to Active; Active refuses to run while it is Load.
@@ -203,7 +204,7 @@ namespace ElviTor
                     {
                         // The error code is read straight after the failed native call so that no
                         // other API call overwrites it.
-                        uint err = Win32API.GetLastError();
+                        uint err = (uint)Win32API.GetLastError();
                         MessageBox.Show("The active code is expired! Error:" + err + " Date:"
                             + endyear + "/" + endmonth + "/" + endday);
                         return false;

@@ -283,6 +283,11 @@ namespace ElviTor
         public int PrecisionIndex = 4;
 
         /// <summary>
+        /// 控制点在界面标题中的称呼，标题为“动作 + 称呼 + 点”，如“添加控制点”。
+        /// </summary>
+        public string ControlPointTypeAlias = "控制";
+
+        /// <summary>
         /// 分隔符下拉菜单下标 1isBlank
         /// </summary>
         public int SplitterIndex = 1;

@@ -18,6 +18,14 @@ namespace ElviTor
 	{
 		public static ElviTor.MainForm mainForm;
 
+		/// <summary>
+		/// 主界面（同 mainForm）。
+		/// </summary>
+		public static ElviTor.MainForm MainForm
+		{
+			get { return mainForm; }
+		}
+
 		public static double Factor = 1;
 
 		/// <summary>
@@ -461,7 +469,7 @@ namespace ElviTor
                     // The GLONASS ephemeris request goes out only when bit 0 of data2 is set. For
                     // the NovAtel protocol it also needs hardware version above 5 and a board that
                     // reports GLONASS support.
-                    if (g.QuadatiaCmd.Setting.HardwareVersion > 5 && (g.QuadatiaCmd.Setting.SupportCmd.data2 & 0x01) != 0)
+                    if (g.QuadatiaCmd.Setting.HardwareVersion > 5 && ((int)g.QuadatiaCmd.Setting.SupportCmd.data2 & 0x01) != 0)
                     {
                         //要GLONASS电文
                         if ((g.DataAnalyzer.Msg as NovAtelData).OemInfo.Data.SupportGlonass)
@@ -477,7 +485,7 @@ namespace ElviTor
                     }
                 }
                 else
-                    if ((g.QuadatiaCmd.Setting.SupportCmd.data2 & 0x01) != 0)
+                    if (((int)g.QuadatiaCmd.Setting.SupportCmd.data2 & 0x01) != 0)
                     {
                         try
                         {

@@ -49,6 +49,14 @@ namespace ElviTor
 
         public static event EventHandler PowerStatusUpdated;
 
+        /// <summary>
+        /// 纵向的 DPI 缩放比例（96 DPI 为 1），子页面按它放置在标题栏之下。
+        /// </summary>
+        public float yDpiScale
+        {
+            get { return HDFunction.HDSet.ScaleY; }
+        }
+
         private DirectionControlCollection directionControls = new DirectionControlCollection();
 
         public MainForm()

@@ -1,5 +1,4 @@
 using System;
-using DataComponents;
 
 namespace ElviTor
 {
@@ -7,6 +6,26 @@ namespace ElviTor
 
     public class MySetting : IDisposable
     {
+        #region 横断面测量（道路版本的 MySetting 带来的成员）
+        public bool IsCrossSectionDefined = false;
+        public double RoadCrossSectionSurveyStationInterval = 50.0;//横断面间距50m
+        public double RoadCrossSectionSurveyStation = 0.0;   //当前里程
+        public double RoadCrossSectionAzimuth = 0.0;
+        public double RoadCrossSectionTangentLineAzimuth = 0.0;
+        public double RoadCrossSectionAngle = 90.0;  //横断面方向线法线的夹角，这里是与当前里程无关的
+        public double RoadCrossSectionX = 0.0; //中线点的X坐标
+        public double RoadCrossSectionY = 0.0;   //中线点的Y坐标
+        public double RoadCrossSectionX1 = 0.0;  //横断面左边点
+        public double RoadCrossSectionY1 = 0.0;
+        public double RoadCrossSectionX2 = 0.0;  //横断面右边点
+        public double RoadCrossSectionY2 = 0.0;
+        public double RoadCrossSectionWidthLeft = 50.0;//横断面左边长度50m
+        public double RoadCrossSectionWidthRight = 50.0;//横断面右边长度50m
+        public bool IsCrossSurveyAllowed = false;
+        public bool IsDoingCrossSurvey = false;  //是否在横断面测量过程中
+        public bool IsDoingCrossPreview = false;
+        #endregion
+
         #region 归栏数据类 file:MySetting.cs
         //归栏要素
         //--------------------------BEGIN明细--------------------

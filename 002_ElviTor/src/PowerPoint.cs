@@ -118,6 +118,14 @@ namespace ElviTor
             get { return m_baiheItem; }
             set { m_baiheItem = value; }
         }
+        /// <summary>
+        /// 地物编码（EldelorV1v2 编码表中的项），即 BaiheItem。
+        /// </summary>
+        public Features EldelorItem
+        {
+            get { return m_baiheItem; }
+            set { m_baiheItem = value; }
+        }
         #endregion
 
         #region 函数
@@ -590,6 +598,16 @@ namespace ElviTor
         /// 默认使用的字符串序列格式版本
         /// </summary>
         public static int Version = 1;
+
+        /// <summary>
+        /// 电力点文件首行的识别字样。
+        /// </summary>
+        public static string fileIDString = "PowerPoint";
+
+        /// <summary>
+        /// 电力点文件的默认文件名（不含扩展名）。
+        /// </summary>
+        public static string DefaultFilePath = "PowerPoint";
         #endregion
     }
 

@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 using QUADATIA.Win32;
-using QUADATIA.Math;
 using QUADATIA.CoordLib;
 using ElviTor.Properties;
 
@@ -77,6 +76,14 @@ namespace ElviTor
         /// 正常点数据
         /// </summary>
         public Data.StoreTSPCollection listStoreTSP = new QUADATIA.Data.StoreTSPCollection();
+        /// <summary>
+        /// 横断面点数据集（道路横断面表）。
+        /// </summary>
+        public Data.CrossSectionPointCollection ListCrossSection = new Data.CrossSectionPointCollection();
+        /// <summary>
+        /// 坐标显示的小数位数。
+        /// </summary>
+        public SignificantFigures SignificantFiguresVal = new SignificantFigures();
 
         #endregion
 
@@ -113,6 +120,7 @@ namespace ElviTor
             ListPowerFrame = new PowerFramePointCollection();
 
             listStoreTSP = new QUADATIA.Data.StoreTSPCollection();
+            ListCrossSection = new Data.CrossSectionPointCollection();
             basePosition = new Data.BLH();
             baseName = "";
             projectFilename = string.Empty;
@@ -181,6 +189,7 @@ namespace ElviTor
             //创建电力导线缓存文件
             ListLines.CreateFile(dataPath + ListLines.DefaultFileName);
             listStoreTSP.CreateFile(dataPath + listStoreTSP.DefaultFileName);
+            ListCrossSection.CreateFile(dataPath + ListCrossSection.DefaultFileName);
 
             //工程目录下创建工程文件。
             Document.MySet.PresentPtType = PointType.PT_Assist;
@@ -228,6 +237,9 @@ namespace ElviTor
                 ListStore.LoadFile() && ListStake.LoadFile() &&
                 ListControl.LoadFile() && ListPowerPoint.LoadFile() &&
                 ListPowerFrame.LoadFile() && ListLines.LoadFile() && listStoreTSP.LoadFile();
+            // Projects made before the cross-section table have no such file; LoadFile then
+            // creates an empty one, so its result does not fail the open.
+            ListCrossSection.LoadFile();
             
             #region "点名编号"
             // The next survey point number continues from the last stored point; for example, a
@@ -293,7 +305,7 @@ namespace ElviTor
         {
             return SaveProject() && ListStore.Close() && ListStake.Close() &&
                 ListControl.Close() && ListPowerPoint.Close() &&
-                ListPowerFrame.Close() && ListLines.Close() && listStoreTSP.Close();
+                ListPowerFrame.Close() && ListLines.Close() && listStoreTSP.Close() && ListCrossSection.Close();
         }
 
         /// <summary>
@@ -314,7 +326,7 @@ namespace ElviTor
             }
 
             // All data collections read and write in the same data directory.
-            ListStore.FilePath = ListStake.FilePath = ListControl.FilePath = ListPowerPoint.FilePath = ListPowerFrame.FilePath = ListLines.FilePath = listStoreTSP.FilePath = dataPath;
+            ListStore.FilePath = ListStake.FilePath = ListControl.FilePath = ListPowerPoint.FilePath = ListPowerFrame.FilePath = ListLines.FilePath = listStoreTSP.FilePath = ListCrossSection.FilePath = dataPath;
 
             TextReader tr = File.OpenText(projectFilename);
             string text = tr.ReadToEnd();
@@ -382,6 +394,13 @@ namespace ElviTor
             if (version >= 5)//zz点文件
             {
                 listStoreTSP.FileName = Document.GetField(text, "storeTSPName");
+                // The cross-section file name is an optional entry; without it the default name is
+                // kept.
+                string crossSectionName = Document.GetField(text, "CrossSectionFileName");
+                if (crossSectionName.Length > 0)
+                {
+                    ListCrossSection.FileName = crossSectionName;
+                }
             }
             else
             {
@@ -456,6 +475,7 @@ namespace ElviTor
             text.Append(string.Format("[Regulate]   = {0}\r\n", Regulate.ToString()));
             text.Append(string.Format("[Trunkpoint]   = {0}\r\n", truckpt.ToString()));
             text.Append(string.Format("[storeTSPName]={0}\r\n", listStoreTSP.FileName));
+            text.Append(string.Format("[CrossSectionFileName]={0}\r\n", ListCrossSection.FileName));
             // The base entry is "B,L,H,name", with H to three decimals, for example
             // "…,…,12.345,Base". A comma inside the name would split into extra parts on reload.
             text.Append(string.Format("[BasePosition] = {0}\r\n", string.Format("{0}{1}{2}{1}{3}{4}{5}",

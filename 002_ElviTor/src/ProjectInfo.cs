@@ -610,7 +610,7 @@ namespace ElviTor
 						backupPath = backupDir + rUHBvwwu75Tn9nAqTc.u.aph(139430) + projName + rUHBvwwu75Tn9nAqTc.u.aph(139436) + dateStamp + rUHBvwwu75Tn9nAqTc.u.aph(139442);
 					}
 
-					MMdhAVeWAKhWH8ewk2.HAiLuv3ZEMkdcJ08S1.yf(projPath, backupPath, string.Empty);
+					Program.ZipDirectory(projPath, backupPath, string.Empty);
 				}
 
 				// Recursive delete removes the project folder with all files after any archive has

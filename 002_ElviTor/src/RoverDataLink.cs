@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using QUADATIA.CommunicationLibrary;
 using QUADATIA.UI;
 using QUADATIA.UI.Controls;
-using QUADATIA.UI.Controls.ColorSchemes;
-using QUADATIA.Winform.Controls;
 
 namespace ElviTor
 {

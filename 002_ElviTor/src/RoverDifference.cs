@@ -17,16 +17,16 @@ namespace ElviTor
             base.Initialize();
                        
             this.cbRefType.Items.Clear();
-            foreach (RefType type in this.Document.Analyzer.SupportRefType)
+            foreach (RefType type in Document.Analyzer.SupportRefType)
             {
                 this.cbRefType.Items.Add(ProtocolGps.RefType2Str(type));
             }
             // Enabled follows the receiver's GLONASS capability; the Checked value set here is
             // overwritten by the saved setting below.
-            this.checkGlonass.Enabled = this.checkGlonass.Checked = this.Document.GpsMsg.GpsInformation.Data.Glonass;
+            this.checkGlonass.Enabled = this.checkGlonass.Checked = Document.GpsMsg.GpsInformation.Data.Glonass;
             // For MagellanData the saved format and cutoff are ignored; the panel always starts on
             // RTCM32 with a fixed cutoff text.
-            if (this.Document.GpsMsg is MagellanData)
+            if (Document.GpsMsg is MagellanData)
             {
                 string str;
                 str = ProtocolGps.RefType2Str(RefType.RTCM32);
@@ -35,7 +35,7 @@ namespace ElviTor
             }
             else
             {
-                string str = ProtocolGps.RefType2Str(this.Document.EnvironmentSet.OemRoverSet.RefType_Out);
+                string str = ProtocolGps.RefType2Str(Document.EnvironmentSet.OemRoverSet.RefType_Out);
                 this.cbRefType.SelectedIndex = this.cbRefType.Items.IndexOf(str);
                 // IndexOf gives -1 when the saved format is not in the supported list, so fall
                 // back to the first entry.
@@ -43,11 +43,11 @@ namespace ElviTor
                 {
                     this.cbRefType.SelectedIndex = 0;
                 }
-                this.cbCutoff.Text = this.Document.EnvironmentSet.OemRoverSet.ecutoff.ToString();
+                this.cbCutoff.Text = Document.EnvironmentSet.OemRoverSet.ecutoff.ToString();
             }
-            this.checkGlonass.Checked = this.Document.EnvironmentSet.OemRoverSet.IsUsingGlonass;
-            this.checkGga.Checked = this.Document.EnvironmentSet.OemRoverSet.GgaNeed;
-            this.cbGgaInterval.Text = this.Document.EnvironmentSet.OemRoverSet.GgaInterval.ToString();
+            this.checkGlonass.Checked = Document.EnvironmentSet.OemRoverSet.IsUsingGlonass;
+            this.checkGga.Checked = Document.EnvironmentSet.OemRoverSet.GgaNeed;
+            this.cbGgaInterval.Text = Document.EnvironmentSet.OemRoverSet.GgaInterval.ToString();
         }
 
         protected override void Release()
@@ -80,23 +80,23 @@ namespace ElviTor
             switch (this.cbRefType.SelectedIndex)
             {
                 case 0:
-                    this.Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.NMEA;
+                    Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.NMEA;
                     break;
 
                 case 1:
-                    this.Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.CMR;
+                    Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.CMR;
                     break;
 
                 case 2:
-                    this.Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.RTCM32;
+                    Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.RTCM32;
                     break;
 
                 case 3:
-                    this.Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.RTCM30;
+                    Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.RTCM30;
                     break;
 
                 case 4:
-                    this.Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.RTCM23;
+                    Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.RTCM23;
                     break;
 
                 default:
@@ -104,11 +104,11 @@ namespace ElviTor
             }
             // int.Parse throws on empty or non-numeric text, so both combo boxes must hold whole
             // numbers when this runs.
-            this.Document.EnvironmentSet.OemRoverSet.ecutoff = int.Parse(this.cbCutoff.Text);
-            this.Document.EnvironmentSet.OemRoverSet.IsUsingGlonass = this.checkGlonass.Checked;
-            this.Document.EnvironmentSet.OemRoverSet.GgaNeed = this.checkGga.Checked;
+            Document.EnvironmentSet.OemRoverSet.ecutoff = int.Parse(this.cbCutoff.Text);
+            Document.EnvironmentSet.OemRoverSet.IsUsingGlonass = this.checkGlonass.Checked;
+            Document.EnvironmentSet.OemRoverSet.GgaNeed = this.checkGga.Checked;
             // The interval is saved even while GGA output is off and its box is disabled.
-            this.Document.EnvironmentSet.OemRoverSet.GgaInterval = int.Parse(this.cbGgaInterval.Text);
+            Document.EnvironmentSet.OemRoverSet.GgaInterval = int.Parse(this.cbGgaInterval.Text);
             return true;
         }
 

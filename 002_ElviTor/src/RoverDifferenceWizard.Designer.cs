@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using QUADATIA.CommunicationLibrary;
-using QUADATIA.Globle;
 
 namespace ElviTor
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using QUADATIA.CommunicationLibrary;
-using QUADATIA.Globle;
 using QUADATIA.UI.Controls;
 
 namespace ElviTor
@@ -48,15 +47,15 @@ namespace ElviTor
             }
             else
             {
-                string type = ProtocolGps.RefType2Str(QUADATIA.Globle.Document.EnvironmentSet.OemRoverSet.RefType_Out);
+                string type = ProtocolGps.RefType2Str(Document.EnvironmentSet.OemRoverSet.RefType_Out);
                 this.cbRefType.SelectedIndex = this.cbRefType.Items.IndexOf(type);
                 // A stored format the board does not support falls back to the first entry.
                 if (cbRefType.SelectedIndex == -1) { cbRefType.SelectedIndex = 0; }
-                this.txtEcutoff.Text = QUADATIA.Globle.Document.EnvironmentSet.OemRoverSet.ecutoff.ToString();
+                this.txtEcutoff.Text = Document.EnvironmentSet.OemRoverSet.ecutoff.ToString();
             }
-            this.chkEnableGlnOut.Checked = QUADATIA.Globle.Document.EnvironmentSet.OemRoverSet.IsUsingGlonass;
-            this.chkRTKT.Checked = QUADATIA.Globle.Document.EnvironmentSet.OemRoverSet.GgaNeed;
-            this.txtRTKTInterval.Text = QUADATIA.Globle.Document.EnvironmentSet.OemRoverSet.GgaInterval.ToString();
+            this.chkEnableGlnOut.Checked = Document.EnvironmentSet.OemRoverSet.IsUsingGlonass;
+            this.chkRTKT.Checked = Document.EnvironmentSet.OemRoverSet.GgaNeed;
+            this.txtRTKTInterval.Text = Document.EnvironmentSet.OemRoverSet.GgaInterval.ToString();
         }
 
         /// <summary>
@@ -103,24 +102,24 @@ namespace ElviTor
                 // matches only when the supported list is in this exact order; an index of -1 or
                 // above 4 leaves RefType_Out unchanged.
                 case 0:
-                    QUADATIA.Globle.Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.RTCM; break;
+                    Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.RTCM; break;
                 case 1:
-                    QUADATIA.Globle.Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.RTCM16; break;
+                    Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.RTCM16; break;
                 case 2:
-                    QUADATIA.Globle.Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.RTCM32; break;
+                    Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.RTCM32; break;
                 case 3:
-                    QUADATIA.Globle.Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.RTCA; break;
+                    Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.RTCA; break;
                 case 4:
-                    QUADATIA.Globle.Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.CMR; break;
+                    Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.CMR; break;
             }
 
             // Throws FormatException if the cutoff text is empty or not a whole number.
-            QUADATIA.Globle.Document.EnvironmentSet.OemRoverSet.ecutoff = int.Parse(this.txtEcutoff.Text);
-            QUADATIA.Globle.Document.EnvironmentSet.OemRoverSet.IsUsingGlonass = this.chkEnableGlnOut.Checked;
-            QUADATIA.Globle.Document.EnvironmentSet.OemRoverSet.GgaNeed = this.chkRTKT.Checked;
+            Document.EnvironmentSet.OemRoverSet.ecutoff = int.Parse(this.txtEcutoff.Text);
+            Document.EnvironmentSet.OemRoverSet.IsUsingGlonass = this.chkEnableGlnOut.Checked;
+            Document.EnvironmentSet.OemRoverSet.GgaNeed = this.chkRTKT.Checked;
             // The interval is parsed even when position output is unchecked, so an invalid entry
             // still throws.
-            QUADATIA.Globle.Document.EnvironmentSet.OemRoverSet.GgaInterval = int.Parse(this.txtRTKTInterval.Text);
+            Document.EnvironmentSet.OemRoverSet.GgaInterval = int.Parse(this.txtRTKTInterval.Text);
             #endregion
 
             return true;

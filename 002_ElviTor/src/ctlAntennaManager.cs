@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using QUADATIA.UI;
 using QUADATIA.UI.Controls;
-using QUADATIA.Electronic;
 namespace ElviTor
 {
     public class ctlAntennaManager : QUADATIA.UI.Controls.UserControlEx

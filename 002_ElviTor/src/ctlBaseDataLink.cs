@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using QUADATIA.Global;
-using QUADATIA.Global.ExtensionMethod;
 
 namespace ElviTor
 {
@@ -25,7 +23,7 @@ namespace ElviTor
             txtRadioChannel.data = Document.EnvironmentSet.QuadatiaBaseSet.Channel;
             // The power choice is offered only when StatusMark is not 0xff and the module type
             // lies in the Radio210ND to Radio210IID range.
-            if (Document.GpsQuadatiaMsg.V30CurrentModule.StatusMark != 0xff && Document.GpsQuadatiaMsg.V30CurrentModule.Type >= QUADATIA.CommunicationLibrary.V30Module.ModuleType.Radio210ND && Document.GpsQuadatiaMsg.V30CurrentModule.Type <= QUADATIA.CommunicationLibrary.V30Module.ModuleType.Radio210IID)
+            if ((int)Document.GpsQuadatiaMsg.V30CurrentModule.StatusMark != 0xff && Document.GpsQuadatiaMsg.V30CurrentModule.Type >= QUADATIA.CommunicationLibrary.V30Module.ModuleType.Radio210ND && Document.GpsQuadatiaMsg.V30CurrentModule.Type <= QUADATIA.CommunicationLibrary.V30Module.ModuleType.Radio210IID)
             {
                 lRadioPower.Visible = true;
                 cboRadioPower.Visible = true;
@@ -146,7 +144,7 @@ namespace ElviTor
                     // This must be the same module test as in Initialize. The power combo box is
                     // shown only for these module types, so its text is read only when the user
                     // could have set it.
-                    if (Document.GpsQuadatiaMsg.V30CurrentModule.StatusMark != 0xff && Document.GpsQuadatiaMsg.V30CurrentModule.Type >= QUADATIA.CommunicationLibrary.V30Module.ModuleType.Radio210ND && Document.GpsQuadatiaMsg.V30CurrentModule.Type <= QUADATIA.CommunicationLibrary.V30Module.ModuleType.Radio210IID)
+                    if ((int)Document.GpsQuadatiaMsg.V30CurrentModule.StatusMark != 0xff && Document.GpsQuadatiaMsg.V30CurrentModule.Type >= QUADATIA.CommunicationLibrary.V30Module.ModuleType.Radio210ND && Document.GpsQuadatiaMsg.V30CurrentModule.Type <= QUADATIA.CommunicationLibrary.V30Module.ModuleType.Radio210IID)
                     {
                         // An empty power box makes the whole save return false. This covers the
                         // case Initialize leaves blank when the module reports a power that is not

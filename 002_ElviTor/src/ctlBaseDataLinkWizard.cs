@@ -4,11 +4,6 @@ using System.Windows.Forms;
 using ElviTor.Properties;
 using QUADATIA.Coordinate;
 using QUADATIA.CommunicationLibrary;
-using QUADATIA.Wireless.Gsm;
-using QUADATIA.Wireless.GsmModuleIn;
-using QUADATIA.Windows;
-using QUADATIA.Wireless.TrOemDsmart;
-using QUADATIA.Wireless.Radio;
 using QUADATIA.Win32;
 
 namespace ElviTor

@@ -8,7 +8,6 @@ using System.Drawing.Drawing2D;
 using System.ComponentModel;
 using QUADATIA.UI.Controls;
 using QUADATIA.Win32;
-using QUADATIA.Common;
 using QUADATIA.CommunicationLibrary;
 
 namespace ElviTor

@@ -3,12 +3,9 @@ using System.Windows.Forms;
 using System.Data;
 
 using QUADATIA;
-using QUADATIA.Coordinates;
 using QUADATIA.CoordLib;
 using QUADATIA.UI;
 using QUADATIA.UI.Controls;
-using QUADATIA.UI.Dialog;
-using QUADATIA.UI.FormTemplate;
 using QUADATIA.Data;
 using QUADATIA.CommunicationLibrary;
 
@@ -170,7 +167,7 @@ namespace ElviTor
                 , Document.ProjectData.PosConvert.PanTemPar.pEllipser[Document.ProjectData.PosConvert.PanDatumPar.SouceEllips].F
                 , Document.ProjectData.PosConvert.PanTemPar.pEllipser[Document.ProjectData.PosConvert.PanDatumPar.LocalEllips].A
                 , Document.ProjectData.PosConvert.PanTemPar.pEllipser[Document.ProjectData.PosConvert.PanDatumPar.LocalEllips].F
-                , ref Document.ProjectData.PosConvert.PanDatumPar.SPs);
+                , out Document.ProjectData.PosConvert.PanDatumPar.SPs);
             if (MessageBox.Show(string.Format("DX:{0}m\r\n" + "DY:{1}m \r\n" + "DZ:{2}m\r\n" + Properties.Resources.View37IsAutoSet, Document.ProjectData.PosConvert.PanDatumPar.SPs.DX, Document.ProjectData.PosConvert.PanDatumPar.SPs.DY, Document.ProjectData.PosConvert.PanDatumPar.SPs.DZ), Properties.Resources.View37Frame, MessageBoxButtons.YesNo, MessageBoxIcon.None, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
             {
                 // On Yes, convert model 2 is saved with the new shift. On No, Load() reloads the

@@ -7,7 +7,6 @@ using ElviTor.Properties;
 using QUADATIA.CommunicationLibrary;
 using QUADATIA.CoordLib;
 using QUADATIA.UI;
-using QUADATIA.UI.Guider;
 
 namespace ElviTor
 {
@@ -371,7 +370,7 @@ namespace ElviTor
 				{
 					quadaTiaCalusSeven
 				};
-				QUADATIA.CoordLib.Coord.GetSevenPar(ss, QUADATIA.CoordLib.Coord.ConvertEnum.静态化, (QUADATIA.CoordLib.Coord.ProjectionEnum)Document.ProjectData.PosConvert.PanDatumPar.ProjModel, Document.ProjectData.PosConvert.PanDatumPar.PPs, Document.ProjectData.PosConvert.PanTemPar.pEllipser[Document.ProjectData.PosConvert.PanDatumPar.SouceEllips].A, Document.ProjectData.PosConvert.PanTemPar.pEllipser[Document.ProjectData.PosConvert.PanDatumPar.SouceEllips].F, Document.ProjectData.PosConvert.PanTemPar.pEllipser[Document.ProjectData.PosConvert.PanDatumPar.LocalEllips].A, Document.ProjectData.PosConvert.PanTemPar.pEllipser[Document.ProjectData.PosConvert.PanDatumPar.LocalEllips].F, ref Document.ProjectData.PosConvert.PanDatumPar.SPs);
+				QUADATIA.CoordLib.Coord.GetSevenPar(ss, QUADATIA.CoordLib.Coord.ConvertEnum.静态化, (QUADATIA.CoordLib.Coord.ProjectionEnum)Document.ProjectData.PosConvert.PanDatumPar.ProjModel, Document.ProjectData.PosConvert.PanDatumPar.PPs, Document.ProjectData.PosConvert.PanTemPar.pEllipser[Document.ProjectData.PosConvert.PanDatumPar.SouceEllips].A, Document.ProjectData.PosConvert.PanTemPar.pEllipser[Document.ProjectData.PosConvert.PanDatumPar.SouceEllips].F, Document.ProjectData.PosConvert.PanTemPar.pEllipser[Document.ProjectData.PosConvert.PanDatumPar.LocalEllips].A, Document.ProjectData.PosConvert.PanTemPar.pEllipser[Document.ProjectData.PosConvert.PanDatumPar.LocalEllips].F, out Document.ProjectData.PosConvert.PanDatumPar.SPs);
 				if (System.Windows.Forms.MessageBox.Show(string.Format(Settings.Default.wOySRspXns64939() + Resources.r6NSU9VkgP() + Settings.Default.BhiMEkfkX(), Document.ProjectData.PosConvert.PanDatumPar.SPs.DX, Document.ProjectData.PosConvert.PanDatumPar.SPs.DY, Document.ProjectData.PosConvert.PanDatumPar.SPs.DZ), Resources.DDD3FNNFHi(), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.None, System.Windows.Forms.MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
 				{
 					// On Yes the computed shift is applied with ConvertModel 2 and saved; on No,

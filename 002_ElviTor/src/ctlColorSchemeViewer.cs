@@ -73,7 +73,7 @@ namespace ElviTor
             }
             ColorSchemes.CurrentScheme = cs;
             ColorSchemes.CurrentScheme.ApplyToControl(this.Parent);
-            QUADATIA.WinFormUI.MainUI.Instance.ApplyColorScheme(ColorSchemes.CurrentScheme);
+            Program.mainForm.ApplyColorScheme(ColorSchemes.CurrentScheme);
             // Reload so the list and radio buttons match the scheme that was just saved.
             LoadCurrentScheme();
             MessageBox.Show(ElviTor.Properties.Resources.ColorSchemeAppliedMessage, "STR_MESSAGEBOX_TITLE_INFOR", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using QUADATIA.Data;
-using QUADATIA.Math;
 using QUADATIA.UI;
 using QUADATIA.UI.Controls;
 

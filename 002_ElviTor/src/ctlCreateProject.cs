@@ -6,18 +6,9 @@ using System.Runtime.InteropServices;
 
 using ElviTor.Properties;
 using QUADATIA;
-using QUADATIA.Math;
-using QUADATIA.Spatial;
 using QUADATIA.UI;
 using QUADATIA.UI.Controls;
-using QUADATIA.UI.More.Controls;
 using QUADATIA.CommunicationLibrary;
-using QUADATIA.ProjectLibrary;
-using QUADATIA.ProjectLibrary.Menu;
-using QUADATIA.ProjectLibrary.NET;
-using QUADATIA.WinFormsUI;
-using QUADATIA.WinFormsUI.Docking;
-using QUADATIA.RTKLibrary;
 
 namespace ElviTor
 {

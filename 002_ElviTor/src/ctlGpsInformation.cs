@@ -5,7 +5,6 @@ using System.Globalization;
 using System.Windows.Forms;
 using ElviTor.Properties;
 using QUADATIA.CommunicationLibrary;
-using QUADATIA.Globle;
 using QUADATIA.UI.Controls;
 
 namespace ElviTor

@@ -4,6 +4,7 @@ namespace ElviTor
     using ElviTor.Properties;
     using rUHBvwwu75Tn9nAqTc;
     using System;
+    using System.Linq;
     using System.ComponentModel;
     using System.Drawing;
     using System.Drawing.Drawing2D;
@@ -575,10 +576,10 @@ namespace ElviTor
             // for walking direction, the visible area is a tilted rectangle, and its bounding box
             // is larger than the unrotated one. Culling against the corners keeps points near the
             // screen corners from being skipped.
-            convertor.ToSurveyPoint(0, 0, out xSurvey, out ySurvey);
-            convertor.ToSurveyPoint(0, (int) convertor.ParentHeight, out num9, out num10);
-            convertor.ToSurveyPoint((int) convertor.ParentWidth, 0, out num11, out num12);
-            convertor.ToSurveyPoint((int) convertor.ParentWidth, (int) convertor.ParentHeight, out num13, out num14);
+            convertor.ToSurveyPoint(0, 0, ref xSurvey, ref ySurvey);
+            convertor.ToSurveyPoint(0, (int) convertor.ParentHeight, ref num9, ref num10);
+            convertor.ToSurveyPoint((int) convertor.ParentWidth, 0, ref num11, ref num12);
+            convertor.ToSurveyPoint((int) convertor.ParentWidth, (int) convertor.ParentHeight, ref num13, ref num14);
             // The box is built from the min and max of all four corners, so it is correct for any
             // rotation. At zero rotation it equals the half-extent box computed above.
             this.viewMinX = Math.Min(Math.Min(num11, num13), Math.Min(xSurvey, num9));
@@ -594,7 +595,7 @@ namespace ElviTor
                     // when enabled.
                     if (this.IsInView(((StorePoint) Document.ProjectData.ListStore[i]).Xyh.x, ((StorePoint) Document.ProjectData.ListStore[i]).Xyh.y, this.viewMinX, this.viewMinY, this.viewMaxX, this.viewMaxY))
                     {
-                        convertor.ToClientPoint(((StorePoint) Document.ProjectData.ListStore[i]).Xyh.x, ((StorePoint) Document.ProjectData.ListStore[i]).Xyh.y, out this.screenX, out this.screenY);
+                        convertor.ToClientPoint(((StorePoint) Document.ProjectData.ListStore[i]).Xyh.x, ((StorePoint) Document.ProjectData.ListStore[i]).Xyh.y, ref this.screenX, ref this.screenY);
                         g.DrawLine(this.pen, this.screenX, this.screenY - 2, this.screenX, this.screenY + 2);
                         g.DrawLine(this.pen, this.screenX - 2, this.screenY, this.screenX + 2, this.screenY);
                         if (Document.SurveySet.IsPrintName)
@@ -616,7 +617,7 @@ namespace ElviTor
                     // Power points are drawn only for the types listed in DrawPowerPointTypes.
                     if (Document.MySet.DrawPowerPointTypes.Contains(Document.ProjectData.ListPowerPoint[j].PointType) && this.IsInView(Document.ProjectData.ListPowerPoint[j].Xyh.x, Document.ProjectData.ListPowerPoint[j].Xyh.y, this.viewMinX, this.viewMinY, this.viewMaxX, this.viewMaxY))
                     {
-                        convertor.ToClientPoint(Document.ProjectData.ListPowerPoint[j].Xyh.x, Document.ProjectData.ListPowerPoint[j].Xyh.y, out this.screenX, out this.screenY);
+                        convertor.ToClientPoint(Document.ProjectData.ListPowerPoint[j].Xyh.x, Document.ProjectData.ListPowerPoint[j].Xyh.y, ref this.screenX, ref this.screenY);
                         g.DrawLine(this.pen, this.screenX, this.screenY - 2, this.screenX, this.screenY + 2);
                         g.DrawLine(this.pen, this.screenX - 2, this.screenY, this.screenX + 2, this.screenY);
                         if (Document.SurveySet.IsPrintName)
@@ -638,7 +639,7 @@ namespace ElviTor
                     // Control points are drawn as a triangle 8 px wide.
                     if (this.IsInView(((ControlPoint) Document.ProjectData.ListControl[k]).Xyh.x, ((ControlPoint) Document.ProjectData.ListControl[k]).Xyh.y, this.viewMinX, this.viewMinY, this.viewMaxX, this.viewMaxY))
                     {
-                        convertor.ToClientPoint(((ControlPoint) Document.ProjectData.ListControl[k]).Xyh.x, ((ControlPoint) Document.ProjectData.ListControl[k]).Xyh.y, out this.screenX, out this.screenY);
+                        convertor.ToClientPoint(((ControlPoint) Document.ProjectData.ListControl[k]).Xyh.x, ((ControlPoint) Document.ProjectData.ListControl[k]).Xyh.y, ref this.screenX, ref this.screenY);
                         g.DrawLine(this.pen, this.screenX, this.screenY - 4, this.screenX - 4, this.screenY + 4);
                         g.DrawLine(this.pen, this.screenX, this.screenY - 4, this.screenX + 4, this.screenY + 4);
                         g.DrawLine(this.pen, this.screenX - 4, this.screenY + 4, this.screenX + 4, this.screenY + 4);
@@ -657,7 +658,7 @@ namespace ElviTor
                     // Stake points are drawn as a 10 px circle.
                     if (this.IsInView(((StakePoint) Document.ProjectData.ListStake[m]).Xyh.x, ((StakePoint) Document.ProjectData.ListStake[m]).Xyh.y, this.viewMinX, this.viewMinY, this.viewMaxX, this.viewMaxY))
                     {
-                        convertor.ToClientPoint(((StakePoint) Document.ProjectData.ListStake[m]).Xyh.x, ((StakePoint) Document.ProjectData.ListStake[m]).Xyh.y, out this.screenX, out this.screenY);
+                        convertor.ToClientPoint(((StakePoint) Document.ProjectData.ListStake[m]).Xyh.x, ((StakePoint) Document.ProjectData.ListStake[m]).Xyh.y, ref this.screenX, ref this.screenY);
                         g.DrawEllipse(this.pen, this.screenX - 5, this.screenY - 5, 10, 10);
                         if (Document.SurveySet.IsPrintName)
                         {
@@ -672,7 +673,7 @@ namespace ElviTor
             {
                 this.screenX1 = 0;
                 this.screenY1 = 0;
-                convertor.ToClientPoint(Document.ProjectData.ListPowerFrame[n].x, Document.ProjectData.ListPowerFrame[n].y, out this.screenX1, out this.screenY1);
+                convertor.ToClientPoint(Document.ProjectData.ListPowerFrame[n].x, Document.ProjectData.ListPowerFrame[n].y, ref this.screenX1, ref this.screenY1);
                 g.DrawString(Document.ProjectData.ListPowerFrame[n].Name, this.font, this.textBrush, (float) this.screenX1, (float) this.screenY1);
                 g.DrawRectangle(this.pen, this.screenX1 - 2, this.screenY1 - 2, 4, 4);
             }
@@ -699,9 +700,9 @@ namespace ElviTor
                 this.screenY1 = 0;
                 this.screenX2 = 0;
                 this.screenY2 = 0;
-                convertor.ToClientPoint(Document.ProjectData.ListPowerFrame[num22].x, Document.ProjectData.ListPowerFrame[num22].y, out this.screenX1, out this.screenY1);
-                convertor.ToClientPoint(Document.ProjectData.ListPowerFrame[num22 + 1].x, Document.ProjectData.ListPowerFrame[num22 + 1].y, out this.screenX2, out this.screenY2);
-                num20 = CoordinateGeometry.PowerLine.GetP1P2((double) this.screenX1, (double) this.screenY1, (double) this.screenX2, (double) this.screenY2, this.viewMinX, this.viewMinY, this.viewMaxX, this.viewMaxY, out num16, out num17, out num18, out num19);
+                convertor.ToClientPoint(Document.ProjectData.ListPowerFrame[num22].x, Document.ProjectData.ListPowerFrame[num22].y, ref this.screenX1, ref this.screenY1);
+                convertor.ToClientPoint(Document.ProjectData.ListPowerFrame[num22 + 1].x, Document.ProjectData.ListPowerFrame[num22 + 1].y, ref this.screenX2, ref this.screenY2);
+                num20 = CoordinateGeometry.PowerLine.GetP1P2((double) this.screenX1, (double) this.screenY1, (double) this.screenX2, (double) this.screenY2, this.viewMinX, this.viewMinY, this.viewMaxX, this.viewMaxY, ref num16, ref num17, ref num18, ref num19);
                 // GetP1P2 returns a positive value only when it produced a segment to draw.
                 if (num20 > 0)
                 {
@@ -723,8 +724,8 @@ namespace ElviTor
                 Document.MySet.ReferencePegLeg.Draw(g, convertor, this.viewMinX, this.viewMinY, this.viewMaxX, this.viewMaxY, this.pen, this.textBrush, this.font);
                 this.pen.Color = Color.Green;
                 this.pen.DashStyle = DashStyle.Dash;
-                convertor.ToClientPoint(this.currentGridX, this.currentGridY, out this.screenX1, out this.screenY1);
-                convertor.ToClientPoint(Document.MySet.ReferencePegLeg.QDx, Document.MySet.ReferencePegLeg.QDy, out this.screenX2, out this.screenY2);
+                convertor.ToClientPoint(this.currentGridX, this.currentGridY, ref this.screenX1, ref this.screenY1);
+                convertor.ToClientPoint(Document.MySet.ReferencePegLeg.QDx, Document.MySet.ReferencePegLeg.QDy, ref this.screenX2, ref this.screenY2);
                 g.DrawLine(this.pen, this.screenX1, this.screenY1, this.screenX2, this.screenY2);
                 this.pen.Color = Color.Black;
                 this.pen.DashStyle = DashStyle.Solid;
@@ -733,7 +734,7 @@ namespace ElviTor
             // text and the position marker.
             if (Document.MySet.IsRefPointAssigned)
             {
-                convertor.ToClientPoint(Document.MySet.RefPoint.X, Document.MySet.RefPoint.Y, out this.screenX, out this.screenY);
+                convertor.ToClientPoint(Document.MySet.RefPoint.X, Document.MySet.RefPoint.Y, ref this.screenX, ref this.screenY);
                 this.pen.Color = Color.Blue;
                 this.textBrush = new SolidBrush(Color.Blue);
                 g.DrawEllipse(this.pen, this.screenX - 5, this.screenY - 5, 10, 10);
@@ -743,7 +744,7 @@ namespace ElviTor
             }
             if (this.IsPointSelected)
             {
-                convertor.ToClientPoint(this.selectedX_Draw, this.selectedY_Draw, out this.screenX, out this.screenY);
+                convertor.ToClientPoint(this.selectedX_Draw, this.selectedY_Draw, ref this.screenX, ref this.screenY);
                 this.pen.Color = Color.Red;
                 g.DrawEllipse(this.pen, this.screenX - 5, this.screenY - 5, 10, 10);
                 this.pen.Color = Color.Black;
@@ -755,7 +756,7 @@ namespace ElviTor
                 this.pen.Color = Color.Green;
                 for (int num23 = 0; num23 < this.measurePointCount; num23++)
                 {
-                    convertor.ToClientPoint(this.measurePoints[num23].X, this.measurePoints[num23].Y, out this.screenX, out this.screenY);
+                    convertor.ToClientPoint(this.measurePoints[num23].X, this.measurePoints[num23].Y, ref this.screenX, ref this.screenY);
                     g.DrawRectangle(this.pen, this.screenX - 3, this.screenY - 3, 6, 6);
                     g.DrawString((num23 + 1).ToString(), this.font, this.textBrush, (float) this.screenX, (float) this.screenY);
                 }
@@ -774,8 +775,8 @@ namespace ElviTor
                         this.screenY1 = 0;
                         this.screenX2 = 0;
                         this.screenY2 = 0;
-                        convertor.ToClientPoint(this.measurePoints[0].X, this.measurePoints[0].Y, out this.screenX1, out this.screenY1);
-                        convertor.ToClientPoint(this.measurePoints[1].X, this.measurePoints[1].Y, out this.screenX2, out this.screenY2);
+                        convertor.ToClientPoint(this.measurePoints[0].X, this.measurePoints[0].Y, ref this.screenX1, ref this.screenY1);
+                        convertor.ToClientPoint(this.measurePoints[1].X, this.measurePoints[1].Y, ref this.screenX2, ref this.screenY2);
                         g.DrawLine(this.pen, this.screenX1, this.screenY1, this.screenX2, this.screenY2);
                         break;
 
@@ -784,10 +785,10 @@ namespace ElviTor
                         this.screenY1 = 0;
                         this.screenX2 = 0;
                         this.screenY2 = 0;
-                        convertor.ToClientPoint(this.measurePoints[0].X, this.measurePoints[0].Y, out this.screenX1, out this.screenY1);
-                        convertor.ToClientPoint(this.measurePoints[1].X, this.measurePoints[1].Y, out this.screenX2, out this.screenY2);
+                        convertor.ToClientPoint(this.measurePoints[0].X, this.measurePoints[0].Y, ref this.screenX1, ref this.screenY1);
+                        convertor.ToClientPoint(this.measurePoints[1].X, this.measurePoints[1].Y, ref this.screenX2, ref this.screenY2);
                         g.DrawLine(this.pen, this.screenX1, this.screenY1, this.screenX2, this.screenY2);
-                        convertor.ToClientPoint(this.measurePoints[2].X, this.measurePoints[2].Y, out this.screenX1, out this.screenY1);
+                        convertor.ToClientPoint(this.measurePoints[2].X, this.measurePoints[2].Y, ref this.screenX1, ref this.screenY1);
                         g.DrawLine(this.pen, this.screenX1, this.screenY1, this.screenX2, this.screenY2);
                         break;
                 }
@@ -797,7 +798,7 @@ namespace ElviTor
             // currentGridX/Y are only updated from GPS data.
             if (Document.EnvironmentSet.Gps.IsConnected || Document.EnvironmentSet.Gps.IsDemo)
             {
-                convertor.ToClientPoint(this.currentGridX, this.currentGridY, out this.screenX, out this.screenY);
+                convertor.ToClientPoint(this.currentGridX, this.currentGridY, ref this.screenX, ref this.screenY);
                 if (this.IsInView(this.currentGridX, this.currentGridY, this.viewMinX, this.viewMinY, this.viewMaxX, this.viewMaxY))
                 {
                     g.DrawEllipse(this.pen, this.screenX - 2, this.screenY - 2, 4, 4);
@@ -877,7 +878,7 @@ namespace ElviTor
                     this.currentL = point.Blh84.L - Document.ProjectData.Regulate.Dl;
                     this.currentH = point.Blh84.H - Document.ProjectData.Regulate.Dh;
                     this.currentH -= Document.EnvironmentSet.AntCurrent.AntH;
-                    Document.BLH2XYh(this.currentB, this.currentL, this.currentH, out this.currentGridX, out this.currentGridY, out this.currentGridH);
+                    Document.BLH2XYh(this.currentB, this.currentL, this.currentH, ref this.currentGridX, ref this.currentGridY, ref this.currentGridH);
                     this.currentGridX -= Document.ProjectData.truckpt.Dx;
                     this.currentGridY -= Document.ProjectData.truckpt.Dy;
                     this.currentGridH -= Document.ProjectData.truckpt.Dh;
@@ -1100,7 +1101,7 @@ namespace ElviTor
                 double num4 = 0.0;
                 double num5 = 0.0;
                 double num6 = 0.0;
-                Document.BLH2XYh(dbgt, dlyt, dHB, out num4, out num5, out num6);
+                Document.BLH2XYh(dbgt, dlyt, dHB, ref num4, ref num5, ref num6);
                 num4 -= Document.ProjectData.truckpt.Dx;
                 num5 -= Document.ProjectData.truckpt.Dy;
                 num6 -= Document.ProjectData.truckpt.Dh;
@@ -1292,7 +1293,7 @@ namespace ElviTor
                 double num5 = 0.0;
                 double num6 = 0.0;
                 double num7 = 0.0;
-                Document.BLH2XYh(dbgt, dlyt, dHB, out num5, out num6, out num7);
+                Document.BLH2XYh(dbgt, dlyt, dHB, ref num5, ref num6, ref num7);
                 num5 -= Document.ProjectData.truckpt.Dx;
                 num6 -= Document.ProjectData.truckpt.Dy;
                 num7 -= Document.ProjectData.truckpt.Dh;
@@ -1658,7 +1659,7 @@ namespace ElviTor
             double num10 = 10.0 / convertor.Scale;
             double xSurvey = 0.0;
             double ySurvey = 0.0;
-            convertor.ToSurveyPoint(this.MouseClickMapX, this.MouseClickMapY, out xSurvey, out ySurvey);
+            convertor.ToSurveyPoint(this.MouseClickMapX, this.MouseClickMapY, ref xSurvey, ref ySurvey);
             num6 = xSurvey - num10;
             num8 = ySurvey - num10;
             num7 = xSurvey + num10;
@@ -1813,7 +1814,7 @@ namespace ElviTor
                             this.txtInfo.Text = "线路已被记录";
                             int leftOrRight = 0;
                             num12 = 0.0;
-                            CoordinateGeometry.Geometry.GetDirectionandAngel(this.measurePoints[0].X, this.measurePoints[0].Y, this.measurePoints[1].X, this.measurePoints[1].Y, this.measurePoints[2].X, this.measurePoints[2].Y, out leftOrRight, out num12);
+                            CoordinateGeometry.Geometry.GetDirectionandAngel(this.measurePoints[0].X, this.measurePoints[0].Y, this.measurePoints[1].X, this.measurePoints[1].Y, this.measurePoints[2].X, this.measurePoints[2].Y, ref leftOrRight, ref num12);
                             string str2 = "";
                             if (leftOrRight == -1)
                             {

@@ -248,7 +248,7 @@ namespace ElviTor
                                 // example, a base height of 52.30 with AntH 1.80 stores 50.50. The
                                 // matching test above relies on this same subtraction.
                                 freeBase.Blh.H -= Document.EnvironmentSet.AntBase.AntH;
-                                Document.BLH2XYh(freeBase.Blh, out freeBase.Xyh);
+                                Document.BLH2XYh(freeBase.Blh, ref freeBase.Xyh);
                                 // 获取对应的名字
                                 freeBase.PointName = Document.ProjectData.baseName;
                                 freeBase.TrueType = 0;
@@ -262,7 +262,7 @@ namespace ElviTor
                             {
                                 freeBase.Blh = Document.EnvironmentSet.OemBaseSet.BLH84;
                                 freeBase.Blh.H -= Document.EnvironmentSet.AntBase.AntH;
-                                Document.BLH2XYh(freeBase.Blh, out freeBase.Xyh);
+                                Document.BLH2XYh(freeBase.Blh, ref freeBase.Xyh);
                                 freeBase.PointName = Document.ProjectData.baseName;
                                 freeBase.TrueType = 0;
                             }
@@ -292,7 +292,7 @@ namespace ElviTor
             // The location page is reloaded from the project's base position on every switch,
             // discarding unsaved edits on that page.
             this.LocationForm.blh84 = Document.ProjectData.basePosition;
-            Document.BLH2XYh(this.LocationForm.blh84, out this.LocationForm.xyh);
+            Document.BLH2XYh(this.LocationForm.blh84, ref this.LocationForm.xyh);
             this.ShowContorl(this.LocationForm);
             this.m_btPosition.Checked = true;
             this.m_btLink.Checked = false;

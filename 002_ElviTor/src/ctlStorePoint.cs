@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using QUADATIA.Data;
 using QUADATIA.CommunicationLibrary;
 using QUADATIA.UI.Controls;
-using QUADATIA.Raster;
 namespace ElviTor
 {
 	/// <summary>

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using QUADATIA.Global;
 using QUADATIA.Data;
 using QUADATIA.UI.Controls;
 using ElviTor.Properties;

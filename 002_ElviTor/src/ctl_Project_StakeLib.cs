@@ -6,9 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
-using QUADATIA.Coord;
 using QUADATIA.Data;
-using QUADATIA.Math;
 using QUADATIA.Global;
 
 using QUADATIA.UI.Controls;

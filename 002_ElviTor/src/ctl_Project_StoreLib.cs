@@ -7,9 +7,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using QUADATIA.UI.Controls;
 using QUADATIA.Data;
-using QUADATIA.Data.Dms;
-using QUADATIA.Win32.GDI;
-using QUADATIA.Math;
+using static QUADATIA.Data.Dms;
 
 namespace ElviTor
 {

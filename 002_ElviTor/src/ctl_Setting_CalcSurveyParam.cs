@@ -756,7 +756,7 @@ namespace ElviTor
                     // current conversion. The plane x and y are then kept in the B and L fields,
                     // because source fields always map to B/L/H.
                     XYH pXyh = new XYH();
-                    Document.BLH2XYh(this.currentBlh, out pXyh);
+                    Document.BLH2XYh(this.currentBlh, ref pXyh);
                     this.currentBlh.B = pXyh.x;
                     this.currentBlh.L = pXyh.y;
                     this.currentBlh.H = pXyh.h;
@@ -1118,9 +1118,9 @@ namespace ElviTor
                             Document.BLH2XYh(this.points[j].B,
                                              this.points[j].L,
                                              this.points[j].H,
-                                             out pXyh.x,
-                                             out pXyh.y,
-                                             out pXyh.h);
+                                             ref pXyh.x,
+                                             ref pXyh.y,
+                                             ref pXyh.h);
                             dx = this.points[j].x - pXyh.x;
                             dy = this.points[j].y - pXyh.y;
                             dh = this.points[j].h - pXyh.h;
@@ -1201,9 +1201,9 @@ namespace ElviTor
                             Document.BLH2XYh(this.points[m].B,
                                              this.points[m].L,
                                              this.points[m].H,
-                                             out pXyh.x,
-                                             out pXyh.y,
-                                             out pXyh.h);
+                                             ref pXyh.x,
+                                             ref pXyh.y,
+                                             ref pXyh.h);
                             dx = this.points[m].x - pXyh.x;
                             dy = this.points[m].y - pXyh.y;
                             dh = this.points[m].h - pXyh.h;
@@ -1527,7 +1527,7 @@ namespace ElviTor
                     {
                         this.lblHeightFit.Hide();
                         this.cmbHeightFit.Hide();
-                        this.lvPoints.Height = (int)(196.0 * MMdhAVeWAKhWH8ewk2.HAiLuv3ZEMkdcJ08S1.ya);
+                        this.lvPoints.Height = (int)(196.0 * Program.Factor);
                         this.rbPlane.Checked = false;
                         this.rbBlh.Checked = true;
                     }
@@ -1540,7 +1540,7 @@ namespace ElviTor
                     {
                         this.lblHeightFit.Hide();
                         this.cmbHeightFit.Hide();
-                        this.lvPoints.Height = (int)(196.0 * MMdhAVeWAKhWH8ewk2.HAiLuv3ZEMkdcJ08S1.ya);
+                        this.lvPoints.Height = (int)(196.0 * Program.Factor);
                         this.rbPlane.Checked = false;
                         this.rbBlh.Checked = true;
                     }
@@ -1555,7 +1555,7 @@ namespace ElviTor
                     {
                         this.lblHeightFit.Show();
                         this.cmbHeightFit.Show();
-                        this.lvPoints.Height = (int)(172.0 * MMdhAVeWAKhWH8ewk2.HAiLuv3ZEMkdcJ08S1.ya);
+                        this.lvPoints.Height = (int)(172.0 * Program.Factor);
                         this.rbPlane.Checked = true;
                         this.rbBlh.Checked = false;
                     }
@@ -1568,7 +1568,7 @@ namespace ElviTor
                     {
                         this.lblHeightFit.Hide();
                         this.cmbHeightFit.Hide();
-                        this.lvPoints.Height = (int)(196.0 * MMdhAVeWAKhWH8ewk2.HAiLuv3ZEMkdcJ08S1.ya);
+                        this.lvPoints.Height = (int)(196.0 * Program.Factor);
                         this.rbPlane.Checked = false;
                         this.rbBlh.Checked = true;
                     }
@@ -1701,7 +1701,7 @@ namespace ElviTor
         private void btnExport_Click(object sender, EventArgs e)
         {
             FileDialogResult result = new FileDialogResult();
-            DialogResult dialogResult = Document.SelectFile(this, false, @"缓存目录", Resources.anr(), out result);
+            DialogResult dialogResult = Document.SelectFile(this, false, @"缓存目录", Resources.anr(), ref result);
             if (dialogResult != DialogResult.OK)
             {
                 return;
@@ -1735,7 +1735,7 @@ namespace ElviTor
         private void btnImport_Click(object sender, EventArgs e)
         {
             FileDialogResult result = new FileDialogResult();
-            DialogResult dialogResult = Document.SelectFile(this, true, @"缓存目录", Resources.FdmuOGW89T(), out result);
+            DialogResult dialogResult = Document.SelectFile(this, true, @"缓存目录", Resources.FdmuOGW89T(), ref result);
             if ((dialogResult == DialogResult.OK) && File.Exists(result.SelectedFileFullPath))
             {
                 StreamReader reader = File.OpenText(result.SelectedFileFullPath);

@@ -2,10 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ElviTor.Document;
+using static ElviTor.Document;
 using QUADATIA.UI.Controls;
 using QUADATIA.CoordLib;
-using QUADATIA.Math;
 
 namespace ElviTor
 {

@@ -7,19 +7,11 @@ using System.Windows.Forms;
 using QUADATIA;
 using QUADATIA.CoordLib;
 using QUADATIA.CommunicationLibrary;
-using QUADATIA.CommunicationLibrary.Log;
-using QUADATIA.CommunicationLibrary.Nmea;
 using QUADATIA.StaticMethod;
 using QUADATIA.Data;
 using QUADATIA.UI.Controls;
-using QUADATIA.HarCore;
 
-using QUADATIA.Server;
-using QUADATIA.Server.Protocol;
 
-using QUADATIA.Tips;
-using QUADATIA.Mdi;
-using ElviTor.TruckCorrect;
 
 
 namespace ElviTor

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using QUADATIA.UI.Controls;
 using QUADATIA.Win32;
 using CoordinateGeometry;
-using QUADATIA.Elec;
-using CommonMath;
 #endregion
 
 namespace ElviTor

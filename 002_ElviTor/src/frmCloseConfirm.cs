@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using QUADATIA.UI.Controls;
-using QUADATIA.UI.Controls.ColorSchemes;
 using QUADATIA.UI.Drawing;
 using QUADATIA.Win32;
 

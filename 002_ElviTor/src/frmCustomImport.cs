@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.IO;
 using QUADATIA.Data;
 using QUADATIA.UI.Controls;
-using QUADATIA.Collections;
 using ElviTor.Properties;
 
 namespace ElviTor

@@ -5,9 +5,7 @@ using System.Windows.Forms;
 using System.Resources;
 
 using QUADATIA.UI.Controls;
-using QUADATIA.UI.FormExtender;
 
-using QUADATIA.COM;
 using QUADATIA.Win32;
 
 

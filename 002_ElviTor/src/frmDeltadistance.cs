@@ -115,7 +115,7 @@ namespace ElviTor
             // fields. The "2" in the button name does not mean the target.
             QUADATIA.Data.XYH xyh = GetLocationFromGps();
 
-            this.txtPointName1.Text = QUADATIA.Resources.Strings.CurrentLocal;
+            this.txtPointName1.Text = Properties.Resources.CurrentLocal;
             this.data1X.data = xyh.x;
             this.data1Y.data = xyh.y;
             this.data1H.data = xyh.h;
@@ -158,7 +158,7 @@ namespace ElviTor
             // This handler is wired to btnAddPoint4 and fills the target (point 2) fields.
             QUADATIA.Data.XYH tempPoint = this.GetLocationFromGps();
 
-            this.txtPointName2.Text = QUADATIA.Resources.Strings.CurrentLocal;
+            this.txtPointName2.Text = Properties.Resources.CurrentLocal;
             this.data2X.data = tempPoint.x;
             this.data2Y.data = tempPoint.y;
             this.data2H.data = tempPoint.h;

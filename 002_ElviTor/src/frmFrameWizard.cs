@@ -2,9 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using QUADATIA.CommunicationLibrary;
-using QUADATIA.Common;
 using QUADATIA.UI.Controls;
-using ElviTor.Win8;
 using Resources = ElviTor.Properties.Resources;
 
 namespace ElviTor

@@ -438,12 +438,12 @@ namespace ElviTor
                 // The shared handlers are removed before a new receiver object is attached and
                 // added back after the connection test, so each handler stays registered exactly
                 // once across reconnects.
-                Document.GpsMsg.Time.GetNewData -= new RealTimeData<DateTime>.GetNewDataHandler(MMdhAVeWAKhWH8ewk2.HAiLuv3ZEMkdcJ08S1.ByVIJGwJt);
-                Document.GpsMsg.Position.GetNewData -= new RealTimeData<GpsPoint>.GetNewDataHandler(MMdhAVeWAKhWH8ewk2.HAiLuv3ZEMkdcJ08S1.ye);
+                Document.GpsMsg.Time.GetNewData -= new RealTimeData<DateTime>.GetNewDataHandler(Program.OnGpsTime);
+                Document.GpsMsg.Position.GetNewData -= new RealTimeData<GpsPoint>.GetNewDataHandler(Program.OnGpsPoint);
                 Document.GpsMsg.Position.GetNewData -= new RealTimeData<GpsPoint>.GetNewDataHandler(OnPositionData);
                 Document.EnvironmentSet.Gps = gps;
                 ((Receive<ProtocolGps, GpsData>)Document.EnvironmentSet.Gps).IsMessageMode = Document.EnvironmentSet.MessageMode;
-                ((Receive<ProtocolGps, GpsData>)Document.EnvironmentSet.Gps).nMessageHandle = ((Control)MMdhAVeWAKhWH8ewk2.HAiLuv3ZEMkdcJ08S1.jDHvnwuCj).Handle.ToInt32();
+                ((Receive<ProtocolGps, GpsData>)Document.EnvironmentSet.Gps).nMessageHandle = ((Control)Program.mainForm).Handle.ToInt32();
                 ((Receive<ProtocolGps, GpsData>)Document.Gps).ConnectLastGPS = true;
                 // The wait form is made on its own thread with its own message loop. The close
                 // calls below use waitForm once Open returns, which assumes that thread has
@@ -463,8 +463,8 @@ namespace ElviTor
                 }
                 waitRunner.waitForm.Invoke(new DoClose(waitRunner.waitForm.Close));
                 Document.Gps.TestQUADATIAGps(boss, true);
-                Document.GpsMsg.Time.GetNewData += new RealTimeData<DateTime>.GetNewDataHandler(MMdhAVeWAKhWH8ewk2.HAiLuv3ZEMkdcJ08S1.ByVIJGwJt);
-                Document.GpsMsg.Position.GetNewData += new RealTimeData<GpsPoint>.GetNewDataHandler(MMdhAVeWAKhWH8ewk2.HAiLuv3ZEMkdcJ08S1.ye);
+                Document.GpsMsg.Time.GetNewData += new RealTimeData<DateTime>.GetNewDataHandler(Program.OnGpsTime);
+                Document.GpsMsg.Position.GetNewData += new RealTimeData<GpsPoint>.GetNewDataHandler(Program.OnGpsPoint);
                 Document.GpsMsg.Position.GetNewData += new RealTimeData<GpsPoint>.GetNewDataHandler(OnPositionData);
                 // On a good connection the open-port item is disabled, the receiver ID is stored
                 // in Coord, the config is saved, and the four standard logs are requested.
@@ -688,16 +688,16 @@ namespace ElviTor
             QuadatiaGps gps = Document.GetGps(this, Document.EnvironmentSet.IsShowHpcConfig);
             if (gps != null)
             {
-                Document.GpsMsg.Time.GetNewData -= new RealTimeData<DateTime>.GetNewDataHandler(MMdhAVeWAKhWH8ewk2.HAiLuv3ZEMkdcJ08S1.ByVIJGwJt);
-                Document.GpsMsg.Position.GetNewData -= new RealTimeData<GpsPoint>.GetNewDataHandler(MMdhAVeWAKhWH8ewk2.HAiLuv3ZEMkdcJ08S1.ye);
+                Document.GpsMsg.Time.GetNewData -= new RealTimeData<DateTime>.GetNewDataHandler(Program.OnGpsTime);
+                Document.GpsMsg.Position.GetNewData -= new RealTimeData<GpsPoint>.GetNewDataHandler(Program.OnGpsPoint);
                 Document.GpsMsg.Position.GetNewData -= new RealTimeData<GpsPoint>.GetNewDataHandler(OnPositionData);
                 Document.EnvironmentSet.Gps = gps;
                 ((Receive<ProtocolGps, GpsData>)Document.EnvironmentSet.Gps).IsMessageMode = Document.EnvironmentSet.MessageMode;
-                ((Receive<ProtocolGps, GpsData>)Document.EnvironmentSet.Gps).nMessageHandle = ((Control)MMdhAVeWAKhWH8ewk2.HAiLuv3ZEMkdcJ08S1.jDHvnwuCj).Handle.ToInt32();
+                ((Receive<ProtocolGps, GpsData>)Document.EnvironmentSet.Gps).nMessageHandle = ((Control)Program.mainForm).Handle.ToInt32();
                 ((Receive<ProtocolGps, GpsData>)Document.Gps).Open();
                 Document.Gps.TestQUADATIAGps(boss, true);
-                Document.GpsMsg.Time.GetNewData += new RealTimeData<DateTime>.GetNewDataHandler(MMdhAVeWAKhWH8ewk2.HAiLuv3ZEMkdcJ08S1.ByVIJGwJt);
-                Document.GpsMsg.Position.GetNewData += new RealTimeData<GpsPoint>.GetNewDataHandler(MMdhAVeWAKhWH8ewk2.HAiLuv3ZEMkdcJ08S1.ye);
+                Document.GpsMsg.Time.GetNewData += new RealTimeData<DateTime>.GetNewDataHandler(Program.OnGpsTime);
+                Document.GpsMsg.Position.GetNewData += new RealTimeData<GpsPoint>.GetNewDataHandler(Program.OnGpsPoint);
                 Document.GpsMsg.Position.GetNewData += new RealTimeData<GpsPoint>.GetNewDataHandler(OnPositionData);
                 if (Document.Gps.IsConnected)
                 {
@@ -760,7 +760,7 @@ namespace ElviTor
             menuBaseSet.Checked = !menuRoverSet.Checked;
             // Firmware upgrade is offered only when connected and the current module's StatusMark
             // is not 255.
-            if (gps.IsConnected && Document.GpsQuadatiaMsg.V30CurrentModule.StatusMark != 255)
+            if (gps.IsConnected && (int)Document.GpsQuadatiaMsg.V30CurrentModule.StatusMark != 255)
             {
                 menuFirmwareUpgrade.Enabled = true;
             }

@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using QUADATIA.UI;
 using QUADATIA.UI.Controls;
-using QUADATIA.UI.Events;
 using QUADATIA.Win32;
 using QUADATIA.Data;
 using CoordinateGeometry;
@@ -122,25 +121,25 @@ namespace ElviTor
                     pta.Xyh.x = textX.data;
                     pta.Xyh.y = textY.data;
                     pta.Xyh.h = textH.data;
-                    pta.PointName = QUADATIA.Win32.Resources.line9;
+                    pta.PointName = Properties.Resources.line9;
                     break;
                 case 1:
                     ptb.Xyh.x = textX.data;
                     ptb.Xyh.y = textY.data;
                     ptb.Xyh.h = textH.data;
-                    ptb.PointName = QUADATIA.Win32.Resources.line20;
+                    ptb.PointName = Properties.Resources.line20;
                     break;
                 case 2:
                     ptc.Xyh.x = textX.data;
                     ptc.Xyh.y = textY.data;
                     ptc.Xyh.h = textH.data;
-                    ptc.PointName = QUADATIA.Win32.Resources.line21;
+                    ptc.PointName = Properties.Resources.line21;
                     break;
                 case 3:
                     ptd.Xyh.x = textX.data;
                     ptd.Xyh.y = textY.data;
                     ptd.Xyh.h = textH.data;
-                    ptd.PointName = QUADATIA.Win32.Resources.line22;
+                    ptd.PointName = Properties.Resources.line22;
                     break;
                 default:
                     break;
@@ -151,7 +150,7 @@ namespace ElviTor
             switch (SelectInx)
             {
                 case 0:
-                    if ((pta.PointName != null) && pta.PointName.Equals(QUADATIA.Win32.Resources.line9))
+                    if ((pta.PointName != null) && pta.PointName.Equals(Properties.Resources.line9))
                     {
                         textX.Text = pta.Xyh.x.ToString(@"0.000");
                         textY.Text = pta.Xyh.y.ToString(@"0.000");
@@ -159,13 +158,13 @@ namespace ElviTor
                     }
                     else
                     {
-                        textX.Text = QUADATIA.Win32.Resources.line14;
-                        textY.Text = QUADATIA.Win32.Resources.line15;
-                        textH.Text = QUADATIA.Win32.Resources.line16;
+                        textX.Text = Properties.Resources.line14;
+                        textY.Text = Properties.Resources.line15;
+                        textH.Text = Properties.Resources.line16;
                     }
                     break;
                 case 1:
-                    if ((ptb.PointName != null) && ptb.PointName.Equals(QUADATIA.Win32.Resources.line17))
+                    if ((ptb.PointName != null) && ptb.PointName.Equals(Properties.Resources.line17))
                     {
                         textX.Text = ptb.Xyh.x.ToString(@"0.000");
                         textY.Text = ptb.Xyh.y.ToString(@"0.000");
@@ -173,13 +172,13 @@ namespace ElviTor
                     }
                     else
                     {
-                        textX.Text = QUADATIA.Win32.Resources.line18;
-                        textY.Text = QUADATIA.Win32.Resources.line19;
-                        textH.Text = QUADATIA.Win32.Resources.line20;
+                        textX.Text = Properties.Resources.line18;
+                        textY.Text = Properties.Resources.line19;
+                        textH.Text = Properties.Resources.line20;
                     }
                     break;
                 case 2:
-                    if ((ptc.PointName != null) && ptc.PointName.Equals(QUADATIA.Win32.Resources.line21))
+                    if ((ptc.PointName != null) && ptc.PointName.Equals(Properties.Resources.line21))
                     {
                         textX.Text = ptc.Xyh.x.ToString(@"0.000");
                         textY.Text = ptc.Xyh.y.ToString(@"0.000");
@@ -187,13 +186,13 @@ namespace ElviTor
                     }
                     else
                     {
-                        textX.Text = QUADATIA.Win32.Resources.line22;
-                        textY.Text = QUADATIA.Win32.Resources.line23;
-                        textH.Text = QUADATIA.Win32.Resources.line24;
+                        textX.Text = Properties.Resources.line22;
+                        textY.Text = Properties.Resources.line23;
+                        textH.Text = Properties.Resources.line24;
                     }
                     break;
                 case 3:
-                    if ((ptd.PointName != null) && ptd.PointName.Equals(QUADATIA.Win32.Resources.line25))
+                    if ((ptd.PointName != null) && ptd.PointName.Equals(Properties.Resources.line25))
                     {
                         textX.Text = ptd.Xyh.x.ToString(@"0.000");
                         textY.Text = ptd.Xyh.y.ToString(@"0.000");
@@ -201,9 +200,9 @@ namespace ElviTor
                     }
                     else
                     {
-                        textX.Text = QUADATIA.Win32.Resources.line26;
-                        textY.Text = QUADATIA.Win32.Resources.line27;
-                        textH.Text = QUADATIA.Win32.Resources.line28;
+                        textX.Text = Properties.Resources.line26;
+                        textY.Text = Properties.Resources.line27;
+                        textH.Text = Properties.Resources.line28;
                     }
                     break;
                 default: break;
@@ -239,7 +238,7 @@ namespace ElviTor
                         pta.Xyh.y -= Document.ProjectData.truckpt.Dy;
                         pta.Xyh.h -= Document.ProjectData.truckpt.Dh;
 
-                        pta.PointName = QUADATIA.Win32.Resources.line29;
+                        pta.PointName = Properties.Resources.line29;
                         textX.Text = pta.Xyh.x.ToString(@"0.000");
                         textY.Text = pta.Xyh.y.ToString(@"0.000");
                         textH.Text = pta.Xyh.h.ToString(@"0.000");
@@ -255,7 +254,7 @@ namespace ElviTor
                         ptb.Xyh.y -= Document.ProjectData.truckpt.Dy;
                         ptb.Xyh.h -= Document.ProjectData.truckpt.Dh;
 
-                        ptb.PointName = QUADATIA.Win32.Resources.line34;
+                        ptb.PointName = Properties.Resources.line34;
                         textX.Text = ptb.Xyh.x.ToString(@"0.000");
                         textY.Text = ptb.Xyh.y.ToString(@"0.000");
                         textH.Text = ptb.Xyh.h.ToString(@"0.000");
@@ -271,7 +270,7 @@ namespace ElviTor
                         ptc.Xyh.y -= Document.ProjectData.truckpt.Dy;
                         ptc.Xyh.h -= Document.ProjectData.truckpt.Dh;
 
-                        ptc.PointName = QUADATIA.Win32.Resources.line39;
+                        ptc.PointName = Properties.Resources.line39;
                         textX.Text = ptc.Xyh.x.ToString(@"0.000");
                         textY.Text = ptc.Xyh.y.ToString(@"0.000");
                         textH.Text = ptc.Xyh.h.ToString(@"0.000");
@@ -287,7 +286,7 @@ namespace ElviTor
                         ptd.Xyh.y -= Document.ProjectData.truckpt.Dy;
                         ptd.Xyh.h -= Document.ProjectData.truckpt.Dh;
 
-                        ptd.PointName = QUADATIA.Win32.Resources.line44;
+                        ptd.PointName = Properties.Resources.line44;
                         textX.Text = ptd.Xyh.x.ToString(@"0.000");
                         textY.Text = ptd.Xyh.y.ToString(@"0.000");
                         textH.Text = ptd.Xyh.h.ToString(@"0.000");
@@ -315,7 +314,7 @@ namespace ElviTor
                         pta.Xyh.x = frmPointFromList.Instance.ReturnPt.Xyh.x;
                         pta.Xyh.y = frmPointFromList.Instance.ReturnPt.Xyh.y;
                         pta.Xyh.h = frmPointFromList.Instance.ReturnPt.Xyh.h;
-                        pta.PointName = QUADATIA.Win32.Resources.line49;
+                        pta.PointName = Properties.Resources.line49;
                         textX.Text = pta.Xyh.x.ToString("0.000");
                         textY.Text = pta.Xyh.y.ToString("0.000");
                         textH.Text = pta.Xyh.h.ToString("0.000");
@@ -324,7 +323,7 @@ namespace ElviTor
                         ptb.Xyh.x = frmPointFromList.Instance.ReturnPt.Xyh.x;
                         ptb.Xyh.y = frmPointFromList.Instance.ReturnPt.Xyh.y;
                         ptb.Xyh.h = frmPointFromList.Instance.ReturnPt.Xyh.h;
-                        ptb.PointName = QUADATIA.Win32.Resources.line54;
+                        ptb.PointName = Properties.Resources.line54;
                         textX.Text = ptb.Xyh.x.ToString("0.000");
                         textY.Text = ptb.Xyh.y.ToString("0.000");
                         textH.Text = ptb.Xyh.h.ToString("0.000");
@@ -333,7 +332,7 @@ namespace ElviTor
                         ptc.Xyh.x = frmPointFromList.Instance.ReturnPt.Xyh.x;
                         ptc.Xyh.y = frmPointFromList.Instance.ReturnPt.Xyh.y;
                         ptc.Xyh.h = frmPointFromList.Instance.ReturnPt.Xyh.h;
-                        ptc.PointName = QUADATIA.Win32.Resources.line59;
+                        ptc.PointName = Properties.Resources.line59;
                         textX.Text = ptc.Xyh.x.ToString("0.000");
                         textY.Text = ptc.Xyh.y.ToString("0.000");
                         textH.Text = ptc.Xyh.h.ToString("0.000");
@@ -342,7 +341,7 @@ namespace ElviTor
                         ptd.Xyh.x = frmPointFromList.Instance.ReturnPt.Xyh.x;
                         ptd.Xyh.y = frmPointFromList.Instance.ReturnPt.Xyh.y;
                         ptd.Xyh.h = frmPointFromList.Instance.ReturnPt.Xyh.h;
-                        ptd.PointName = QUADATIA.Win32.Resources.line64;
+                        ptd.PointName = Properties.Resources.line64;
                         textX.Text = ptd.Xyh.x.ToString("0.000");
                         textY.Text = ptd.Xyh.y.ToString("0.000");
                         textH.Text = ptd.Xyh.h.ToString("0.000");
@@ -363,7 +362,7 @@ namespace ElviTor
                         pta.Xyh.x = frmPointFromGraph.Instance.SelectPt.Xyh.x;
                         pta.Xyh.y = frmPointFromGraph.Instance.SelectPt.Xyh.y;
                         pta.Xyh.h = frmPointFromGraph.Instance.SelectPt.Xyh.h;
-                        pta.PointName = QUADATIA.Win32.Resources.line69;
+                        pta.PointName = Properties.Resources.line69;
                         textX.Text = pta.Xyh.x.ToString("0.000");
                         textY.Text = pta.Xyh.y.ToString("0.000");
                         textH.Text = pta.Xyh.h.ToString("0.000");
@@ -372,7 +371,7 @@ namespace ElviTor
                         ptb.Xyh.x = frmPointFromGraph.Instance.SelectPt.Xyh.x;
                         ptb.Xyh.y = frmPointFromGraph.Instance.SelectPt.Xyh.y;
                         ptb.Xyh.h = frmPointFromGraph.Instance.SelectPt.Xyh.h;
-                        ptb.PointName = QUADATIA.Win32.Resources.line74;
+                        ptb.PointName = Properties.Resources.line74;
                         textX.Text = ptb.Xyh.x.ToString("0.000");
                         textY.Text = ptb.Xyh.y.ToString("0.000");
                         textH.Text = ptb.Xyh.h.ToString("0.000");
@@ -381,7 +380,7 @@ namespace ElviTor
                         ptc.Xyh.x = frmPointFromGraph.Instance.SelectPt.Xyh.x;
                         ptc.Xyh.y = frmPointFromGraph.Instance.SelectPt.Xyh.y;
                         ptc.Xyh.h = frmPointFromGraph.Instance.SelectPt.Xyh.h;
-                        ptc.PointName = QUADATIA.Win32.Resources.line79;
+                        ptc.PointName = Properties.Resources.line79;
                         textX.Text = ptc.Xyh.x.ToString("0.000");
                         textY.Text = ptc.Xyh.y.ToString("0.000");
                         textH.Text = ptc.Xyh.h.ToString("0.000");
@@ -390,7 +389,7 @@ namespace ElviTor
                         ptd.Xyh.x = frmPointFromGraph.Instance.SelectPt.Xyh.x;
                         ptd.Xyh.y = frmPointFromGraph.Instance.SelectPt.Xyh.y;
                         ptd.Xyh.h = frmPointFromGraph.Instance.SelectPt.Xyh.h;
-                        ptd.PointName = QUADATIA.Win32.Resources.line84;
+                        ptd.PointName = Properties.Resources.line84;
                         textX.Text = ptd.Xyh.x.ToString("0.000");
                         textY.Text = ptd.Xyh.y.ToString("0.000");
                         textH.Text = ptd.Xyh.h.ToString("0.000");
@@ -413,25 +412,25 @@ namespace ElviTor
                     pta.Xyh.x = textX.data;
                     pta.Xyh.y = textY.data;
                     pta.Xyh.h = textH.data;
-                    pta.PointName = QUADATIA.Win32.Resources.line89;
+                    pta.PointName = Properties.Resources.line89;
                     break;
                 case 1:
                     ptb.Xyh.x = textX.data;
                     ptb.Xyh.y = textY.data;
                     ptb.Xyh.h = textH.data;
-                    ptb.PointName = QUADATIA.Win32.Resources.line105;
+                    ptb.PointName = Properties.Resources.line105;
                     break;
                 case 2:
                     ptc.Xyh.x = textX.data;
                     ptc.Xyh.y = textY.data;
                     ptc.Xyh.h = textH.data;
-                    ptc.PointName = QUADATIA.Win32.Resources.line121;
+                    ptc.PointName = Properties.Resources.line121;
                     break;
                 case 3:
                     ptd.Xyh.x = textX.data;
                     ptd.Xyh.y = textY.data;
                     ptd.Xyh.h = textH.data;
-                    ptd.PointName = QUADATIA.Win32.Resources.line137;
+                    ptd.PointName = Properties.Resources.line137;
                     break;
                 default:
                     break;
@@ -439,10 +438,10 @@ namespace ElviTor
 
 
             if (pta.PointName != null && ptb.PointName != null&& ptc.PointName != null && ptd.PointName != null &&
-                pta.PointName.Equals(QUADATIA.Win32.Resources.line153) &&
-                ptb.PointName.Equals(QUADATIA.Win32.Resources.line169) &&
-                ptc.PointName.Equals(QUADATIA.Win32.Resources.line185) &&
-                ptd.PointName.Equals(QUADATIA.Win32.Resources.line201))
+                pta.PointName.Equals(Properties.Resources.line153) &&
+                ptb.PointName.Equals(Properties.Resources.line169) &&
+                ptc.PointName.Equals(Properties.Resources.line185) &&
+                ptd.PointName.Equals(Properties.Resources.line201))
             {
                 // Two points closer than 1e-6 in both x and y would give a zero-length line. That
                 // would make the distance divisor below zero, so the calculation stops here with a

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using QUADATIA.Generic;
 using QUADATIA.Data;
 using QUADATIA.UI;
 using QUADATIA.UI.Controls;

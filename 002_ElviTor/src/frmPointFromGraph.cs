@@ -7,9 +7,7 @@ using System.Windows.Forms;
 using QUADATIA.UI;
 using QUADATIA.UI.Controls;
 using QUADATIA.Data;
-using CoordLib;
 using ElviTor.Properties;
-using QUADATIA.Coord;
 
 namespace ElviTor
 {

@@ -5,10 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using QUADATIA.UI.Controls;
 using Microsoft.Win32;
-using QUADATIA.Drawing.CAD;
 using QUADATIA;
-using QUADATIA.Drawing ;
-using QUADATIA.Coord ;
 
 namespace ElviTor
 {

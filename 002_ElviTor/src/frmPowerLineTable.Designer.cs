@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using QUADATIA.Data;
-using QUADATIA.Globalization;
 using QUADATIA.UI.Controls;
-using QUADATIA.UI.Dialogs;
-using QUADATIA.UI.Docking;
 
 namespace ElviTor
 {

@@ -3,10 +3,6 @@ using System.Windows.Forms;
 using CoordinateGeometry;
 using QUADATIA.Data;
 using QUADATIA.UI.Controls;
-using QUADATIA.UI.Dialogs;
-using QUADATIA.UI.Docking;
-using QUADATIA.Win32.Api;
-using QUADATIA.Win32.Controls;
 
 namespace ElviTor
 {

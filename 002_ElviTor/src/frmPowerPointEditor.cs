@@ -2,30 +2,11 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using QUADATIA.DGN;
 using QUADATIA.Data;
-using QUADATIA.Coord;
-using QUADATIA.Soft.MobileCE;
-using QUADATIA.Mobile;
-using QUADATIA.Command;
-using QUADATIA.Param;
-using QUADATIA.Utility;
 using QUADATIA.UI;
 using QUADATIA.UI.Controls;
-using QUADATIA.UI.Forms;
-using QUADATIA.Resources;
-using QUADATIA.Common;
 using QUADATIA.Win32;
-using QUADATIA.Mobile.Controls;
-using QUADATIA.Mobile.CompactFramework;
-using CRD_KTZH;
 using System.ComponentModel;
-using XiyuLib.Engine;
-using XiyuLib.Utility;
-using CoordSetCE.Coordinate;
-using CoordSetCE.TransParam;
-using CoordSetCE.Utils;
-using CoordLib;
 namespace ElviTor
 {
     /// <summary>

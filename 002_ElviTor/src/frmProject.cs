@@ -11,11 +11,6 @@ using QUADATIA.Data;
 using QUADATIA.StaticMethod;
 using QUADATIA.UI;
 using QUADATIA.UI.Controls;
-using QUADATIA.UI.WinCE.Controls;
-using QUADATIA.UI.Infrastructure.Control;
-using QUADATIA.UI.Infrastructure.Patterns;
-using QUADATIA.UI.Infrastructure.Command;
-using QUADATIA.Global;
 using ElviTor.Properties;
 
 namespace ElviTor
@@ -51,6 +46,7 @@ namespace ElviTor
             this.menuItemSplit2 = new System.Windows.Forms.MenuItem();
             this.menuItemPowerPointLib = new System.Windows.Forms.MenuItem();
             this.menuItemSectionPtLib = new System.Windows.Forms.MenuItem();
+            this.menuItemCrossSectionTable = new System.Windows.Forms.MenuItem();
             this.menuItemSplit3 = new System.Windows.Forms.MenuItem();
             this.menuItemUpdateLib = new System.Windows.Forms.MenuItem();
             this.menuItem4 = new System.Windows.Forms.MenuItem();
@@ -81,6 +77,7 @@ namespace ElviTor
             this.menuDeskMenu.MenuItems.Add(this.menuItemSplit2);
             this.menuDeskMenu.MenuItems.Add(this.menuItemPowerPointLib);
             this.menuDeskMenu.MenuItems.Add(this.menuItemSectionPtLib);
+            this.menuDeskMenu.MenuItems.Add(this.menuItemCrossSectionTable);
             this.menuDeskMenu.MenuItems.Add(this.menuItemSplit3);
             this.menuDeskMenu.MenuItems.Add(this.menuItemUpdateLib);
             this.menuDeskMenu.MenuItems.Add(this.menuItem4);
@@ -117,6 +114,9 @@ namespace ElviTor
             // 
             resources.ApplyResources(this.menuItemSectionPtLib, "menuItemSectionPtLib");
             this.menuItemSectionPtLib.Click += new System.EventHandler(this.MenuItem_Click);
+            // menuItemCrossSectionTable (横断面表, from the road edition)
+            this.menuItemCrossSectionTable.Text = "横断面表";
+            this.menuItemCrossSectionTable.Click += new System.EventHandler(this.MenuItem_Click);
             // 
             // menuItemSplit3
             // 
@@ -216,6 +216,7 @@ namespace ElviTor
         ctl_Project_StoreLib m_ctl_StoreLib;
         ctl_Project_PowerPointsTable m_ctl_TranseMeridian;
         ctl_Project_SectionPtLib m_ctl_SectionPtLib;
+        ctl_Project_CrossSectionTable m_ctl_CrossSectionTable;
         ctl_Setting_Survey m_ctl_SetSurvey;
 
         //菜单
@@ -233,6 +234,7 @@ namespace ElviTor
         MenuItem menuItemSplit1;
         QUADATIAButton buttonExit;
         MenuItem menuItemSectionPtLib;
+        MenuItem menuItemCrossSectionTable;
         private MenuItem menuItemSplit2;
         private MenuItem menuItemSplit3;
         private MenuItem menuItem4;
@@ -430,6 +432,12 @@ namespace ElviTor
                 if (m_ctl_SectionPtLib == null)
                     m_ctl_SectionPtLib = new ctl_Project_SectionPtLib();
                 ctlNeed = m_ctl_SectionPtLib;
+            }
+            else if (sender == menuItemCrossSectionTable)
+            {
+                if (m_ctl_CrossSectionTable == null)
+                    m_ctl_CrossSectionTable = new ctl_Project_CrossSectionTable();
+                ctlNeed = m_ctl_CrossSectionTable;
             }
             else
             {

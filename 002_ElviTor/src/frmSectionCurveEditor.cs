@@ -3,7 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 using QUADATIA.UI.Controls;
 using ElviTor.Properties;
-using QUADATIA.Utility.DataTransfer;
 using QUADATIA.UI;
 
 namespace ElviTor

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using QUADATIA.UI.Controls;
 using CoordinateGeometry;
 using QUADATIA.Data;
-using QUADATIA.Math.DataStruct;
-using QUADATIA.SurveySet.SurveyCalculate;
 
 namespace ElviTor
 {

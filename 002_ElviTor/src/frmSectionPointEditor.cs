@@ -83,15 +83,15 @@ namespace ElviTor
         {
             base.Initialize();
             this.quadatiaTextBox_Name.Text = EditPoint.PointName;
-            this.quadatiaTextBox_Description.Text = IsEdit ? EditPoint.Description : this.Document.SurveySet.PointDescription;
+            this.quadatiaTextBox_Description.Text = IsEdit ? EditPoint.Description : Document.SurveySet.PointDescription;
             
             this.quadatiaButton_AntManager.Enabled = !IsEdit;
             // The box shows the pole height, which is the stored antenna height minus the current
             // antenna's phase offset; for example 1.800 stored with a 0.070 offset shows 1.730.
             // The OK handler adds the offset back.
-            this.quadatiaTextBox_AntennaH.data = this.EditPoint.AntHeight-this.Document.EnvironmentSet.AntCurrent.AntSet.PhaseOffset;
+            this.quadatiaTextBox_AntennaH.data = this.EditPoint.AntHeight-Document.EnvironmentSet.AntCurrent.AntSet.PhaseOffset;
             ////初始化里程框
-            this.checkBox_UseProjStation.Checked = !IsEdit && this.Document.SurveySet.IsUseCurrentMileAsPointStation;
+            this.checkBox_UseProjStation.Checked = !IsEdit && Document.SurveySet.IsUseCurrentMileAsPointStation;
             if (this._IsEdit)
             {
                 this.quadatiaTextBox_Station.Text = this._EditPoint.Station.ToString();
@@ -100,9 +100,9 @@ namespace ElviTor
             {
                 // The working-area warning is only shown when adding a point, and it does not
                 // block storing the point.
-                if(this.Document.SurveySet.WorkingArea.BoundCheck)
+                if(Document.SurveySet.WorkingArea.BoundCheck)
                 {
-                    if(!this.Document.SurveySet.WorkingArea.Contains(this._EditPoint.Xyh.x, this._EditPoint.Xyh.y))
+                    if(!Document.SurveySet.WorkingArea.Contains(this._EditPoint.Xyh.x, this._EditPoint.Xyh.y))
                     {
                         System.Windows.Forms.MessageBox.Show(ElviTor.Properties.Resources.WARNING_POINTNOTINWORKINGAREA);
                     }
@@ -142,10 +142,10 @@ namespace ElviTor
                   +this._EditPoint.Pdop.ToString();
             // Writing the checkbox state back here keeps the setting in step even when setting
             // Checked did not raise CheckStateChanged because the value was unchanged.
-            this.Document.SurveySet.IsUseCurrentMileAsPointStation = this.checkBox_UseProjStation.Checked;
-            if (this.Document.SurveySet.IsUseCurrentMileAsPointStation)
+            Document.SurveySet.IsUseCurrentMileAsPointStation = this.checkBox_UseProjStation.Checked;
+            if (Document.SurveySet.IsUseCurrentMileAsPointStation)
             {
-                this.quadatiaTextBox_Station.Text = this.Document.SurveySet.RoadProjectionStation.ToString("0.000");
+                this.quadatiaTextBox_Station.Text = Document.SurveySet.RoadProjectionStation.ToString("0.000");
                 this.quadatiaTextBox_Station.Enabled = false;
             }
             else
@@ -155,7 +155,7 @@ namespace ElviTor
                 // point takes the stake sampling station.
                 if (!this._IsEdit)
                 {
-                    this.quadatiaTextBox_Station.Text = this.Document.SurveySet.RoadStakePtSamplingStation.ToString("0.000");
+                    this.quadatiaTextBox_Station.Text = Document.SurveySet.RoadStakePtSamplingStation.ToString("0.000");
                 }
             }
                 
@@ -192,21 +192,21 @@ namespace ElviTor
             // The WGS84 height is shifted by the difference between the old and new antenna
             // heights. For example, old 1.800, new pole 1.500 and offset 0.070 raise H by 0.230.
             // This must run before AntHeight is overwritten, since it uses the old value.
-            this.EditPoint.Blh84.H = this.EditPoint.Blh84.H + (this.EditPoint.AntHeight - this.quadatiaTextBox_AntennaH.data - this.Document.EnvironmentSet.AntCurrent.AntSet.PhaseOffset);
+            this.EditPoint.Blh84.H = this.EditPoint.Blh84.H + (this.EditPoint.AntHeight - this.quadatiaTextBox_AntennaH.data - Document.EnvironmentSet.AntCurrent.AntSet.PhaseOffset);
             //而重算坐标
             Document.BLH2XYh(this.EditPoint.Blh84, ref this.EditPoint.Xyh);
             
             //更新天线高
-            this.EditPoint.AntHeight = this.quadatiaTextBox_AntennaH.data+this.Document.EnvironmentSet.AntCurrent.AntSet.PhaseOffset;
+            this.EditPoint.AntHeight = this.quadatiaTextBox_AntennaH.data+Document.EnvironmentSet.AntCurrent.AntSet.PhaseOffset;
             if (!this.IsEdit)
             {
                 // For a new point, the counter and family name are taken from the entered name, so
                 // the next default name follows it.
-                base.Document.ParseName(this.quadatiaTextBox_Name.Text, out this.Document.SurveySet.PointID, out this.Document.SurveySet.PointFamilyName);
+                Document.ParseName(this.quadatiaTextBox_Name.Text, out Document.SurveySet.PointID, out Document.SurveySet.PointFamilyName);
                 //避免点名生成名称后+1
-                this.Document.SurveySet.PointID++;
-                this.Document.SurveySet.PointDescription = this.quadatiaTextBox_Description.Text;
-                this.Document.EnvironmentSet.AntCurrent.PoleVerticalHeight = this.quadatiaTextBox_AntennaH.data;
+                Document.SurveySet.PointID++;
+                Document.SurveySet.PointDescription = this.quadatiaTextBox_Description.Text;
+                Document.EnvironmentSet.AntCurrent.PoleVerticalHeight = this.quadatiaTextBox_AntennaH.data;
             }
             
             this.DialogResult = DialogResult.OK;
@@ -229,10 +229,10 @@ namespace ElviTor
 
         private void checkBox_UseProjStation_CheckedChanged(object sender, EventArgs e)
         {
-            this.Document.SurveySet.IsUseCurrentMileAsPointStation = this.checkBox_UseProjStation.Checked;
-            if (this.Document.SurveySet.IsUseCurrentMileAsPointStation)
+            Document.SurveySet.IsUseCurrentMileAsPointStation = this.checkBox_UseProjStation.Checked;
+            if (Document.SurveySet.IsUseCurrentMileAsPointStation)
             {
-                this.quadatiaTextBox_Station.Text = this.Document.SurveySet.RoadProjectionStation.ToString("0.000");
+                this.quadatiaTextBox_Station.Text = Document.SurveySet.RoadProjectionStation.ToString("0.000");
                 this.quadatiaTextBox_Station.Enabled = false;
             }
             else
@@ -256,7 +256,7 @@ namespace ElviTor
             {
                 // Setting Text here, and not data, relies on the text box deriving data from the
                 // text, because OK reads data.
-                this.quadatiaTextBox_AntennaH.Text = this.Document.EnvironmentSet.AntCurrent.PoleVerticalHeight.ToString("0.000");
+                this.quadatiaTextBox_AntennaH.Text = Document.EnvironmentSet.AntCurrent.PoleVerticalHeight.ToString("0.000");
             }
         }
 

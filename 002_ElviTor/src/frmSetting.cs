@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.IO;
 using ElviTor.Properties;
 using QUADATIA.Win32;
-using QUADATIA.Coord.Parameter;
 using QUADATIA.StaticMethod;
 
 namespace ElviTor

@@ -5,11 +5,9 @@ using System.Drawing;
 using QUADATIA.StaticMethod;
 
 using QUADATIA.Win32;
-using QUADATIA.Win32Api;
 
 using QUADATIA.UI.Controls;
 using QUADATIA.CommunicationLibrary;
-using QUADATIA.UI.Controls.Dialog;
 
 namespace ElviTor
 {

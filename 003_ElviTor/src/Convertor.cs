@@ -1,4 +1,4 @@
-using Document;
+using static ElviTor.Document;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -224,6 +224,8 @@ namespace ElviTor
             }
         }
     }
+#if ELVITOR_COPY_003
+    // 002_ElviTor/src/EncryptContext.cs is the built copy of EncryptContext.
     /// <summary>
     /// Holds activation state and dispatches conversions to one external library, picked from the
     /// file name given to Load.
@@ -541,4 +543,5 @@ namespace ElviTor
 			Enable = 2,
 		}
 	}
+#endif
 }

@@ -147,6 +147,19 @@ namespace ElviTor
             base.AddKey(this.btnSurvey, Keys.Return, new EventHandler(this.SurveyPoint), Resources.rxFFZ1u1iE());
             base.AddKey(this.btnPositionPanel, Keys.D5, new EventHandler(this.ShowPositionPanel), d.xUktaDd27RGLjXoDOh.alk(58202));
             base.AddKey(this.btnSectionPanel, Keys.D6, new EventHandler(this.ShowSectionPanel), d.xUktaDd27RGLjXoDOh.alk(58212));
+            base.AddKey(this.map, Keys.T, new EventHandler(this.ShowSurveyedSection), "断面图");
+        }
+
+        /// <summary>
+        /// Shows the points surveyed at the current cross-section station (frmShowTransect1).
+        /// </summary>
+        private void ShowSurveyedSection(object sender, EventArgs e)
+        {
+            this.IsWorking = false;
+            frmShowTransect1 dlg = new frmShowTransect1();
+            dlg.Boss = this;
+            dlg.ShowDialog();
+            this.IsWorking = true;
         }
 
         /// <summary>

@@ -48,12 +48,12 @@ namespace ElviTor
             // The points are added one station at a time and sorted within each station. The list
             // order is therefore station order, then the order given by the point type's Sort, and
             // the row indices used for deletion depend on it.
-            List<double> stationList = base.Document.ProjectData.ListCrossSection.StationList;
+            List<double> stationList = Document.ProjectData.ListCrossSection.StationList;
             _CrossSectionPointList.Clear();
             _PointListOut.Clear(); //需要重新排序后，重新复制
             foreach (double station in stationList)
             {
-                CrossSectionPointCollection pts = base.Document.ProjectData.ListCrossSection.GetPointsByStation(station);
+                CrossSectionPointCollection pts = Document.ProjectData.ListCrossSection.GetPointsByStation(station);
                 pts.Sort();
                 _CrossSectionPointList.AddRange(pts);
                 _PointListOut.AddRange(pts);
@@ -96,7 +96,7 @@ namespace ElviTor
                 //点编辑列表
                 _CrossSectionPointList.Remove(p);
                 //断面点库
-                base.Document.ProjectData.ListCrossSection.Remove(p);               
+                Document.ProjectData.ListCrossSection.Remove(p);               
             }
             // This removes one contiguous block that starts at SelectRowIndex and is as long as
             // the number of selected rows. The list view therefore only matches the point list
@@ -124,7 +124,7 @@ namespace ElviTor
         private void btnNew_Click(object sender, EventArgs e)
         {
             FileDialogResult SelectObj = new FileDialogResult();
-            DialogResult res = base.Document.SelectFile(this, false, false, Resources.FindFile, Resources.ChainsFilter + Resources.ChainFile, ref SelectObj);
+            DialogResult res = Document.SelectFile(this, false, false, Resources.FindFile, Resources.ChainsFilter + Resources.ChainFile, ref SelectObj);
             if (res == DialogResult.OK)
             {
                 if (File.Exists(SelectObj.SelectedFileFullPath))
@@ -133,7 +133,7 @@ namespace ElviTor
                     return;
                 }
                 Cursor.Current = Cursors.WaitCursor;
-                base.Document.ProjectData.ListCrossSection.CreateFile(SelectObj.SelectedFileFullPath);
+                Document.ProjectData.ListCrossSection.CreateFile(SelectObj.SelectedFileFullPath);
                 // A new file starts with an empty list. _PointListOut is not cleared here and
                 // keeps the points it held before.
                 _CrossSectionPointList.Clear();
@@ -152,14 +152,14 @@ namespace ElviTor
         private void btnOpen_Click(object sender, EventArgs e)
         {
             FileDialogResult SelectObj = new FileDialogResult();
-            DialogResult res = base.Document.SelectFile(this, true, Resources.FindFile, Resources.ChainsOpenFilter + Resources.ChainFile, ref SelectObj);
+            DialogResult res = Document.SelectFile(this, true, Resources.FindFile, Resources.ChainsOpenFilter + Resources.ChainFile, ref SelectObj);
             if (res == DialogResult.OK)
             {
                 //在读取文件之前就将之前的点移除
                 Cursor.Current = Cursors.WaitCursor;
                 // The points are cleared before loading, so that points from the previous library
                 // are not merged with the new file.
-                base.Document.ProjectData.ListCrossSection.Clear();
+                Document.ProjectData.ListCrossSection.Clear();
                 #region xxx
                 string _f = SelectObj.SelectedFileFullPath;
                 int _pos = _f.LastIndexOf('\\') + 1;
@@ -169,10 +169,10 @@ namespace ElviTor
                 // A file is copied into the point library directory unless its directory sits
                 // directly under the project path. After that, the loaded file is always looked up
                 // in PointLibraryPath.
-                if (dirInfo.Parent == null || !dirInfo.Parent.FullName.Equals(base.Document.EnvironmentSet.ProjectPath))
+                if (dirInfo.Parent == null || !dirInfo.Parent.FullName.Equals(Document.EnvironmentSet.ProjectPath))
                 {
                     //在目录中寻找_file文件，如果存在则加时分秒后缀，防止覆盖原点库
-                    string new_file = base.Document.EnvironmentSet.PointLibraryPath + '\\' + _file;
+                    string new_file = Document.EnvironmentSet.PointLibraryPath + '\\' + _file;
                     if (File.Exists(new_file))
                     {
                         // The time stamp goes in before the extension, so "a.txt" becomes
@@ -186,10 +186,10 @@ namespace ElviTor
                 #endregion
                 // This uses the name that was selected, not _f. So when a renamed copy was made,
                 // it is the older library file of that name that gets loaded.
-                base.Document.ProjectData.ListCrossSection.FileFullPath = base.Document.EnvironmentSet.PointLibraryPath + "\\" + SelectObj.SelectedFileName;
-                base.Document.ProjectData.ListCrossSection.LoadFile();
+                Document.ProjectData.ListCrossSection.FileFullPath = Document.EnvironmentSet.PointLibraryPath + "\\" + SelectObj.SelectedFileName;
+                Document.ProjectData.ListCrossSection.LoadFile();
                 _CrossSectionPointList.Clear();
-                _CrossSectionPointList.AddRange(base.Document.ProjectData.ListCrossSection);
+                _CrossSectionPointList.AddRange(Document.ProjectData.ListCrossSection);
                 InitUI();
             }
             Cursor.Current = Cursors.Default;
@@ -205,13 +205,13 @@ namespace ElviTor
         {
             CoordinateGeometry.CrossSection cs = new CoordinateGeometry.CrossSection();
 
-            List<double> stationList = base.Document.ProjectData.ListCrossSection.StationList;
+            List<double> stationList = Document.ProjectData.ListCrossSection.StationList;
             // The stations are sorted so that cross-sections are written in ascending chainage
             // order.
             stationList.Sort();
             for (int i = 0; i < stationList.Count; ++i)
             {
-                CrossSectionPointCollection pts = base.Document.ProjectData.ListCrossSection.GetPointsByStation(stationList[i]);
+                CrossSectionPointCollection pts = Document.ProjectData.ListCrossSection.GetPointsByStation(stationList[i]);
                 CrossSectionPoint ptC = pts.GetCenter();
                 // Stations without a centre point are skipped, because the cross-section
                 // calculation needs the centre coordinates.

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ElviTor.Properties;
-using QUADATIA.AP.Project;
 using QUADATIA.Data;
 using QUADATIA.UI;
 using QUADATIA.UI.Controls;

@@ -3,7 +3,6 @@ using System.Resources;
 using System.Windows.Forms;
 using QUADATIA.UI.Controls;
 using System.ComponentModel;
-using QUADATIA.DAT.TPS;
 using System.Drawing;
 
 namespace ElviTor

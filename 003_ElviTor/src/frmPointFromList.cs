@@ -3,12 +3,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
-using QUADATIA.FreeCAD;
-using CoordLib;
 using QUADATIA.Data;
 using QUADATIA.UI;
 using QUADATIA.UI.Controls;
-using QUADATIA.Math;
 
 namespace  ElviTor
 {
@@ -746,7 +743,7 @@ namespace  ElviTor
                     break;
             }
             FileDialogResult opendlg = new FileDialogResult();
-            DialogResult result = this.Document.SelectFile(this, true, format, Properties.Resources.AllFileFormat, ref opendlg);
+            DialogResult result = Document.SelectFile(this, true, format, Properties.Resources.AllFileFormat, ref opendlg);
             if (result == DialogResult.OK)
             {
                 this.IsFromFile = true;

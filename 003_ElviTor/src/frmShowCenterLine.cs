@@ -80,7 +80,7 @@ namespace ElviTor
                 double footX = 0.0;
                 double footY = 0.0;
                 double station = 0.0;
-                this.roadAlignment.Projection(master, y, 0.01, out station, out footX, out footY);
+                this.roadAlignment.Projection(master, y, 0.01, ref station, ref footX, ref footY);
                 double aziAtL = this.roadAlignment.GetAziAtL(station);
                 double perDistanceByXYAzi = CoordinateGeometry.Geometry.GetPerDistanceByXYAzi(footX, footY, aziAtL, master, y);
                 // Offsets under 1 mm are shown as zero so a point on the line does not display as
@@ -153,7 +153,7 @@ namespace ElviTor
                     double y = 0.0;
                     double sidex = 0.0;
                     // The 1.0 passed here differs from the 0.01 tolerance used for projection.
-                    this.roadAlignment.GetSidePosAtL(master, offset, 1.0, out y, out sidex);
+                    this.roadAlignment.GetSidePosAtL(master, offset, 1.0, ref y, ref sidex);
                     double aziAtL = this.roadAlignment.GetAziAtL(master);
                     // The station is appended with default number formatting, while the
                     // coordinates use three decimals.

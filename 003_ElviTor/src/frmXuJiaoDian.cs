@@ -147,10 +147,11 @@ namespace ElviTor
                 txbAngb.Text = distBC.ToString();
                 txbDirectab.Text = Direction2Str(directionAB) + Rad2DMS(angA);
                 txbDirectbc.Text = Direction2Str(directionBC) + Rad2DMS(angB);
+                this.HasResult = true;
             }
             catch
             {
-                MessageBox.Show(Strings.CompuateFailed);
+                MessageBox.Show(Properties.Resources.CompuateFailed);
                 return;
             }
             this.panel_Input.Visible = false;
@@ -243,7 +244,7 @@ namespace ElviTor
             this.pt_temp_xh.Blh84.L -= Document.ProjectData.Regulate.Dl;
             this.pt_temp_xh.Blh84.H -= Document.ProjectData.Regulate.Dh;
 
-            Document.BLH2XYh(this.pt_temp_xh.Blh84, out this.pt_temp_xh.Xyh);
+            Document.BLH2XYh(this.pt_temp_xh.Blh84, ref this.pt_temp_xh.Xyh);
             // The local offsets are plane-coordinate shifts, so they are subtracted after the
             // projection and not before it.
             this.pt_temp_xh.Xyh.x -= Document.ProjectData.truckpt.Dx;
@@ -306,11 +307,11 @@ namespace ElviTor
             if (!this.btnStore.Enabled) return;
 
             string dlgtext =
-                Strings.PointX +
+                Properties.Resources.PointX +
                 this.txbXp.Text +
-                Strings.PointY +
+                Properties.Resources.PointY +
                 this.txbYp.Text +
-                Strings.IsStoreTheStr; ;
+                Properties.Resources.IsStoreTheStr; ;
 
             StorePoint pp;
 
@@ -322,7 +323,7 @@ namespace ElviTor
             pp.Xyh.h = 0.000;                          //前视直接存0
             pp.Solution = (int)frmAverage.Instance.PositionType;
             pp.DiffAge = 0;
-            Document.xyh2BLH(pp.Xyh, out pp.Blh84);
+            Document.xyh2BLH(pp.Xyh, ref pp.Blh84);
 
 
             if (frmStorePointEditor.Instance.ShowDialog(pp, this) != DialogResult.OK) return;
@@ -330,7 +331,7 @@ namespace ElviTor
             // way the stored BLH matches the plane coordinates that are kept.
             this.candidate.Xyh.h = 0.000;//前视直接存0
 
-            Document.xyh2BLH(this.candidate.Xyh, out this.candidate.Blh84);//需要重新求解经纬度
+            Document.xyh2BLH(this.candidate.Xyh, ref this.candidate.Blh84);//需要重新求解经纬度
 
             this.candidate.PointName = frmStorePointEditor.Instance.EditPoint.PointName;
             this.candidate.AntHeight = Document.EnvironmentSet.AntCurrent.AntH;
@@ -367,6 +368,13 @@ namespace ElviTor
         /// 当前计算待保存的点
         /// </summary>
         private StorePoint candidate = new StorePoint();
+        /// <summary>True once a virtual intersection point has been computed; ctlCenterLine then adds it to its table.</summary>
+        public bool HasResult;
+        /// <summary>The computed virtual intersection point.</summary>
+        public XYH Result
+        {
+            get { return this.candidate.Xyh; }
+        }
         #endregion
 
         /// <summary>
@@ -401,9 +409,9 @@ namespace ElviTor
             // The solver reports -1 for clockwise and 1 for anticlockwise. Any other value gives
             // no text.
             if (direction == -1)
-                return Strings.ClockwiseAngle;
+                return Properties.Resources.ClockwiseAngle;
             else if (direction == 1)
-                return Strings.AnticlockwiseAngle;
+                return Properties.Resources.AnticlockwiseAngle;
             else
                 return "";
         }

@@ -1434,9 +1434,44 @@ namespace ElviTor
             base.AddKey(btnSave, Keys.S, new System.EventHandler(this.SaveJD), ElviTor.Properties.Resources.ULtRIb0pwR());
             base.AddKey(btnCalculate, Keys.V, new System.EventHandler(this.btnCalculate_Click), ElviTor.Properties.Resources.r1ARNaqi6F());
             base.AddKey(btnApply, Keys.L, new System.EventHandler(this.btnApply_Click));
+            base.AddKey(this.listViewJD, Keys.X, new System.EventHandler(this.AddXuJiaoDian), "虚交点");
         }
         #endregion
 
+
+        /// <summary>
+        /// 虚交点: frmXuJiaoDian computes an intersection point that cannot be occupied; the result
+        /// opens in the intersection editor and is added to the table (before the selected row, if any).
+        /// </summary>
+        private void AddXuJiaoDian(object sender, System.EventArgs e)
+        {
+            if (!this.btnJDMode.Checked)
+            {
+                return;
+            }
+            frmXuJiaoDian xuJiaoDian = new frmXuJiaoDian();
+            xuJiaoDian.Boss = this;
+            xuJiaoDian.ShowDialog();
+            if (!xuJiaoDian.HasResult)
+            {
+                return;
+            }
+            int index = this.listViewJD.SelectedIndices.Count > 0 ? this.listViewJD.SelectedIndices[0] : this.listViewJD.Items.Count;
+            frmCenterLineEditor istkLineEditor = new frmCenterLineEditor("JD" + index, xuJiaoDian.Result.x.ToString("F4"), xuJiaoDian.Result.y.ToString("F4"), "", "", "", "");
+            istkLineEditor.Boss = this;
+            if (istkLineEditor.ShowDialog() == DialogResult.OK)
+            {
+                ListViewItem listViewItem1 = new ListViewItem(istkLineEditor.pointName);
+                listViewItem1.SubItems.Add(istkLineEditor.S);
+                listViewItem1.SubItems.Add(istkLineEditor.X);
+                listViewItem1.SubItems.Add(istkLineEditor.Y);
+                listViewItem1.SubItems.Add(istkLineEditor.R);
+                listViewItem1.SubItems.Add(istkLineEditor.L1);
+                listViewItem1.SubItems.Add(istkLineEditor.L2);
+                this.listViewJD.Items.Insert(index, listViewItem1);
+                IsSaved = false;
+            }
+        }
 
         private void btnPickPoint_Click(object sender, System.EventArgs e)
         {

@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using QUADATIA.UI.Controls;
 using QUADATIA.Data;
-using QUADATIA.Graph;
-using QUADATIA.CoordConvert;
 using RoadAlgorithm;
 
 namespace ElviTor

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using QUADATIA.UI.Controls;
+using QUADATIA.Data;
 
 namespace ElviTor
 {

@@ -17,7 +17,7 @@ namespace QUADATIA.CommunicationLibrary
         /// Init means the model has not been probed yet; Unknow is also stored when probing ran but
         /// matched nothing.
         /// </summary>
-        public enum QType { Init, Unknow, QSeries, Q1A, Q5B, Q1B, QM1, QM3, QM3P, IH10, Q6, Q8 }
+        public enum QType { Init, Unknow, QSeries, Q1A, Q5B, Q1B, QM1, QM3, QM3P, IH10, Q6, Q8, Q96CS }
 
         /// <summary>
         /// Cached model for the process; stays Init until QSeriesType first probes the hardware on
@@ -32,47 +32,39 @@ namespace QUADATIA.CommunicationLibrary
         // <summary>
         // 打开STM蓝牙
         // <summary>
-        [DllImport("GPIO_OP.dll")]
-		public static extern int OpenBT();
+        public static int OpenBT() { return GPIO_OP.OpenBT(); }
 
         // <summary>
         // 关闭蓝牙
         // <summary>
-        [DllImport("GPIO_OP.dll")]
-		public static extern int CloseBT();
+        public static int CloseBT() { return GPIO_OP.CloseBT(); }
 
         // <summary>
         // 重置蓝牙
         // <summary>
-        [DllImport("GPIO_OP.dll")]
-        public static extern int ResetBT();
+        public static int ResetBT() { return GPIO_OP.ResetBT(); }
         
         // <summary>
         // 检测注册器
         // <summary>
-        [DllImport("hdrg.dll")]
-        public static extern int CheckRegisterStatus(ref int year, ref int month, ref int day);
+        public static int CheckRegisterStatus(ref int year, ref int month, ref int day) { return hdrg.CheckRegisterStatus(ref year, ref month, ref day); }
 
         // <summary>
         // 取得SPI设备ID号
         // <summary>
-        [DllImport("hdrg.dll")]
-        public static extern int GetDisplayDeviceIdString(byte[] pstring, int maxstrlen);
+        public static int GetDisplayDeviceIdString(byte[] pstring, int maxstrlen) { return hdrg.GetDisplayDeviceIdString(pstring, maxstrlen); }
 
         // <summary>
         // 注册
         // <summary>
-        [DllImport("hdrg.dll")]
-        public static extern int Register(byte[] pstring);
+        public static int Register(byte[] pstring) { return hdrg.Register(pstring); }
 
         // <summary>
         // 初始化SPI端口
         // <summary>
-        [DllImport("hdrg.dll")]
-        public static extern bool InitSPI();
+        public static bool InitSPI() { return hdrg.InitSPI(); }
 
-        [DllImport("hdrg.dll", EntryPoint = "CheckType")]
-        public static extern int CheckQType(byte[] p10);
+        public static int CheckQType(byte[] p10) { return hdrg.CheckType(p10); }
 
         /// <summary>
         /// Handheld model, probed once and cached in MType. Off Windows CE it is always Unknow.

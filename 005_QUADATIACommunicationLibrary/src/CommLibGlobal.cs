@@ -12,7 +12,8 @@ namespace QUADATIA.CommunicationLibrary
         /// </summary>
         System,
         SDK,
-        SDK2
+        SDK2,
+        PCCard
     }
     /// <summary>
     /// 通用全局变量
@@ -61,10 +62,15 @@ namespace QUADATIA.CommunicationLibrary
             switch (SerialPortType)
             {
                 case SerialPortType.System:
+                    // Mono's SerialPort raises no DataReceived (and rejects ReceivedBytesThreshold),
+                    // so under Mono the port with its own reader thread is used.
+                    if (Type.GetType("Mono.Runtime") != null)
+                        return new SdkSerialPort2();
                     return new SystemSerialPort();
                 case SerialPortType.SDK:
                     return new SdkSerialPort();
                 case SerialPortType.SDK2:
+                case SerialPortType.PCCard: // PC 卡串口与 SDK2 相同
                     return new SdkSerialPort2();
                 default:
                     // Only reached for a value cast into the enum outside its named members.

@@ -39,7 +39,13 @@ namespace QUADATIA.CommunicationLibrary
             /// <summary>
             /// 正在结束通讯模式
             /// </summary>
-            Closing
+            Closing,
+            /// <summary>原始数据直通：收到的字节不交给协议解析</summary>
+            RAW,
+            /// <summary>正在下载文件</summary>
+            Download,
+            /// <summary>恢复协议解析（即 Data）</summary>
+            Protocol = Data
         }
         /// <summary>
         /// 当前通讯所处状态

@@ -7,7 +7,6 @@ using System.Text.RegularExpressions;
 using System.IO;
 using System.Windows.Forms;
 using System.Reflection;
-using QUADATIA.Core;
 using QUADATIA.CommunicationLibrary.Properties;
 
 namespace QUADATIA.CommunicationLibrary
@@ -21,6 +20,7 @@ namespace QUADATIA.CommunicationLibrary
 		private GpsCfg.CommType CommunicationBy=GpsCfg.CommType.BlueTooth_Q5;
 		private int baudrate=19200;
 		private int commPort=1;
+		private string portDevice=string.Empty;
 		private bool isOtherQUADATIA=true;
 		private GpsCfg.QUADATIA_Type rover;
 		private string path=string.Empty;
@@ -62,20 +62,10 @@ namespace QUADATIA.CommunicationLibrary
 			parentForm=pForm;
 
 			//读取HPC名称
-			Match match=new Regex(@"file:///(.*\\)Config\.exe").Match(Assembly.GetExecutingAssembly().GetName().CodeBase);
-			// The settings file is kept in "My Documents" at the root of the drive holding
-			// Config.exe, so the loop climbs the directory tree until the directory name equals
-			// the drive root.
-			path=appDirectory=match.Groups[1].Value.Replace(@"/","\\");
-			while (Path.GetPathRoot(path)!=Path.GetDirectoryName(path))
-			{
-				path=Path.GetDirectoryName(path);
-			}
-
-			path+="\\My Documents\\unCfg.xml";
-
-			FileInfo fileInfo=new FileInfo(appDirectory);
-			appDirectory=fileInfo.Directory.FullName;
+			// The settings file is kept in the user's "My Documents" folder; appDirectory is the
+			// folder of the program.
+			path=Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal),"unCfg.xml");
+			appDirectory=Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 			LoadConfig();
 
 			for(int i=0;i<this.receivers.Length;i++)
@@ -123,6 +113,7 @@ namespace QUADATIA.CommunicationLibrary
 			
 			baudList.SelectedIndex=baudList.Items.IndexOf(baudrate.ToString());
 			portList.SelectedIndex=portList.Items.IndexOf(oldport.ToString());
+			if (portDevice.Length>0) portList.Text=portDevice;
 
 			// After a settings file loads without error, LoadConfig clears isShowDialog, and the
 			// saved choices are confirmed without user input.
@@ -207,12 +198,12 @@ namespace QUADATIA.CommunicationLibrary
 			try
 			{
 				StreamReader sr=File.OpenText(path);
-				string[] str=sr.ReadLine().Split('\n');
+				string[] str=sr.ReadToEnd().Replace("\r","").Split('\n');
 				hpcName=str[0];
 				oem=(GpsCfg.OEM_Type)int.Parse(str[1]);
 				CommunicationBy=(GpsCfg.CommType)int.Parse(str[2]);
 				baudrate=int.Parse(str[3]);
-				commPort=int.Parse(str[4]);
+				portDevice=int.TryParse(str[4],out commPort)?string.Empty:str[4];
 				rover=(GpsCfg.QUADATIA_Type)int.Parse(str[5]);
 				isOtherQUADATIA=(str[6]=="ZHD接收机");
 				sr.Close();
@@ -292,7 +283,7 @@ namespace QUADATIA.CommunicationLibrary
 		{
 			StreamWriter sw=File.CreateText(path);
 			sw.WriteLine(hpcName+"\n"+((int)oem)+"\n"+((int)CommunicationBy)+"\n"+baudrate
-				+"\n"+commPort+"\n"+((int)rover)+"\n"+(isOtherQUADATIA?"ZHD接收机":"OEM接收机"));
+				+"\n"+(portDevice.Length>0?portDevice:commPort.ToString())+"\n"+((int)rover)+"\n"+(isOtherQUADATIA?"ZHD接收机":"OEM接收机"));
 			sw.Close();
 		}
 
@@ -547,7 +538,9 @@ namespace QUADATIA.CommunicationLibrary
 			try
 			{
 				baudrate = int.Parse(baudList.Text);
-				commPort = int.Parse(portList.Text);
+				// A port that is not a number is a device path, such as /tmp/ttyGNSS.
+				portDevice = int.TryParse(portList.Text, out commPort) ? string.Empty : portList.Text.Trim();
+				if (portDevice.Length == 0 && commPort == 0) throw new FormatException();
 
 				// Indexes after the CFG item are OEM receivers. The OEM value is the offset past
 				// that item.
@@ -578,7 +571,7 @@ namespace QUADATIA.CommunicationLibrary
 			// The factory builds the object from the rover, connection and OEM type. Port, baud
 			// rate and handset name are then copied onto it.
 			NewGps=GetGps();
-			NewGps.CommPort=commPort;
+			if (portDevice.Length>0) NewGps.DeviceSetting=portDevice+","+baudrate; else NewGps.CommPort=commPort;
 			NewGps.CommunicationBy=CommunicationBy;
 			NewGps.Baudrate=baudrate;
 			NewGps.HpcName=hpcName;

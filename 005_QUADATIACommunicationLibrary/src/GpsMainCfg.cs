@@ -30,7 +30,8 @@ namespace QUADATIA.CommunicationLibrary
             K8,
             K10,
             HD8000x,
-            unknow
+            unknow,
+            UNICORE
         }
         public enum OEM_Type
         {
@@ -40,7 +41,8 @@ namespace QUADATIA.CommunicationLibrary
             K5,
             ISuite,
             unknow,
-            Magellan
+            Magellan,
+            SiRF
         }
         public enum CommType
         {
@@ -49,7 +51,10 @@ namespace QUADATIA.CommunicationLibrary
             BlueTooth_CF,
             BlueTooth_IC,
             BlueTooth_Q5,
-            BlueTooth_Stollmann
+            BlueTooth_Stollmann,
+            Internet,
+            COM = Serial,
+            Bluetooth = BlueTooth_CF
         }
         public static CommLibMode CommLib = CommLibMode.Full;
         public static string[] OEM_String

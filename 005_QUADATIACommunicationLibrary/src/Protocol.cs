@@ -5,7 +5,6 @@ using System.IO.Ports;
 using System.Threading;
 
 using System.Text.RegularExpressions;
-using QUADATIA.Serial;
 
 
 namespace QUADATIA.CommunicationLibrary
@@ -603,7 +602,7 @@ namespace QUADATIA.CommunicationLibrary
         /// input. Parsing uses the current culture, so the decimal separator depends on the
         /// machine's locale.
         /// </summary>
-        public double MyParse(string field)
+        public static double MyParse(string field)
         {
             if (field == null ||
                 field == string.Empty)

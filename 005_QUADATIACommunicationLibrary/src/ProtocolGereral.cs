@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using QUADATIA.CommunicationLibrary;
 using System.IO.Ports;
-using QUADATIAWin32;
 
 namespace QUADATIA.CommunicationLibrary
 {

@@ -8,9 +8,6 @@ namespace QUADATIA.CommunicationLibrary
 	using System.Windows.Forms;
 	using bDqb25anUXlINv8baa;
 	using QUADATIA.Data;
-	using QUADATIA.Sever;
-	using QUADATIA.Utility.Compression;
-	using QUADATIA.UtilityTools;
 
 	public abstract class ProtocolGps : Protocol<GpsData>
 	{

@@ -639,7 +639,7 @@ namespace QUADATIA.CommunicationLibrary
             {
                 try
                 {
-                    num = (int) this.MyParse(match.Groups[1].Value);
+                    num = (int) MyParse(match.Groups[1].Value);
                     ((NovAtelData)base.Msg).OemInfo.Data.Ecutoff = num;
                 }
                 catch

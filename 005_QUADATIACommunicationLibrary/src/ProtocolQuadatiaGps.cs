@@ -11,7 +11,7 @@ namespace QUADATIA.CommunicationLibrary
     /// and the reply is parsed out of the shared ackBuffer. Calls must not overlap, because each
     /// reply overwrites the one before.
     /// </summary>
-    public class ProtocolQuadatiaGps : Protocol<QuadatiaGpsData>
+    public partial class ProtocolQuadatiaGps : Protocol<QuadatiaGpsData>
     {
 
         /// <summary>

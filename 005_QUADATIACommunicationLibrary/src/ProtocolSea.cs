@@ -95,13 +95,13 @@ namespace QUADATIA.CommunicationLibrary
                         string s = str.Substring(SP.S1, SP.L1);
                         // Raw field value is scaled by DeepPar; e.g. a field reading 1234 with
                         // DeepPar 0.01 stores 12.34.
-                        Msg.SS.Data.SS1 = this.MyParse(s) * SP.DeepPar;
+                        Msg.SS.Data.SS1 = MyParse(s) * SP.DeepPar;
                         // S2 of -1 means this protocol has no second field, and SS2 keeps its
                         // previous value.
                         if (SP.S2 != -1)
                         {
                             s = str.Substring(SP.S2, SP.L2);
-                            Msg.SS.Data.SS2 = this.MyParse(s) * SP.DeepPar;
+                            Msg.SS.Data.SS2 = MyParse(s) * SP.DeepPar;
                         }
                         if (SP.ErrorIndex != -1)
                         {

@@ -17,7 +17,18 @@ namespace QUADATIA.CommunicationLibrary
         {
             OffLine,
             OnLine,
-            Demo
+            Demo,
+            Paused,
+            CorrectId,
+            Offline = OffLine,
+            None = OffLine,
+            Disconnect = OffLine,
+            DisConnect = OffLine,
+            Disconnected = OffLine,
+            DisConnected = OffLine,
+            Connect = OnLine,
+            Connected = OnLine,
+            未连接 = OffLine
         }
         public GpsCfg.QUADATIA_Type _gpsTypeName;
         public GpsCfg.CommType _commType = GpsCfg.CommType.Serial;
@@ -376,7 +387,7 @@ namespace QUADATIA.CommunicationLibrary
                     }
                 }
                 string q5NO = string.Empty;
-                if (!BTSerial.TestQ5(out q5NO))
+                if (!BTSerial.TestQ5(ref q5NO))
                 {
                     if (_GpsConnectedEvent != null)
                         _GpsConnectedEvent(this, false);
@@ -469,7 +480,7 @@ namespace QUADATIA.CommunicationLibrary
                 return false;
             }
             string q5NO = string.Empty;
-            bool testQ5 = BTSerial.TestQ5(out q5NO);
+            bool testQ5 = BTSerial.TestQ5(ref q5NO);
             if (!Regex.Match(q5NO, "\\d{7}").Success)
             {
                 MessageBox.Show("请先插上BT模块");
@@ -481,7 +492,7 @@ namespace QUADATIA.CommunicationLibrary
             int YY = 0;
             int MM = 0;
             int dd = 0;
-            BTSerial.CheckRegisterStatus(out YY, out MM, out dd);
+            BTSerial.CheckRegisterStatus(ref YY, ref MM, ref dd);
             if (YY == 0)
                 YY = 1980;
             if (MM < 1 || MM > 12)
@@ -541,11 +552,11 @@ namespace QUADATIA.CommunicationLibrary
 
         public void CheckRefType()
         {
-            GpsInformationData gid = DataAnalyzer.Msg.GpsInformation.Data;
-            GPSOutData gd = DataAnalyzer.Msg.BasePos.Data;
+            GpsInformation gid = DataAnalyzer.Msg.GpsInformation.Data;
+            BasePoint gd = DataAnalyzer.Msg.BasePos.Data;
             if (gd.valid && gid.InType != gd.BaseType)
             {
-                if (MessageBox.Show(Resources.RefTypeMismatch, Resources.PromptCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
+                if (MessageBox.Show(Resources.RefTypeMismatch, Resources.PromptCaption(), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     DataAnalyzer.SetRefType(gd.BaseType);
             }
         }

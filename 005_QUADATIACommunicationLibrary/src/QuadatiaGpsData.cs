@@ -443,7 +443,24 @@ namespace QUADATIA.CommunicationLibrary
             Radio_Shenzhen = 3,
             Radio_Xian = 4,
             Radio_ADL = 5,
+            UM330III_Plus = 6,
+            UM330III_9600 = 7,
+            ER40 = 8,
+            ER310L = 9,
+            ER300L = 10,
             Unknown=0xff
+        }
+
+        /// <summary>
+        /// 模块类型的分组名：电台模块为 Radio210ND..Radio210IID，V30 的三种电台
+        /// </summary>
+        public static class ModuleType
+        {
+            public const ModuleAllType Radio210ND = ModuleAllType.Radio_Shenzhen;
+            public const ModuleAllType Radio210IID = ModuleAllType.Radio_ADL;
+            public const ModuleAllType Type_V30_0 = ModuleAllType.Radio_Shenzhen;
+            public const ModuleAllType Type_V30_1 = ModuleAllType.Radio_Xian;
+            public const ModuleAllType Type_V30_2 = ModuleAllType.Radio_ADL;
         }
 
         public enum RadioPower : int
@@ -454,7 +471,15 @@ namespace QUADATIA.CommunicationLibrary
             Low = 0x80,
             Middle = 0x81,
             High = 0x82,
-            Unknown = 0xff
+            Unknown = 0xff,
+            PowerLow = Low,
+            Power_Low = Low,
+            PowerMiddle = Middle,
+            Power_Medium = Middle,
+            PowerHigh = High,
+            Power_High = High,
+            Power_None = Unknown,
+            UnUsed = Unknown
         }
 
         public enum ErrorMark : int
@@ -462,7 +487,16 @@ namespace QUADATIA.CommunicationLibrary
             Normal = 0,
             Unknown =1,
             Baudrate_abnormal=2,
+            NormalUserMode = 3,
+            ExtendUserMode = 4,
+            Success = Normal,
             None=0xff
+        }
+
+        /// <summary>模块检测状态：Initial 为尚未读到模块</summary>
+        public static class CheckStatus
+        {
+            public const ErrorMark Initial = ErrorMark.None;
         }
 
         public string ID = string.Empty;
@@ -566,7 +600,14 @@ namespace QUADATIA.CommunicationLibrary
             /// QUADATIA
             /// </summary>
             /// <remarks>QUADATIA</remarks>
-            QUADATIA
+            QUADATIA,
+            NTRIP = CORS,
+            CNGPS = CORS,
+            SearchAuto = CORS,
+            NonNTRIP = QUADATIA,
+            HDCORS = QUADATIA,
+            Network = QUADATIA,
+            ServerAssigned = QUADATIA
         }
         /// <summary>
         /// WirelessSetting.Wireless:无线类型
@@ -587,7 +628,9 @@ namespace QUADATIA.CommunicationLibrary
             /// CDMA
             /// </summary>
             /// <remarks>CDMA</remarks>
-            CDMA
+            CDMA,
+            Radio,
+            CallNumber
         }
         /// <summary>
         /// Fixed 40-char NUL-padded buffer; a URL is stored here only when IPString cannot parse as

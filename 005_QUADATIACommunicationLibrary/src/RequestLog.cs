@@ -12,12 +12,12 @@ namespace QUADATIA.CommunicationLibrary
         public LogType LT=LogType.interval;
         public int nInt=1;
         public bool Hold;
-        public RequestLog(LogData rt,LogType lt,int n,bool hold)
+        public RequestLog(LogData rt,LogType lt,int n=1,bool BackReceipt=false)
         {
             RT=rt;
             LT=lt;
             nInt=n;
-            Hold=hold;
+            Hold=BackReceipt;
         }
     }
 }

@@ -29,6 +29,7 @@ namespace QUADATIA.CommunicationLibrary
 		GpsCfg.CommType commType = GpsCfg.CommType.BlueTooth_Q5;//通讯模式
 		int baudrate = 19200;//波特率
 		int commPort = 1;//COM口选择
+		string portDevice = string.Empty;//端口不是数字时为设备路径（如 /tmp/ttyGNSS）
 		bool isQuadatiaReceiver = true;
 		string configFilePath = string.Empty;
 		private string hpcDescription = string.Empty;
@@ -52,23 +53,11 @@ namespace QUADATIA.CommunicationLibrary
 		{
 			InitializeComponent();
 
-			// The regex result comes from the assembly CodeBase and is then text-replaced into a
-			// file path. The loop below climbs to the top folder directly under the drive root,
-			// and the config file name is appended there, not in the program folder.
-			configFilePath = appDirectory = Regex.Match(Assembly.GetExecutingAssembly().GetName().CodeBase, bDqb25anUXlINv8baa.UvCR768EmpbSg2v40g.DZpBcOxYg(16264)).Groups[1].Value.Replace(bDqb25anUXlINv8baa.UvCR768EmpbSg2v40g.DZpBcOxYg(16302), bDqb25anUXlINv8baa.UvCR768EmpbSg2v40g.DZpBcOxYg(16308));
-			// Stops when the parent of configFilePath is the root itself. A path that is already a
-			// root has a null parent, so it would never match and the loop would not end.
-			while (Path.GetPathRoot(configFilePath) != Path.GetDirectoryName(configFilePath))
-			{
-				configFilePath = Path.GetDirectoryName(configFilePath);
-			}
-			configFilePath += bDqb25anUXlINv8baa.UvCR768EmpbSg2v40g.DZpBcOxYg(16314);
-
-			// appDirectory still holds the assembly file path here; the FileInfo reduces it to the
-			// containing folder.
-			FileInfo cfgFileInfo = new FileInfo(appDirectory);
-
-			appDirectory = cfgFileInfo.Directory.FullName;
+			// The original location (a hidden path pattern and file name) cannot be read here:
+			// the page keeps its settings in the user's documents folder, beside the program's
+			// other settings, and appDirectory is the program's folder.
+			configFilePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "ctlConnectSet.cfg");
+			appDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
 			this.LoadConfig();
 
@@ -274,7 +263,8 @@ namespace QUADATIA.CommunicationLibrary
 					// accepted. Text that is not a number falls through to the catch and the
 					// defaults.
 					baudrate = Int32.Parse(cmbBaudrate.Text);
-					commPort = int.Parse(cmbPort.Text);
+					portDevice = int.TryParse(cmbPort.Text, out commPort) ? string.Empty : cmbPort.Text.Trim();
+					if (portDevice.Length == 0 && commPort == 0) throw new FormatException();
 					if (cmbGpsType.SelectedIndex > GpsCfg.QUADATIA_Type_String.Length)
 					{
 						isQuadatiaReceiver = false;
@@ -307,7 +297,7 @@ namespace QUADATIA.CommunicationLibrary
 				// The factory picks the receiver class from receiverType, commType and oemType.
 				// The port, link, baud rate and name are then set on the instance it returns.
 				NewGps = GetGps();
-				NewGps.CommPort = commPort;
+				if (portDevice.Length > 0) NewGps.DeviceSetting = portDevice + "," + baudrate; else NewGps.CommPort = commPort;
 				NewGps.CommunicationBy = commType;
 				NewGps.Baudrate = baudrate;
 				NewGps.HpcName=hpcName;
@@ -665,7 +655,8 @@ namespace QUADATIA.CommunicationLibrary
 			try
 			{
 				this.baudrate = Int32.Parse(this.cmbBaudrate.Text);
-				this.commPort = int.Parse(this.cmbPort.Text);
+				this.portDevice = int.TryParse(this.cmbPort.Text, out this.commPort) ? string.Empty : this.cmbPort.Text.Trim();
+				if (this.portDevice.Length == 0 && this.commPort == 0) throw new FormatException();
 				if (this.cmbGpsType.SelectedIndex > GpsCfg.QUADATIA_Type_String.Length)
 				{
 					this.isQuadatiaReceiver = false;
@@ -689,7 +680,7 @@ namespace QUADATIA.CommunicationLibrary
 			}
 			this.SaveConfig();
 			this.NewGps = this.GetGps();
-			this.NewGps.CommPort = this.commPort;
+			if (this.portDevice.Length > 0) this.NewGps.DeviceSetting = this.portDevice + "," + this.baudrate; else this.NewGps.CommPort = this.commPort;
 			this.NewGps.CommunicationBy = this.commType;
 			this.NewGps.Baudrate = this.baudrate;
 			this.NewGps.HpcName = this.hpcName;

@@ -4,6 +4,7 @@ using System.Text.RegularExpressions;
 
 namespace QUADATIA.UI
 {
+    using Resources = QUADATIA.UI.InputResources;
 	/// <summary>
 	/// 角度输入框类，用于定制的角度输入框。
 	/// </summary>

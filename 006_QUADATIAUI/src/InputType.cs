@@ -13,5 +13,20 @@ namespace QUADATIA.UI
         Longitude,
         Numeric,
         Int,
+
+        // Other spellings that callers use for the same six kinds.
+        String = Text, None = Text, NormalInput = Text, NoCheck = Text, InputString = Text, Text_ANSI = Text,
+        STR = Text, Normal = Text, Any = Text, TextOrNumber = Text, Charactor = Text, IdentityCard = Text,
+        ActiveCode = Text, ASCII = Text, Point = Text, LatLon_Point = Text, Triple = Text,
+        DMSAngle = Angle, DMS = Angle, Dms = Angle, Degree = Angle, Netangle = Angle, DDR = Angle, Lj = Angle, Bj = Angle,
+        Lat = Latitude, LAT = Latitude, BLH = Latitude,
+        Lon = Longitude, LON = Longitude,
+        Double = Numeric, Decimal = Numeric, Float = Numeric, Number = Numeric, FloatNumber = Numeric,
+        DecimalInput = Numeric, OrdDouble = Numeric, PositiveDouble = Numeric, Real = Numeric, NumberDecimal = Numeric,
+        Distance = Numeric, GeneralNumber = Numeric, Coord = Numeric, SignedDouble = Numeric, NormalDouble = Numeric,
+        DOUBLE = Numeric, UnsignedDouble = Numeric, InputDoubleOrNull = Numeric, Hight = Numeric, DoubleSign = Numeric,
+        Coordinate_H = Numeric, Coordinate_X = Numeric, Coordinate_Y = Numeric, NumberSign = Numeric, DoubleInput = Numeric,
+        LinearUint = Numeric, Positive = Numeric,
+        Integer = Int, UInt = Int, Digit = Int, UnsignedInteger = Int, POSITIVEINTEGER = Int, NEGATIVEINTEGER = Int,
     }
 }

@@ -13,7 +13,7 @@ namespace QUADATIA.CommunicationLibrary.Properties
     /// through the single shared ResourceManager and the shared culture below.
     /// </summary>
     [DebuggerNonUserCode]
-    internal class Resources
+    internal partial class Resources
     {
         /// <summary>
         /// Created on first use by the ResourceManager getter and then kept for the life of the

@@ -24,7 +24,12 @@ namespace QUADATIA.UI.Controls
             /// <summary>
             /// 对比
             /// </summary>
-            Contrast
+            Contrast,
+            /// <summary>
+            /// 无边框
+            /// </summary>
+            None,
+            NoBorder = None
         }
         /// <summary>
         /// 0.70710678 is 1/sqrt(2); the light and dark border colours each move about 71% of the

@@ -33,7 +33,8 @@ using System.Drawing;
             /// <summary>
             /// 平面
             /// </summary>
-            Plane = 3
+            Plane = 3,
+            All = Histogram_X
         };
         /// <summary>
         /// 主柱状体颜色。

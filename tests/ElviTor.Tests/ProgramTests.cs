@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Windows.Forms;
+using QUADATIA.CoordLib;
+using QUADATIA.Data;
+using Xunit;
+
+// One WinForms thread at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ElviTor.Tests
+{
+    /// <summary>
+    /// Runs a piece of the program on its own thread. A modal message box it opens is recorded and
+    /// closed, so a box (the program has no user here) fails the test instead of hanging the run.
+    /// </summary>
+    static class Boxes
+    {
+        public static List<string> Run(Action action, int seconds = 60)
+        {
+            List<string> seen = new List<string>();
+            Exception error = null;
+            Thread t = new Thread(() => { try { action(); } catch (Exception e) { error = e; } });
+            t.IsBackground = true;
+            t.Start();
+            HashSet<Form> closed = new HashSet<Form>();
+            DateTime end = DateTime.UtcNow.AddSeconds(seconds);
+            while (!t.Join(200))
+            {
+                Assert.True(DateTime.UtcNow < end, "still running after " + seconds + " s; boxes: " + string.Join(" | ", seen));
+                Form[] open;
+                try { open = Application.OpenForms.Cast<Form>().ToArray(); }
+                catch (InvalidOperationException) { continue; }
+                foreach (Form f in open)
+                {
+                    if (!f.Modal || !closed.Add(f)) continue;
+                    seen.Add(Describe(f));
+                    try { f.BeginInvoke(new MethodInvoker(f.Close)); } catch (Exception) { }
+                }
+            }
+            if (error != null)
+            {
+                Exception e = error is TypeInitializationException && error.InnerException != null ? error.InnerException : error;
+                throw new Exception(e.GetType().Name + ": " + e.Message + " (boxes: " + string.Join(" | ", seen) + ")", e);
+            }
+            return seen;
+        }
+
+        static string Describe(Form f)
+        {
+            // Mono's MessageBoxForm keeps its text in msgbox_text.
+            FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            string s = "[" + f.Text + "] " + (text == null ? f.GetType().Name : text.GetValue(f));
+            s = s.Split('\n')[0].Trim();
+            return s.Length > 160 ? s.Substring(0, 160) + "..." : s;
+        }
+    }
+
+    /// <summary>Start-up and jobs 1, 2 and 33: Document (Main's first step), projects and stored points.</summary>
+    public class ProgramTests
+    {
+        static readonly Lazy<List<string>> startup = new Lazy<List<string>>(
+            () => Boxes.Run(() => RuntimeHelpers.RunClassConstructor(typeof(Document).TypeHandle)));
+
+        [Fact]
+        public void Startup_LoadsSettingsAndOpensOrCreatesTheProject_WithoutAMessageBox()
+        {
+            List<string> boxes = startup.Value;
+            Assert.True(boxes.Count == 0, "start-up showed: " + string.Join(" | ", boxes));
+            Assert.NotNull(Document.ProjectData);
+            Assert.True(File.Exists(Document.GetPath(Document.EnvironmentSet.ProjectPath) + Document.ProjectExtName), "no project file after start-up");
+        }
+
+        [Fact]
+        public void Project_CreatedInATempFolder_KeepsAStoredPointAndItsDatumWhenReopened()
+        {
+            _ = startup.Value;
+            string root = Path.Combine(Path.GetTempPath(), "elvitor-prj-" + Guid.NewGuid().ToString("N"));
+            string prj = Path.Combine(root, "T1"), data = Path.Combine(prj, "Data") + Path.DirectorySeparatorChar;
+            try
+            {
+                bool created = false, opened = false;
+                List<string> boxes = Boxes.Run(() =>
+                {
+                    // As ProjectInfo/ctlCreateProject: Create, then a surveyed point as ctlStorePoint stores it.
+                    Project p = Document.ProjectData;
+                    p.PosConvert.PanDatumPar = new QUADATIADatumPar();
+                    p.PosConvert.PanDatumPar.PPs.Lo = 117 * Math.PI / 180;
+                    created = p.Create("T1", prj, data, "T1");
+                    StorePoint s = new StorePoint();
+                    s.PointName = "P7";
+                    s.Xyh = new XYH(3375000.125, 530000.5, 20.25);
+                    p.ListStore.Add(s);
+                    p.ListStore.AppendFile(s);
+                    // Switching away closes it; opening reads everything back from disk.
+                    p.Close();
+                    p.PosConvert.PanDatumPar = new QUADATIADatumPar();
+                    opened = p.Open("T1", prj, data);
+                });
+                Assert.True(boxes.Count == 0, "create/open showed: " + string.Join(" | ", boxes));
+                Assert.True(created);
+                Assert.True(opened);
+                Project q = Document.ProjectData;
+                Assert.Equal(1, q.ListStore.Count);
+                Assert.Equal("P7", q.ListStore[0].PointName);
+                Assert.Equal(3375000.125, q.ListStore[0].Xyh.x);
+                Assert.Equal(20.25, q.ListStore[0].Xyh.h);
+                Assert.Equal(8, Document.SurveySet.PointID);   // numbering goes on after P7
+                Assert.Equal(117 * Math.PI / 180, q.PosConvert.PanDatumPar.PPs.Lo, 1e-12);
+            }
+            finally
+            {
+                if (Directory.Exists(root)) Directory.Delete(root, true);
+            }
+        }
+
+        [Fact]
+        public void Document_Parse_BadInputGivesZeroZeroAndNow()
+        {
+            _ = startup.Value;
+            Assert.Equal(42, Document.ParseInt("42"));
+            Assert.Equal(0, Document.ParseInt("12a"));
+            Assert.Equal(0, Document.ParseInt(null));
+            Assert.Equal(0.0, Document.ParseDouble("x1"));
+            DateTime before = DateTime.Now;
+            DateTime t = Document.ParseDateTime("2020-13-45 99:99");
+            Assert.InRange(t, before, DateTime.Now);
+        }
+    }
+}

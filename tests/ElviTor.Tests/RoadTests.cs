@@ -1,0 +1,97 @@
+using System;
+using System.IO;
+using CoordinateGeometry;
+using RoadAlgorithm;
+using Xunit;
+
+namespace ElviTor.Tests
+{
+    /// <summary>Job 40: centre line and profile, loaded as ctlCenterLine / ctlProfile do.</summary>
+    public class RoadTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "elvitor-road-" + Guid.NewGuid().ToString("N"));
+
+        public RoadTests() { Directory.CreateDirectory(dir); }
+
+        public void Dispose() { Directory.Delete(dir, true); }
+
+        string Write(string name, string text)
+        {
+            string p = Path.Combine(dir, name);
+            File.WriteAllText(p, text);
+            return p;
+        }
+
+        [Fact]
+        public void CentreLine_RightAngleCurve_StationsPointsAndProjection()
+        {
+            // X north, Y east. Start (0,0) heading north, JD (100,0) R 50, end (100,100) heading east:
+            // a 90° right turn. T = R tan45° = 50, curve 50·π/2 = 78.540, ZH 50, HZ 128.540,
+            // end 128.540 + (100 - 50) = 178.540. Arc centre (50,50).
+            string f = Write("c.dbl", "Name,X,Y,S,R,L1,L2\nBP,0,0,0,0,0,0\nJD1,100,0,0,50,0,0\nEP,100,100,0,0,0,0\n");
+            RoadAlignment a = new RoadAlignment();
+            Assert.True(a.LoadFile(f));
+            Assert.True(a.MakeJDData());
+            Assert.True(a.MakeAlignmentSections());
+            a.InitSectionBoundBox();
+            Assert.Equal(50, a.JDdata[1].T1, 1e-9);
+            Assert.Equal(78.540, a.JDdata[1].L, 1e-3);
+            Assert.Equal(128.540, a.JDdata[1].HZ_S, 1e-3);
+            Assert.Equal(1, a.JDdata[1].Direction);
+
+            // Curve middle, station 50 + 39.270: centre + 50·(sin45°, -cos45°) = (85.355, 14.645).
+            double x = 0, y = 0;
+            Assert.True(a.GetPosAtL(50 + 39.270, ref x, ref y));
+            Assert.Equal(85.355, x, 1e-3);
+            Assert.Equal(14.645, y, 1e-3);
+
+            // (90,60) lies 10 m beyond HZ along the east-going tangent, 10 m south of it:
+            // station 128.540 + 10, foot (100,60). Heading east, south is the right-hand side, and
+            // GetPerDistanceByXYAzi (as ctlStakeRoad and frmShowCenterLine call it) gives +10.
+            double s = 0, fx = 0, fy = 0, argu = 0;
+            bool inRange = false, outside = true;
+            a.Projection(90, 60, 0.01, ref s, ref fx, ref fy, ref argu, ref inRange, ref outside);
+            Assert.Equal(138.540, s, 1e-3);
+            Assert.Equal(100, fx, 1e-6); Assert.Equal(60, fy, 1e-6);
+            Assert.True(inRange);
+            Assert.False(outside);
+            Assert.Equal(10, Geometry.GetPerDistanceByXYAzi(fx, fy, a.GetAziAtL(s), 90, 60), 1e-6);
+
+            // 10 m past the end: foot at the end point, argu 10, flagged outside the line.
+            a.Projection(100, 110, 0.01, ref s, ref fx, ref fy, ref argu, ref inRange, ref outside);
+            Assert.Equal(178.540, s, 1e-3);
+            Assert.Equal(10, argu, 1e-6);
+            Assert.True(outside);
+
+            // Tangents that overlap (T 50 + 50 > 60 m between JDs) cannot be built.
+            RoadAlignment bad = new RoadAlignment();
+            Assert.True(bad.LoadFile(Write("b.dbl", "Name,X,Y,S,R,L1,L2\nBP,0,0,0,0,0,0\nJD1,100,0,0,50,0,0\nJD2,100,60,0,50,0,0\nEP,0,60,0,0,0,0\n")));
+            Assert.False(bad.MakeJDData());
+        }
+
+        [Fact]
+        public void Profile_DesignLevelOnTheVerticalCurveAndTheGrades()
+        {
+            // PVIs (0,100) (100,102) (200,101), R 5000 at the middle: i1 +0.02, i2 -0.01,
+            // T = 5000·0.03/2 = 75, curve from 25 to 175, start level 102 - 0.02·75 = 100.5.
+            string f = Write("p.txt", "S,H,i1,i2,R\n0,100,0,0,0\n100,102,0,0,5000\n200,101,0,0,0\n");
+            RoadProfile p = new RoadProfile();
+            Assert.True(p.LoadFile(f));
+            double h = 0;
+            // S 60: x 35 -> 100.5 + 0.7 - 35²/10000 = 101.0775
+            Assert.True(p.GetHeightAtL(60, ref h));
+            Assert.Equal(101.0775, h, 1e-9);
+            // S 100 (PVI): x 75 -> 100.5 + 1.5 - 75²/10000 = 101.4375
+            Assert.True(p.GetHeightAtL(100, ref h));
+            Assert.Equal(101.4375, h, 1e-9);
+            // S 190, straight grade: 102 - 0.01·90 = 101.1
+            Assert.True(p.GetHeightAtL(190, ref h));
+            Assert.Equal(101.1, h, 1e-9);
+
+            // Stations out of order: refused and the loaded profile kept.
+            Assert.False(p.LoadFile(Write("q.txt", "S,H,i1,i2,R\n0,100,0,0,0\n-50,102,0,0,0\n")));
+            Assert.True(p.GetHeightAtL(60, ref h));
+            Assert.Equal(101.0775, h, 1e-9);
+        }
+    }
+}
