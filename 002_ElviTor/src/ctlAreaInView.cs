@@ -66,7 +66,7 @@ namespace ElviTor
             this.pnlView.Paint += new PaintEventHandler(this.pnlView_Paint);
             this.pnlView.Resize += delegate { this.pnlView.Invalidate(); };
             this.lblResult.Location = new Point(4, 226);
-            this.lblResult.Size = new Size(228, 48);
+            this.lblResult.Size = new Size(228, 64);
             this.lblResult.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.Controls.Add(this.btnList);
             this.Controls.Add(this.btnGraph);
@@ -78,7 +78,7 @@ namespace ElviTor
             this.Controls.Add(this.pnlView);
             this.Controls.Add(this.lblResult);
             this.Name = "ctlAreaInView";
-            this.Size = new Size(240, 280);
+            this.Size = new Size(240, 296);
             this.ResumeLayout(false);
         }
 
@@ -208,7 +208,8 @@ namespace ElviTor
         {
             double area = Area(vertices);
             lblResult.Text = "顶点数: " + vertices.Count + "\r\n" +
-                "面积: " + area.ToString("0.000") + " m² = " + (area / SquareMetersPerMu).ToString("0.0000") + " 亩 = " + (area / 10000.0).ToString("0.0000") + " 公顷\r\n" +
+                "面积: " + area.ToString("0.000") + " m²\r\n" +
+                "     = " + (area / SquareMetersPerMu).ToString("0.0000") + " 亩 = " + (area / 10000.0).ToString("0.0000") + " 公顷\r\n" +
                 "周长: " + Perimeter(vertices).ToString("0.000") + " m";
             pnlView.Invalidate();
         }

@@ -87,12 +87,14 @@ namespace ElviTor
             {
                 Color back = pressed ? Color.Magenta : Color.White;
                 g.Clear(back);
-                using (Pen pen = new Pen(pressed ? Color.White : Color.DodgerBlue, 2))
+                // 不做抗锯齿：左上角的背景色被当作透明色，混色的边缘会留下背景色的杂边。
+                g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SingleBitPerPixelGridFit;
+                using (Pen pen = new Pen(pressed ? Color.Navy : Color.DodgerBlue, 2))
                 {
                     g.DrawRectangle(pen, 3, 3, size - 7, size - 7);
                 }
                 using (Font font = new Font(FontFamily.GenericSansSerif, Math.Max(size / 6, 7), FontStyle.Bold))
-                using (Brush brush = new SolidBrush(pressed ? Color.White : Color.Black))
+                using (Brush brush = new SolidBrush(pressed ? Color.Navy : Color.Black))
                 {
                     SizeF ts = g.MeasureString(text, font);
                     g.DrawString(text, font, brush, (size - ts.Width) / 2, (size - ts.Height) / 2);

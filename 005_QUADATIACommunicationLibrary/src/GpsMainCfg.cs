@@ -178,7 +178,7 @@ namespace QUADATIA.CommunicationLibrary
         {
             QUADATIA_Type[] ntNovatel ={
                 QUADATIA_Type.V8,QUADATIA_Type.V9,QUADATIA_Type.V30,QUADATIA_Type.HD5800,QUADATIA_Type.HD6000,
-			    QUADATIA_Type.K8,QUADATIA_Type.K10
+			    QUADATIA_Type.K8,QUADATIA_Type.K10,QUADATIA_Type.UNICORE
                              };
             QUADATIA_Type[] ntCSI = { 
                 QUADATIA_Type.HD8600,QUADATIA_Type.K2,QUADATIA_Type.K3,QUADATIA_Type.Q3Q5,QUADATIA_Type.HD8000x

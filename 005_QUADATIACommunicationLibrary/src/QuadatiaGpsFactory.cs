@@ -108,6 +108,12 @@ namespace QUADATIA.CommunicationLibrary
                     protocolGps = new ProtocolISuite(clComm);
                     break;
 
+                // A SiRF chip gives NMEA like a Magellan board.
+                case GpsCfg.OEM_Type.Magellan:
+                case GpsCfg.OEM_Type.SiRF:
+                    protocolGps = new ProtocolMagellan(clComm);
+                    break;
+
                 default:
                     // The message shows a localized text together with the numeric value of the
                     // unsupported OEM type.
