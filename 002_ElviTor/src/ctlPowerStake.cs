@@ -494,6 +494,10 @@ namespace ElviTor
         protected override void Initialize()
         {
             base.Initialize();
+            // Release disposes these, so they are made again each time the page is shown.
+            this.pen = new Pen(Color.Black);
+            this.textBrush = new SolidBrush(Color.Black);
+            this.font = new Font(rUHBvwwu75Tn9nAqTc.u.aph(51586), 8f, FontStyle.Regular);
             this.RefreshPegCombox();
             this.mapView.PaintMapCE += new DrawObjectHandler(this.Draw);
             this.mapView.UpdateConvert(Document.SurveySet.CurrentX, Document.SurveySet.CurrentY, Document.SurveySet.CurrentScaleFactor);

@@ -408,6 +408,10 @@ namespace ElviTor
         protected override void Initialize()
         {
             base.Initialize();
+            // Release disposes these, so they are made again each time the page is shown.
+            pen = new Pen(Color.Black);
+            brushL = new SolidBrush(Color.Black);
+            fontL = new System.Drawing.Font("宋体", 8, FontStyle.Regular);
 
             // Draw is hooked into the map's paint before the view is restored from the saved
             // centre and scale. Release unhooks it and saves the same values back.

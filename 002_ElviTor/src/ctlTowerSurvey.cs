@@ -690,6 +690,12 @@ namespace ElviTor
         protected override void Initialize()
         {
             base.Initialize();
+            // Release disposes these, so they are made again each time the page is shown.
+            this.blackPen = new Pen(Color.Black);
+            this.blackBrush = new SolidBrush(Color.Black);
+            this.greenPen = new Pen(Color.Green);
+            this.greenBrush = new SolidBrush(Color.Green);
+            this.font = new Font(u.aph(114228), 8f, FontStyle.Regular);
             this.RefreshPegCombox();
             this.map.PaintMapCE += new DrawObjectHandler(this.Draw);
             this.map.UpdateConvert(Document.SurveySet.CurrentX, Document.SurveySet.CurrentY, Document.SurveySet.CurrentScaleFactor);
