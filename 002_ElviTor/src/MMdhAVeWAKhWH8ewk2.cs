@@ -508,7 +508,7 @@ namespace ElviTor
                 DirectoryInfo di = new DirectoryInfo(path);
 
                 // 格式好父路径,如：c:\aa\\bb
-                string paPath = di.Parent.FullName + "\\";
+                string paPath = di.Parent.FullName + Path.DirectorySeparatorChar;
 
                 // 迭代 Ergodic 遍历 只对文件夹操作
                 Ergodic(di, ref files);

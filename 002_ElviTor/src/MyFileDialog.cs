@@ -18,8 +18,8 @@ namespace ElviTor
 
         public const int DRIVE_FIXED = 3;
 
-        [DllImport("kernel32.dll", EntryPoint = "GetDriveType")]
-        public static extern int GetDriveType(string nDrive);
+        // kernel32's GetDriveType, managed (no kernel32 under Mono): DriveType has the same codes.
+        public static int GetDriveType(string nDrive) { try { return (int)new DriveInfo(nDrive).DriveType; } catch (ArgumentException) { return 0; } }
 
         private const int DBT_DEVNODES_CHANGED = 0x0219;
         private const int DBT_DEVICEARRIVAL = 0x8000;

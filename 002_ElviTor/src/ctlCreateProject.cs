@@ -103,7 +103,7 @@ namespace ElviTor
                 Document.ProjectData.Open(Document.EnvironmentSet.ProjectName, Document.EnvironmentSet.ProjectPath, Document.EnvironmentSet.PointLibraryPath);
                 Document.EnvironmentSet.AddToProjectHistoryList(Document.EnvironmentSet.ProjectName);
                 //目前只创建了一个工程，需要删除
-                string wizProjectDir = Document.EnvironmentSet.ProjectRoot + "\\" + Document.EnvironmentSet.prjNameWizard;
+                string wizProjectDir = Document.EnvironmentSet.ProjectRoot + "\\Project" + Document.EnvironmentSet.prjNameWizard;
                 // The wizard project is deleted only after the old project has been reopened, so
                 // the folder being removed is not the open project.
                 DirectoryInfo wizard = new DirectoryInfo(wizProjectDir);
@@ -113,7 +113,7 @@ namespace ElviTor
                 }
                 // The history entry has to go as well. Otherwise FillProjectList would keep
                 // listing a name whose folder no longer exists.
-                int hisprj = Document.EnvironmentSet.HistoryPrjList.IndexOf(wizard.Name);//把删除的工程最新历史记录里移出
+                int hisprj = Document.EnvironmentSet.HistoryPrjList.IndexOf(Document.EnvironmentSet.prjNameWizard);//把删除的工程最新历史记录里移出
                 if (hisprj != -1)
                 {
                     Document.EnvironmentSet.HistoryPrjList.RemoveAt(hisprj);
@@ -171,13 +171,13 @@ namespace ElviTor
                         if (Document.EnvironmentSet.prjNameWizard != string.Empty)
                         {
                             //ok后删除原工程
-                            string wizProjectDir = Document.EnvironmentSet.ProjectRoot + "\\" + Document.EnvironmentSet.prjNameWizard;
+                            string wizProjectDir = Document.EnvironmentSet.ProjectRoot + "\\Project" + Document.EnvironmentSet.prjNameWizard;
                             DirectoryInfo wizard = new DirectoryInfo(wizProjectDir);
                             if (wizard.Exists)
                             {
                                 wizard.Delete(true);                //删除数据库
                             }
-                            int hisprj = Document.EnvironmentSet.HistoryPrjList.IndexOf(wizard.Name);//把删除的工程最新历史记录里移出
+                            int hisprj = Document.EnvironmentSet.HistoryPrjList.IndexOf(Document.EnvironmentSet.prjNameWizard);//把删除的工程最新历史记录里移出
                             if (hisprj != -1)
                             {
                                 Document.EnvironmentSet.HistoryPrjList.RemoveAt(hisprj);
@@ -264,13 +264,13 @@ namespace ElviTor
                     if (Document.EnvironmentSet.prjNameWizard != string.Empty)
                     {
                         //ok后删除原工程
-                        string wizProjectDir = Document.EnvironmentSet.ProjectRoot + "\\" + Document.EnvironmentSet.prjNameWizard;
+                        string wizProjectDir = Document.EnvironmentSet.ProjectRoot + "\\Project" + Document.EnvironmentSet.prjNameWizard;
                         DirectoryInfo wizard = new DirectoryInfo(wizProjectDir);
                         if (wizard.Exists)
                         {
                             wizard.Delete(true);                //删除数据库
                         }
-                        int hisprj = Document.EnvironmentSet.HistoryPrjList.IndexOf(wizard.Name);//把删除的工程最新历史记录里移出
+                        int hisprj = Document.EnvironmentSet.HistoryPrjList.IndexOf(Document.EnvironmentSet.prjNameWizard);//把删除的工程最新历史记录里移出
                         if (hisprj != -1)
                         {
                             Document.EnvironmentSet.HistoryPrjList.RemoveAt(hisprj);

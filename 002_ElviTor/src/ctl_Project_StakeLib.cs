@@ -602,7 +602,7 @@ namespace ElviTor
                 string t_CopyFilePath = t_result.SelectedFileFullPath;
                 // The path is split at the last backslash. The directory part keeps its trailing
                 // separator, and the name part is used for the copy.
-                int t_pos = t_CopyFilePath.LastIndexOf('\\') + 1;
+                int t_pos = t_CopyFilePath.LastIndexOf(Path.DirectorySeparatorChar) + 1;
                 string t_filePath = t_CopyFilePath.Substring(0, t_pos);
                 string t_fileName = t_CopyFilePath.Substring(t_pos);
                 DirectoryInfo t_fileDirectory = new DirectoryInfo(t_filePath);

@@ -593,7 +593,7 @@ namespace ElviTor
                 Document.ProjectData.ListStore.Clear();
                 Document.ProjectData.ListStore.FileFullPath = FileResult.SelectedFileFullPath;
                 string filePath = FileResult.SelectedFileFullPath;//打开的文件
-                int index = filePath.LastIndexOf('\\') + 1;
+                int index = filePath.LastIndexOf(Path.DirectorySeparatorChar) + 1;
                 string path = filePath.Substring(0, index);//所在目录
                 string filename = filePath.Substring(index);//文件名
                 DirectoryInfo dir = new DirectoryInfo(path);
@@ -653,10 +653,10 @@ namespace ElviTor
         private void btnExport_Click(object sender, EventArgs e)
         {
             FileDialogResult FileResult = new FileDialogResult();
-            if (Document.SelectFile(this, false, Properties.Resources.PTSEXPORT, 
+            if (Document.SelectFile(this, false, // filter first, then the title (SelectFile's order)
                 string.Format(Properties.Resources.PTFILTERALL,
                 Properties.Resources.PTFILTER_EXPORT, Properties.Resources.PTFILTER_DAT, 
-                Properties.Resources.PTFILTER_TXT, Properties.Resources.PTFILTER_DCM),
+                Properties.Resources.PTFILTER_TXT, Properties.Resources.PTFILTER_DCM), Properties.Resources.PTSEXPORT,
                 ref FileResult) != DialogResult.OK)
                 return;
             Cursor.Current = Cursors.WaitCursor;

@@ -331,7 +331,7 @@ namespace ElviTor
             this.txtSourceL.BorderStyle = BorderStyle.Fixed3D;
             this.txtSourceL.CaptionText = null;
             this.txtSourceL.data = 0;
-            this.txtSourceL.InputType = QUADATIA.UI.InputType.LinearUint;
+            this.txtSourceL.InputType = QUADATIA.UI.InputType.Dms;
             resources.ApplyResources(this.txtSourceL, "bMBLNC5lZ");
             this.txtSourceL.Name = "bMBLNC5lZ";
             this.txtSourceL.Tag = "2*DDyjbjee";
@@ -895,6 +895,7 @@ namespace ElviTor
             this.txtTargetX.Text = string.Empty;
             this.txtTargetY.Text = string.Empty;
             this.txtTargetH.Text = string.Empty;
+            if (this.isBlhInput) { this.txtSourceB.data = this.txtSourceL.data = 0; } // DMS boxes keep their +000:00:00 mask; an empty one throws on the first key
             // The method stays locked while a point is being entered, so the input type cannot
             // change under a half-filled form.
             this.cmbMethod.Enabled = false;
@@ -1646,7 +1647,7 @@ namespace ElviTor
                 this.lblSource2.Text = Resources.ZqeHsBfwRU();
                 this.lblSource3.Text = Resources.UYYkpY2kBA();
                 this.txtSourceB.InputType = QUADATIA.UI.InputType.Dms;
-                this.txtSourceL.InputType = QUADATIA.UI.InputType.LinearUint;
+                this.txtSourceL.InputType = QUADATIA.UI.InputType.Dms;
             }
             else
             {

@@ -336,9 +336,9 @@ namespace ElviTor
         {
             if (frmPointFromList.Instance.ShowDialog(this) == DialogResult.OK)
             {
-                _BLH.B = frmPointFromList.Instance.ReturnPt.Xyh.x;
-                _BLH.L = frmPointFromList.Instance.ReturnPt.Xyh.y;
-                _BLH.H = frmPointFromList.Instance.ReturnPt.Xyh.h;
+                txtTargetX.data = frmPointFromList.Instance.ReturnPt.Xyh.x;
+                txtTargetY.data = frmPointFromList.Instance.ReturnPt.Xyh.y;
+                txtTargetH.data = frmPointFromList.Instance.ReturnPt.Xyh.h;
             }
         }
 
@@ -346,9 +346,9 @@ namespace ElviTor
         {
             if (frmPointFromGraph.Instance.ShowDialog(this) == DialogResult.OK)
             {
-                _BLH.B = frmPointFromGraph.Instance.SelectPt.Xyh.x;
-                _BLH.L = frmPointFromGraph.Instance.SelectPt.Xyh.y;
-                _BLH.H = frmPointFromGraph.Instance.SelectPt.Xyh.h;
+                txtTargetX.data = frmPointFromGraph.Instance.SelectPt.Xyh.x;
+                txtTargetY.data = frmPointFromGraph.Instance.SelectPt.Xyh.y;
+                txtTargetH.data = frmPointFromGraph.Instance.SelectPt.Xyh.h;
             }
         }
 
@@ -444,8 +444,8 @@ namespace ElviTor
             {
                 Document.BLH2XYh(ptx, pty, ptz, ref newx, ref newy, ref newz);
 
-                labelSourceX.Text = "B";
-                labelSourceY.Text = "L";
+                labelSourceX.Text = "X";
+                labelSourceY.Text = "Y";
                 labelSourceH.Text = "H";
 
                 txtSourceX.InputType = QUADATIA.UI.InputType.Double;
@@ -455,8 +455,8 @@ namespace ElviTor
             {
                 Document.xyh2BLH(ptx, pty, ptz, ref newx, ref newy, ref newz);
 
-                labelSourceX.Text = "X";
-                labelSourceY.Text = "Y";
+                labelSourceX.Text = "B";
+                labelSourceY.Text = "L";
                 labelSourceH.Text = "H";
 
                 txtSourceX.InputType = QUADATIA.UI.InputType.LAT;

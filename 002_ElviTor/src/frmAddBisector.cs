@@ -202,6 +202,7 @@ namespace ElviTor
         protected override void RegistAccelerator()
         {
             base.AddKey(this.btnCancel, Keys.Escape, new EventHandler(this.btnCancel_Click));
+            base.AddKey(this.btnOK, Keys.Return, new EventHandler(this.btnOK_Click));
         }
     }
 }

@@ -69,7 +69,7 @@ namespace ElviTor
             this.lblHeightRes.Size = new Size(Math.Max(left - 8, 60), 18);
             this.txtHeightRes = new QUADATIATextBox();
             this.txtHeightRes.Name = "txtHeightRes";
-            this.txtHeightRes.InputType = InputType.Digit;
+            this.txtHeightRes.InputType = InputType.Double;
             this.txtHeightRes.ReadOnly = true;
             this.txtHeightRes.Location = new Point(left, top);
             this.txtHeightRes.Size = new Size(width, 21);

@@ -52,13 +52,13 @@ namespace ElviTor
         public frmCal7Result(QUADATIASevenPar SPs, List<double> PRMS, List<double> HRMS) : this()
         {
             this.txeDx.data = SPs.DX;
-            this.txeRy.data = SPs.DY;
+            this.txeDy.data = SPs.DY;
             this.txeDz.data = SPs.DZ;
-            this.txeK.data = SPs.sWX;
-            this.txeRz.data = SPs.sWY;
-            this.txeRx.data = SPs.sWZ;
+            this.txeRx.data = SPs.sWX;
+            this.txeRy.data = SPs.sWY;
+            this.txeRz.data = SPs.sWZ;
             // K is written as text with nine decimals, so 1.0000023456 shows as "1.000002346".
-            this.txeDy.Text = SPs.K.ToString("F9");
+            this.txeK.Text = SPs.K.ToString("F9");
             // Both scans seed with the first element and keep the largest, so {0.012, 0.034,
             // 0.020} gives 0.034. Comparisons with NaN are false, so a NaN is kept only when it
             // comes first.

@@ -111,10 +111,10 @@ namespace ElviTor
 				this.GetFromGraph(sender, e);
 				break;
 			case 6:
-				this.CancelEdit(sender, e);
+				this.AcceptEdit(sender, e);
 				break;
 			case 7:
-				this.AcceptEdit(sender, e);
+				this.CancelEdit(sender, e);
 				break;
 			}
 		}

@@ -254,6 +254,7 @@ namespace ElviTor
         protected override void RegistAccelerator()
         {
             base.AddKey(this.btnCancel, Keys.Escape, new EventHandler(this.btnCancel_Click));
+            base.AddKey(this.btnOK, Keys.Return, new EventHandler(this.btnOK_Click));
         }
 
         /// <summary>下拉框中的一基杆塔，显示其名称。</summary>

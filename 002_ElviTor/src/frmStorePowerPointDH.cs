@@ -75,16 +75,6 @@ namespace ElviTor
                     cbPointCodeType.Items.Add(item);
                 }
             }
-            // The remembered type is used only when it is a valid index; otherwise the first type
-            // is selected.
-            if (cbPointCodeType.Items.Count > (int)Document.MySet.PresentPtType)
-            {
-                cbPointCodeType.SelectedIndex = (int)Document.MySet.PresentPtType;
-            }
-            else if (cbPointCodeType.Items.Count > 0)
-            {
-                cbPointCodeType.SelectedIndex = 0;
-            }
             //加载所有绘杆类型
             if (!firstShowMark)
             {
@@ -111,6 +101,16 @@ namespace ElviTor
             if (cbEditLine.Items.Count > 0)
             {
                 cbEditLine.SelectedIndex = 0;
+            }
+            // The remembered type is used only when it is a valid index; otherwise the first type
+            // is selected.
+            if (cbPointCodeType.Items.Count > (int)Document.MySet.PresentPtType)
+            {
+                cbPointCodeType.SelectedIndex = (int)Document.MySet.PresentPtType;
+            }
+            else if (cbPointCodeType.Items.Count > 0)
+            {
+                cbPointCodeType.SelectedIndex = 0;
             }
             // After this the lists are never reloaded, except the memo list, which is rebuilt on
             // every show.

@@ -999,7 +999,8 @@ namespace QUADATIA.CommunicationLibrary
             this.WriteLine("interfacemode com2 auto auto on\r\n");
             this.WriteLine("unlogall COM2 true\r\n");
             this.WriteLine("fix none\r\n");
-            string[] strArray = new string[] { " None", " CMR", " RTCA30", " RTCM", " RTCMV3" };
+            // Indexed by RefType (CMR, RTCM23, RTCM30, RTCA, NovAtel, RTCM32, RTCM31, RTCMV3_32, RTCM16, CMR2, CMR_GPS).
+            string[] strArray = new string[] { " CMR", " RTCM", " RTCMV3", " RTCA30", " NovAtel", " RTCMV3", " RTCMV3", " RTCMV3", " RTCM", " CMR", " CMR" };
             this.WriteLine("rtksource " + strArray[(int) baseProperty.RefType_Out] + " L1 \r\n");
             this.WriteLine("rtkassistelevmask " + baseProperty.ecutoff.ToString() + "\r\n");
             this.WriteLine("rtkelevmask " + baseProperty.ecutoff.ToString() + "\r\n");

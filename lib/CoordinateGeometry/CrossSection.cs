@@ -92,7 +92,7 @@ namespace CoordinateGeometry
         /// <param name="directionBC">C 处转向</param>
         /// <param name="fdb">切线二 C→J 的方位角</param>
         /// <param name="fda">切线一 A→B 的方位角</param>
-        public static void Solve(MyPoint pA, MyPoint pB, MyPoint pC, MyPoint pJ, ref MyPoint pP, ref double distAB, ref double fa, ref double distBC,
+        public static void Solve(MyPoint pA, MyPoint pB, MyPoint pC, MyPoint pJ, ref MyPoint pP, ref double distAB, ref double distBC, ref double fa,
             ref double angA, ref double angB, ref int directionAB, ref int directionBC, ref double fdb, ref double fda)
         {
             MyPoint p = new MyPoint();

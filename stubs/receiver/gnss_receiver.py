@@ -417,7 +417,10 @@ class Receiver:
             try:
                 text = raw.decode("ascii")
             except UnicodeDecodeError:
+                print("<- (binary) " + raw.hex(), flush=True)  # what reached the receiver
                 continue  # binary request of another command set: not answered
+            if text.strip():
+                print("<- " + text.strip(), flush=True)
             if text.strip():
                 out += self.command(text)
         if len(self.line) > 4096:

@@ -80,40 +80,34 @@ namespace ElviTor.Tests
         /// hidden-string pattern (Document.GetField), whose text is not recovered.
         /// </summary>
         [Fact]
-        public void Project_CreatedInATempFolder_KeepsAStoredPointOnDisk()
+        public void Project_Created_KeepsAStoredPointOnDisk()
         {
             _ = startup.Value;
-            string root = Path.Combine(Path.GetTempPath(), "elvitor-prj-" + Guid.NewGuid().ToString("N"));
+            // Beside the program's own projects (tests/run.sh clears them): the project stays the current one.
+            string root = Path.Combine(Environment.CurrentDirectory, "QUADATIA#test-" + Guid.NewGuid().ToString("N"));
             string prj = Path.Combine(root, "T1"), data = Path.Combine(prj, "Data") + Path.DirectorySeparatorChar;
-            try
+            bool created = false, loaded = false;
+            List<string> boxes = Boxes.Run(() =>
             {
-                bool created = false, loaded = false;
-                List<string> boxes = Boxes.Run(() =>
-                {
-                    // As ProjectInfo/ctlCreateProject: Create, then a surveyed point as ctlStorePoint stores it.
-                    Project p = Document.ProjectData;
-                    created = p.Create("T1", prj, data, "T1");
-                    StorePoint s = new StorePoint();
-                    s.PointName = "P7";
-                    s.Xyh = new XYH(3375000.125, 530000.5, 20.25);
-                    p.ListStore.Add(s);
-                    p.ListStore.AppendFile(s);
-                    p.ListStore.Clear();
-                    loaded = p.ListStore.LoadFile();
-                });
-                Assert.True(boxes.Count == 0, "create showed: " + string.Join(" | ", boxes));
-                Assert.True(created);
-                Assert.True(loaded);
-                Project q = Document.ProjectData;
-                Assert.Equal(1, q.ListStore.Count);
-                Assert.Equal("P7", q.ListStore[0].PointName);
-                Assert.Equal(3375000.125, q.ListStore[0].Xyh.x);
-                Assert.Equal(20.25, q.ListStore[0].Xyh.h);
-            }
-            finally
-            {
-                if (Directory.Exists(root)) Directory.Delete(root, true);
-            }
+                // As ProjectInfo/ctlCreateProject: Create, then a surveyed point as ctlStorePoint stores it.
+                Project p = Document.ProjectData;
+                created = p.Create("T1", prj, data, "T1");
+                StorePoint s = new StorePoint();
+                s.PointName = "P7";
+                s.Xyh = new XYH(3375000.125, 530000.5, 20.25);
+                p.ListStore.Add(s);
+                p.ListStore.AppendFile(s);
+                p.ListStore.Clear();
+                loaded = p.ListStore.LoadFile();
+            });
+            Assert.True(boxes.Count == 0, "create showed: " + string.Join(" | ", boxes));
+            Assert.True(created);
+            Assert.True(loaded);
+            Project q = Document.ProjectData;
+            Assert.Equal(1, q.ListStore.Count);
+            Assert.Equal("P7", q.ListStore[0].PointName);
+            Assert.Equal(3375000.125, q.ListStore[0].Xyh.x);
+            Assert.Equal(20.25, q.ListStore[0].Xyh.h);
         }
 
         [Fact]
@@ -127,6 +121,28 @@ namespace ElviTor.Tests
             DateTime before = DateTime.Now;
             DateTime t = Document.ParseDateTime("2020-13-45 99:99");
             Assert.InRange(t, before, DateTime.Now);
+        }
+
+        /// <summary>Job 44: Esc's nine-patch menu jumps to the tile of the digit pressed; Esc keeps the tile.</summary>
+        [Fact]
+        public void NinePatchMenu_DigitJumps_EscapeStays()
+        {
+            _ = startup.Value;
+            using (frmNinePatch menu = new frmNinePatch())
+            {
+                menu.Show();
+                Application.DoEvents();
+                Assert.True(Press(menu, Keys.D6));
+                Assert.Equal(OneofNinePatch.Profession, frmNinePatch.NinePatchGoal);
+                Assert.True(Press(menu, Keys.Escape));
+                Assert.Equal(OneofNinePatch.Nothing, frmNinePatch.NinePatchGoal);
+            }
+        }
+
+        static bool Press(Form f, Keys k)
+        {
+            Message m = Message.Create(f.Handle, 0x0100, (IntPtr)(int)k, IntPtr.Zero);
+            return f.PreProcessMessage(ref m);
         }
     }
 }

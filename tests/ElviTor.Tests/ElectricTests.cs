@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using CoordinateGeometry;
+using QUADATIA.UI.Controls;
+using Xunit;
+
+namespace ElviTor.Tests
+{
+    /// <summary>
+    /// Jobs 38 and 39 on a line of three poles A(3000000, 500000) - B(3000300, 500400) - C(3000300, 500600):
+    /// spans 500 and 200 m, azimuths 53°07'48" and 90°, so the line turns right at B by 36°52'12"
+    /// (interior angle 143°07'48").
+    /// </summary>
+    public class ElectricTests
+    {
+        static readonly Lazy<List<string>> startup = new Lazy<List<string>>(
+            () => Boxes.Run(() => RuntimeHelpers.RunClassConstructor(typeof(Document).TypeHandle)));
+
+        const double Turn = 36.869897645844021; // atan(3/4) in degrees
+
+        static void Set(Form f, string field, object value)
+        {
+            object box = f.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+            if (value is string) ((Control)box).Text = (string)value;
+            else ((QUADATIATextBox)box).data = (double)value;
+        }
+
+        /// <summary>Job 38: a segment typed in frmPowerLineEditor is kept on Enter (its OK button); spans, chainage, turn and bisector.</summary>
+        [Fact]
+        public void PowerLine_TypedSegmentsGiveSpansChainageTurnAndBisector()
+        {
+            _ = startup.Value;
+            PowerLine ab = new PowerLine(), bc = new PowerLine();
+            DialogResult result = DialogResult.None;
+            List<string> boxes = Boxes.Run(() =>
+            {
+                frmPowerLineEditor f = new frmPowerLineEditor(ab);
+                f.Show();
+                Set(f, "txtStartName", "A"); Set(f, "txtStartX", 3000000.0); Set(f, "txtStartY", 500000.0); Set(f, "txtStartH", 10.0);
+                Set(f, "txtEndName", "B"); Set(f, "txtEndX", 3000300.0); Set(f, "txtEndY", 500400.0); Set(f, "txtEndH", 12.0);
+                // As FormEx does for the button whose hot key is Enter.
+                f.FocusedButton = f.Buttons[6];
+                Assert.Equal(Keys.Return, f.Buttons[6].HotKey);
+                f.Buttons[6].PerformClick();
+                result = f.DialogResult;
+                f.Close();
+            });
+            Assert.True(boxes.Count == 0, "editor showed: " + string.Join(" | ", boxes));
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal("A-B", ab.Name);
+            Assert.Equal(500.0, ab.Length, 6);
+
+            // The next segment as frmPowerLineTable appends it: from the last end, S0 = last S0 + span.
+            bc.QDName = ab.ZDName; bc.QDx = ab.ZDx; bc.QDy = ab.ZDy; bc.S0 = ab.S0 + ab.Length;
+            bc.ZDName = "C"; bc.ZDx = 3000300; bc.ZDy = 500600;
+            Assert.Equal(200.0, bc.Length, 6);
+            Assert.Equal(700.0, bc.GetS(bc.ZDx, bc.ZDy), 6);
+
+            int dir = 0; double turn = 0;
+            Geometry.GetDirectionandAngel(ab.QDx, ab.QDy, ab.ZDx, ab.ZDy, bc.ZDx, bc.ZDy, ref dir, ref turn);
+            Assert.Equal(Turn, turn * 180 / Math.PI, 6);
+
+            PowerXYZ a = new PowerXYZ("A", ab.QDx, ab.QDy, 10), b = new PowerXYZ("B", ab.ZDx, ab.ZDy, 12), c = new PowerXYZ("C", bc.ZDx, bc.ZDy, 15);
+            Assert.Equal(180 - Turn, frmAddBisector.Angle(a, b, c) * 180 / Math.PI, 6);
+            double dx, dy;
+            Assert.True(frmAddBisector.BisectorDirection(a, b, c, out dx, out dy));
+            Assert.Equal(-3 / Math.Sqrt(10), dx, 9);
+            Assert.Equal(1 / Math.Sqrt(10), dy, 9);
+
+            // Point by side (frmAddPointBySide): 30 m from B at 90° clockwise of A->B; on line (frmAddPointOnLine): 50 m past B.
+            double x = 0, y = 0;
+            Geometry.GetSidePoint(a.X, a.Y, b.X, b.Y, b.X, b.Y, 1, Math.PI / 2, 30, ref x, ref y);
+            Assert.Equal(3000300 - 24.0, x, 6);
+            Assert.Equal(500400 + 18.0, y, 6);
+            Geometry.GetSidePoint(a.X, a.Y, b.X, b.Y, -1, 0.0, 50, ref x, ref y);
+            Assert.Equal(3000330.0, x, 6);
+            Assert.Equal(500440.0, y, 6);
+
+            // The added point goes to the store dialog (frmStorePowerPointDH); its first showing opens without a fault.
+            PowerPoint pt = new PowerPoint();
+            pt.Xyh.x = x; pt.Xyh.y = y; pt.Xyh.h = 13;
+            boxes = Boxes.Run(() => frmStorePowerPointDH.Instance.ShowDialog(null, pt, 0));
+            Assert.Single(boxes);
+            Assert.Contains("frmStorePowerPointDH", boxes[0]);
+        }
+
+        /// <summary>Job 39: the tower table gives the middle tower its corner; the reference line gives chainage and offset of a position.</summary>
+        [Fact]
+        public void PowerFrameTable_ThreeTowers_CornerAtMiddleAndOffsetsFromPosition()
+        {
+            _ = startup.Value;
+            string[] corner = new string[3];
+            List<string> boxes = Boxes.Run(() =>
+            {
+                PowerFramePointCollection list = Document.ProjectData.ListPowerFrame;
+                list.Clear();
+                double[][] xy = { new[] { 3000000.0, 500000.0 }, new[] { 3000300.0, 500400.0 }, new[] { 3000300.0, 500600.0 } };
+                for (int i = 0; i < 3; i++)
+                {
+                    PowerFramePoint p = new PowerFramePoint();
+                    p.Name = "T" + (i + 1);
+                    p.x = xy[i][0];
+                    p.y = xy[i][1];
+                    list.Add(p);
+                }
+                frmPowerFrameTable f = new frmPowerFrameTable();
+                f.Show();
+                ListView lv = (ListView)f.GetType().GetField("lstTaskDesign", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                for (int i = 0; i < 3; i++)
+                    corner[i] = lv.Items[i].SubItems[lv.Items[i].SubItems.Count - 1].Text;
+                f.Close();
+                list.Clear();
+            });
+            Assert.True(boxes.Count == 0, "table showed: " + string.Join(" | ", boxes));
+            Assert.Equal("", corner[0]);
+            Assert.Equal(Turn.ToString("F2"), corner[1].TrimStart('-'));
+            Assert.Equal("", corner[2]);
+
+            // As ctlTowerSurvey/ctlStorePowerPoint show it for reference line B-C and a position 10 m north of it, 50 m on.
+            PowerLine bc = new PowerLine { QDName = "B", QDx = 3000300, QDy = 500400, QDh = 12, ZDName = "C", ZDx = 3000300, ZDy = 500600, S0 = 500 };
+            int side = 0; double per = 0, angle = 0;
+            bc.GetPerDistance(bc.QDx, bc.QDy, bc.ZDx, bc.ZDy, 3000310, 500450, ref side, ref per, ref angle);
+            Assert.Equal(550.0, bc.GetS(3000310, 500450), 6);
+            Assert.Equal(10.0, per, 6);
+            Assert.Equal(Math.Atan(0.2), angle, 9);
+            Assert.Equal(Math.Sqrt(10 * 10 + 50 * 50), bc.GetQDDistance(3000310, 500450), 6);
+            Assert.Equal(3.5, bc.GetQDDeltaH(15.5), 9);
+        }
+    }
+}

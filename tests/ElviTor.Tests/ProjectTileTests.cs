@@ -1,0 +1,195 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Windows.Forms;
+using ElviTor;
+using ICSharpCode.SharpZipLib.Zip;
+using QUADATIA.Data;
+using Xunit;
+
+namespace ElviTor.Tests
+{
+    /// <summary>Project tile, jobs 3, 4, 7, 8 and 11: editors, import, export, delete archive, recompute.</summary>
+    public class ProjectTileTests
+    {
+        static readonly BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        static ProjectTileTests()
+        {
+            Boxes.Run(() => RuntimeHelpers.RunClassConstructor(typeof(Document).TypeHandle));
+        }
+
+        static object Field(object o, string name) { return o.GetType().GetField(name, Any).GetValue(o); }
+        static void Call(object o, string name) { o.GetType().GetMethod(name, Any).Invoke(o, new object[] { o, EventArgs.Empty }); }
+
+        /// <summary>
+        /// Answers the next dialog of type F: types the separator and runs the dialog's OK handler on its
+        /// thread. Watches every 2 ms so the answer is queued before Boxes (a 200 ms poll) closes it.
+        /// </summary>
+        static void Answer<F>(string split, string ok) where F : Form
+        {
+            Thread w = new Thread(() =>
+            {
+                for (int i = 0; i < 10000; i++, Thread.Sleep(2))
+                {
+                    F f;
+                    try { f = Application.OpenForms.OfType<F>().FirstOrDefault(x => x.Visible); }
+                    catch (InvalidOperationException) { continue; }
+                    if (f == null) continue;
+                    f.BeginInvoke(new MethodInvoker(() =>
+                    {
+                        ((TextBox)Field(f, f is frmCustomImport ? "textBox1" : "tbx_Split")).Text = split;
+                        Call(f, ok);
+                    }));
+                    return;
+                }
+            });
+            w.IsBackground = true;
+            w.Start();
+        }
+
+        [Fact]
+        public void ControlPointEditor_RefusesAnEmptyName_ThenTakesTheTypedPoint()
+        {
+            ControlPoint p = new ControlPoint();
+            DialogResult first = DialogResult.None, second = DialogResult.None;
+            List<string> boxes = Boxes.Run(() =>
+            {
+                frmControlPointEditor f = new frmControlPointEditor();
+                f.EditPoint = p;
+                f.Show();
+                Call(f, "btOK_Click");                       // name left empty
+                first = f.DialogResult;
+                ((Control)Field(f, "tbName")).Text = "K1";
+                ((Control)Field(f, "tbX")).Text = "3375000.5";
+                ((Control)Field(f, "tbh")).Text = "12.25";
+                Call(f, "btOK_Click");
+                second = f.DialogResult;
+                f.Close();
+            });
+            Assert.Equal(new[] { "[] Point name empty" }, boxes);
+            Assert.NotEqual(DialogResult.OK, first);
+            Assert.Equal(DialogResult.OK, second);
+            Assert.Equal("K1", p.PointName);
+            Assert.Equal(3375000.5, p.Xyh.x);
+            Assert.Equal(12.25, p.Xyh.h);
+        }
+
+        [Fact]
+        public void StakeImport_ReadsTheChosenColumns_AndSkipsTheHeaderLine()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "name,x,y,h\nS1,3375100.125,530200.5,15.25\n\nS2,3375110,530210,16\n");
+            try
+            {
+                CustomInPut<StakePoint> imp = null;
+                StakePoint.StakeImportList = new List<int> { 1, 2, 3, 4 };   // name, x, y, h as the last import chose
+                List<string> boxes = Boxes.Run(() =>
+                {
+                    Answer<frmCustomImport>(",", "button3_Click");
+                    imp = new CustomInPut<StakePoint>(new StakePoint(), file, null);
+                });
+                Assert.Contains("[] Import succeeded", boxes);
+                Assert.Equal(new[] { "S1", "S2" }, imp.readPtList.Select(q => q.PointName));
+                Assert.Equal(3375100.125, imp.readPtList[0].Xyh.x);
+                Assert.Equal(530200.5, imp.readPtList[0].Xyh.y);
+                Assert.Equal(16.0, imp.readPtList[1].Xyh.h);
+            }
+            finally { File.Delete(file); }
+        }
+
+        [Fact]
+        public void StoreExport_Custom_WritesEachPointOnALine()
+        {
+            string file = Path.GetTempFileName();
+            try
+            {
+                StorePoint s = new StorePoint();
+                s.PointName = "P1";
+                s.Xyh = new XYH(3375000.1234, 530000.5, 20.25);
+                s.Description = "kerb";
+                CustomOutPut<StorePoint> exp = null;
+                List<string> boxes = Boxes.Run(() =>
+                {
+                    Answer<frmCustomExport>(",", "btn_OK_Click");
+                    exp = new CustomOutPut<StorePoint>(new List<StorePoint> { s }, file, null);
+                });
+                Assert.Contains("[] Export success", boxes);
+                Assert.True(exp.Succeeded);
+                string[] lines = File.ReadAllLines(file);
+                Assert.Single(lines);
+                string[] f = lines[0].Split(',');
+                // Time, name, x, y, h ... at the settings' default precision (PrecisionIndex 4).
+                Assert.Equal(new[] { "P1", "3375000.1234", "530000.5000", "20.2500" }, f.Skip(1).Take(4));
+                Assert.Contains("kerb", f);
+            }
+            finally { File.Delete(file); }
+        }
+
+        [Fact]
+        public void DeleteArchive_ZipDirectory_KeepsTheProjectFolderAtTheTop()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "elvitor-zip-" + Guid.NewGuid().ToString("N"));
+            string prj = Path.Combine(root, "T2"), zip = Path.Combine(root, "T2.zip");
+            Directory.CreateDirectory(Path.Combine(prj, "Data"));
+            File.WriteAllText(Path.Combine(prj, "Data", "store.sto"), "StorePoint,1,\n");
+            try
+            {
+                // Program (the start class) is internal: its ZipDirectory is reached by name.
+                MethodInfo zipDir = typeof(Document).Assembly.GetType("ElviTor.Program")
+                    .GetMethod("ZipDirectory", new[] { typeof(string), typeof(string), typeof(string) });
+                Assert.True((bool)zipDir.Invoke(null, new object[] { prj, zip, string.Empty }));
+                using (ZipFile z = new ZipFile(zip))
+                {
+                    ZipEntry e = z.Cast<ZipEntry>().Single();
+                    Assert.Equal("T2/Data/store.sto", e.Name);
+                    Assert.Equal("StorePoint,1,\n", new StreamReader(z.GetInputStream(e)).ReadToEnd());
+                }
+            }
+            finally { Directory.Delete(root, true); }
+        }
+
+        [Fact]
+        public void UpdatePointLib_RecomputesStoredPointsWithTheNewGridShift_AndSavesThem()
+        {
+            Project prj = Document.ProjectData;
+            string dir = Path.Combine(Path.GetTempPath(), "elvitor-upd-" + Guid.NewGuid().ToString("N"));
+            string[] paths = { prj.ListStore.FileFullPath, prj.ListPowerPoint.FileFullPath, prj.listStoreTSP.FileFullPath };
+            Directory.CreateDirectory(dir);
+            // The three libraries UpdatePointLib rewrites are kept in a folder of this test's own.
+            prj.ListStore.FileFullPath = Path.Combine(dir, "store.sto");
+            prj.ListPowerPoint.FileFullPath = Path.Combine(dir, "power.pt");
+            prj.listStoreTSP.FileFullPath = Path.Combine(dir, "tsp.zdz");
+            StorePoint s = new StorePoint();
+            s.PointName = "U1";
+            s.Blh84 = new BLH(30.5 * Math.PI / 180, 114.3 * Math.PI / 180, 25);
+            XYH plain = new XYH();
+            try
+            {
+                prj.ListStore.Add(s);
+                prj.truckpt.Dx = 1.5;                // the grid shift changed (TruckPoint page)
+                prj.truckpt.Dh = -0.25;
+                Assert.Empty(Boxes.Run(() => { Document.BLH2XYh(s.Blh84, ref plain); frmProject.UpdatePointLib(); }));
+                StorePointCollection back = new StorePointCollection();
+                Assert.True(back.LoadFile(prj.ListStore.FileFullPath));
+                StorePoint r = back.Single(q => q.PointName == "U1");
+                Assert.Equal(plain.x - 1.5, r.Xyh.x, 3);
+                Assert.Equal(plain.y, r.Xyh.y, 3);
+                Assert.Equal(plain.h + 0.25, r.Xyh.h, 3);
+            }
+            finally
+            {
+                prj.truckpt.Dx = prj.truckpt.Dh = 0;
+                prj.ListStore.Remove(s);
+                prj.ListStore.FileFullPath = paths[0];
+                prj.ListPowerPoint.FileFullPath = paths[1];
+                prj.listStoreTSP.FileFullPath = paths[2];
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}

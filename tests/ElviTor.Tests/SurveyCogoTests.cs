@@ -1,0 +1,324 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using QUADATIA.Data;
+using QUADATIA.UI.Controls;
+using Xunit;
+
+namespace ElviTor.Tests
+{
+    /// <summary>Jobs 32-37, 41 and 42: the Wizard, Survey and COGO pages, with figures worked out by hand.</summary>
+    public class SurveyCogoTests
+    {
+        static readonly Lazy<List<string>> startup = new Lazy<List<string>>(
+            () => Boxes.Run(() => RuntimeHelpers.RunClassConstructor(typeof(Document).TypeHandle)));
+
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
+
+        static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, Any).Invoke(o, args); }
+
+        static void Click(object o, string handler) { Call(o, handler, o, EventArgs.Empty); }
+
+        /// <summary>Job 41: ctlLength, a 3-4-12 box: horizontal 5, slope 13, azimuth atan(4/3) = 53°07′48″.</summary>
+        [Fact]
+        public void Length_345Triangle_Gives5Horizontal13SlopeAndTheAzimuth()
+        {
+            _ = startup.Value;
+            string text = null;
+            Assert.Empty(Boxes.Run(() =>
+            {
+                ctlLength c = new ctlLength();
+                double[] v = { 100, 200, 10, 103, 204, 22 };
+                string[] box = { "tb54x", "tb54y", "tb54h", "tb84x", "tb84y", "tb84h" };
+                for (int i = 0; i < 6; i++) Field<QUADATIATextBox>(c, box[i]).data = v[i];
+                Click(c, "btnExecLength_Click");
+                text = Field<Label>(c, "lbl").Text;
+            }));
+            string[] lines = text.Split('\n');
+            Assert.EndsWith(" 15m", lines[0]);   // "Len result 1" + "5m"
+            Assert.EndsWith(" 213m", lines[1]);
+            Assert.Contains("53°07′48", lines[2]);
+        }
+
+        /// <summary>Job 41: ctlAreaInView, a 3-4-5 triangle: area 6 m² (0.009 mu), perimeter 12 m.</summary>
+        [Fact]
+        public void AreaInView_345Triangle_Gives6SquareMetresAnd12Perimeter()
+        {
+            _ = startup.Value;
+            string text = null;
+            Assert.Empty(Boxes.Run(() =>
+            {
+                ctlAreaInView c = new ctlAreaInView();
+                Call(c, "AddVertex", "A", new XYH(1000, 500, 0));
+                Call(c, "AddVertex", "B", new XYH(1003, 500, 0));
+                Call(c, "AddVertex", "C", new XYH(1000, 504, 0));
+                text = Field<Label>(c, "lblResult").Text;
+            }));
+            Assert.Contains("6.000 m²", text);
+            Assert.Contains("0.0090", text);
+            Assert.Contains("12.000 m", text);
+        }
+
+        /// <summary>Job 42: ctlDms both ways: -30.5125° is -30°30′45″, and 12°34′56″ is 12.58222…°.</summary>
+        [Fact]
+        public void Dms_SplitsAndJoinsDegrees()
+        {
+            int d, m; double s; bool neg;
+            ctlDms.DegreeToDms(-30.5125, out d, out m, out s, out neg);
+            Assert.True(neg);
+            Assert.Equal(new[] { 30, 30 }, new[] { d, m });
+            Assert.Equal(45.0, s, 5);
+            Assert.Equal(12 + 34 / 60.0 + 56 / 3600.0, ctlDms.DmsToDegree(12, 34, 56), 12);
+        }
+
+        /// <summary>Job 42: ctlIncludedAngle, vertex (0,0), P1 due north, P3 at north-east-east: 90° and 45°.</summary>
+        [Fact]
+        public void IncludedAngle_NorthToEastIs90_AndNorthToNorthEastIs45()
+        {
+            XYH v = new XYH(0, 0, 0);
+            Assert.Equal(Math.PI / 2, ctlIncludedAngle.IncludedAngle(new XYH(10, 0, 0), v, new XYH(0, 7, 0)), 12);
+            Assert.Equal(Math.PI * 7 / 4, ctlIncludedAngle.IncludedAngle(new XYH(5, 5, 0), v, new XYH(3, 0, 0)), 12);
+        }
+
+        /// <summary>
+        /// Job 42: ctlCoordShow's source side, latitude 0 and longitude 90° at height 100 m lie on the
+        /// Y axis at a + 100 (WGS84 a = 6378137 m).
+        /// </summary>
+        [Fact]
+        public void CoordShow_EquatorAt90East_IsOnTheYAxis()
+        {
+            _ = startup.Value;
+            PointSet p = new PointSet();
+            Assert.Empty(Boxes.Run(() =>
+            {
+                ctlCoordShow c = new ctlCoordShow();
+                FieldInfo f = typeof(ctlCoordShow).GetField("BasePoint", Any);
+                PointSet b = new PointSet();
+                b.blh = new BLH(0, Math.PI / 2, 100);
+                f.SetValue(c, b);
+                Call(c, "Coord2Ctrl", 0, true);
+                p = (PointSet)f.GetValue(c);
+            }));
+            Assert.Equal(0, p.xyz.X, 3);
+            Assert.Equal(6378237.0, p.xyz.Y, 3);
+            Assert.Equal(0, p.xyz.Z, 3);
+        }
+
+        /// <summary>Job 33, averaged point: x 1 and 3 average to 2 with spread 1; weights 1/rms give (1000+1000)/150.</summary>
+        [Fact]
+        public void Average_PlainAndWeighted()
+        {
+            _ = startup.Value;
+            AveragePointCollection a = new AveragePointCollection();
+            a.Add(new AveragePoint(1, 10, 5, 0, 0, 0, 0.01, 0.01, 0.01, QUADATIA.GpsPositionType.FixPoint, DateTime.Now));
+            a.Add(new AveragePoint(3, 20, 5, 0, 0, 0, 0.02, 0.02, 0.02, QUADATIA.GpsPositionType.FixPoint, DateTime.Now));
+            a.Calculate(AverageMethod.Average);
+            Assert.Equal(2.0, a.AverageXYH.x, 9);
+            Assert.Equal(15.0, a.AverageXYH.y, 9);
+            Assert.Equal(1.0, a.DeltaX, 9);
+            a.Calculate(AverageMethod.AverageWeight);
+            Assert.Equal(40.0 / 3, a.AverageXYH.y, 9);
+        }
+
+        /// <summary>
+        /// Job 35, frmIndirectB (distance intersection): A (0,0,100), B (10,0,110), 6 m from A and 8 m
+        /// from B meet at (3.6, -4.8), left of A→B; height (100·6 + 110·8) / 14 = 105.7143.
+        /// </summary>
+        [Fact]
+        public void IndirectB_DistanceIntersectionOf6And8OnA10mBase()
+        {
+            _ = startup.Value;
+            string[] got = null;
+            Assert.Empty(Boxes.Run(() =>
+            {
+                frmIndirectB f = new frmIndirectB();
+                Action<string, string, string> put = (x, y, h) =>
+                {
+                    Field<QUADATIATextBox>(f, "txtXD").Text = x;
+                    Field<QUADATIATextBox>(f, "txtYD").Text = y;
+                    Field<QUADATIATextBox>(f, "txtB").Text = h;
+                };
+                put("0", "0", "100");
+                Field<ComboBox>(f, "cmbType").SelectedIndex = 1;
+                put("10", "0", "110");
+                Field<QUADATIATextBox>(f, "txtPjL").data = 6;
+                Field<QUADATIATextBox>(f, "txtZhKoord").data = 8;
+                Click(f, "btnAddB_Click");
+                got = new[] { Field<QUADATIATextBox>(f, "txtXC").Text, Field<QUADATIATextBox>(f, "txtYC").Text, Field<QUADATIATextBox>(f, "txtPjH").Text };
+                f.Dispose();
+            }));
+            Assert.Equal(new[] { "3.6000", "-4.8000", "105.7143" }, got);
+        }
+
+        /// <summary>
+        /// Job 36, ctlStakePoint with the simulator on: a target 3 m north, 4 m west and 1 m below the
+        /// position gives "north 3", "west 4", height difference 1 and distance 5.
+        /// </summary>
+        [Fact]
+        public void StakePoint_TargetNorth3West4_Shows3And4AndDistance5()
+        {
+            _ = startup.Value;
+            string[] got = null;
+            Assert.Empty(Boxes.Run(() =>
+            {
+                Document.EnvironmentSet.Gps.RunDemo((ref double b, ref double l, ref double h) => { }, 0.4014257, 1.9896753, 50);
+                try
+                {
+                    ctlStakePoint c = new ctlStakePoint();
+                    c.CreateControl();
+                    QUADATIA.CommunicationLibrary.GpsPoint gp = new QUADATIA.CommunicationLibrary.GpsPoint();
+                    gp.Blh84 = new BLH(0.4014257, 1.9896753, 50);
+                    Document.SurveySet.IsStakePointDefined = false;
+                    Call(c, "GpsPosition_GetNewData", gp);
+                    double x = Field<double>(c, "curXyhX"), y = Field<double>(c, "curXyhY"), h = Field<double>(c, "curXyhH");
+                    Document.SurveySet.IsStakePointDefined = true;
+                    Document.SurveySet.IsRefCurrent = false;
+                    Document.SurveySet.StakingPointPoint.Xyh = new XYH(x + 3, y - 4, h - 1);
+                    Call(c, "GpsPosition_GetNewData", gp);
+                    got = new[] { "label1", "label2", "label3", "labelPosition2" }.Select(n => Field<Label>(c, n).Text).ToArray();
+                    c.Dispose();
+                }
+                finally
+                {
+                    Document.SurveySet.IsStakePointDefined = false;
+                    Document.EnvironmentSet.Gps.StopDemo();
+                }
+            }));
+            Assert.EndsWith("3.0000", got[0]);
+            Assert.EndsWith("4.0000", got[1]);
+            Assert.EndsWith("1.0000", got[2]);
+            Assert.EndsWith("5.0000", got[3]);
+            Assert.Equal(DIRECT.NORTH, SetDirect.Direct.S_CDirect);
+            Assert.Equal(DIRECT.WEST, SetDirect.Direct.H_Direct);
+        }
+
+        /// <summary>
+        /// Job 32, frmFrameWizard's first page: Next creates the project (ctlCreateProject.SaveData);
+        /// going back and giving another name replaces it, removing the first one's folder. (Cancel's
+        /// ProjectRollBack first reopens the old project, which can't be read back: hidden patterns.)
+        /// </summary>
+        [Fact]
+        public void Wizard_SecondNameReplacesTheProjectTheWizardMade()
+        {
+            _ = startup.Value;
+            string a = "W" + Guid.NewGuid().ToString("N").Substring(0, 8), b = a + "b", dirA = null, dirB = null;
+            bool savedA = false, madeA = false, savedB = false;
+            Assert.Empty(Boxes.Run(() =>
+            {
+                frmFrameWizard w = new frmFrameWizard();
+                ctlCreateProject page = w.ctlCreateProject;
+                object gps = Document.Gps;
+                Field<QUADATIATextBox>(page, "tbNewPrjName").Text = a;
+                savedA = page.SaveData(ref gps);
+                dirA = Document.EnvironmentSet.ProjectPath;
+                madeA = System.IO.Directory.Exists(dirA);
+                Field<QUADATIATextBox>(page, "tbNewPrjName").Text = b;
+                savedB = page.SaveData(ref gps);
+                dirB = Document.EnvironmentSet.ProjectPath;
+                w.Dispose();
+            }));
+            Assert.True(savedA && madeA && savedB, "project not created: " + dirA);
+            Assert.False(System.IO.Directory.Exists(dirA), "left behind: " + dirA);
+            Assert.True(System.IO.Directory.Exists(dirB));
+            Assert.Equal(b, Document.EnvironmentSet.prjNameWizard);
+        }
+
+        /// <summary>
+        /// Job 34 (with job 33's frmConfig tolerances), ctlStorePoint's auto-record by distance, pace
+        /// 10 m: the first fix is stored, the same spot again is not (0 m), a fix ~64 m north
+        /// (1e-5 rad) that is only a single-point solution (worse than the Float limit) is not, the
+        /// same fix as RTK fixed is. (The rms limits are checked alike, but the rms is taken from
+        /// the receiver's GST record whenever one is fresh.)
+        /// </summary>
+        [Fact]
+        public void AutoRecord_ByDistance_StoresPastThePaceWithinTolerance()
+        {
+            _ = startup.Value;
+            List<int> counts = new List<int>();
+            Assert.Empty(Boxes.Run(() =>
+            {
+                Document.EnvironmentSet.Gps.RunDemo((ref double b, ref double l, ref double h) => { }, 0.4014257, 1.9896753, 20);
+                try
+                {
+                    // Only the positions below: the simulator's own ticks are held.
+                    Field<System.Threading.Timer>(Document.EnvironmentSet.Gps, "tmrDemoData").Change(-1, -1);
+                    ctlStorePoint c = new ctlStorePoint();
+                    Document.SurveySet.AutoMode = 0;
+                    Document.SurveySet.AutoRecordPace = 10;
+                    Document.SurveySet.SolutionTolerance = QUADATIA.GpsPositionType.Float;
+                    var pos = Document.GpsMsg.Position;
+                    Document.ProjectData.ListStore.Clear();
+                    foreach (double[] f in new[] { new[] { 0, 1.0 }, new[] { 0, 1.0 }, new[] { 1e-5, 9 }, new[] { 1e-5, 1 } })
+                    {
+                        System.Threading.Thread.Sleep(30);
+                        pos.GetNew = true;   // a new message (its listeners may rewrite Data)
+                        pos.Data.Blh84 = new BLH(0.4014257 + f[0], 1.9896753, 20);
+                        pos.Data.PositionType = (QUADATIA.GpsPositionType)(int)f[1];   // 1 fixed, 9 single
+                        Call(c, "OnAutoRecordPosition", pos.Data);
+                        counts.Add(Document.ProjectData.ListStore.Count);
+                    }
+                }
+                finally
+                {
+                    Document.EnvironmentSet.Gps.StopDemo();
+                }
+            }));
+            Assert.Equal(new[] { 1, 1, 1, 2 }, counts);
+        }
+
+        /// <summary>
+        /// Job 37, ctlStakeSection on a curve element as frmSectionData makes it: start station 100,
+        /// heading north, R 50 turning right, a quarter circle. A position 10 m outside the middle of
+        /// the arc is 39.270 m (25·π/2 / 2) ahead of the start and 10 m left of the line.
+        /// </summary>
+        [Fact]
+        public void StakeSection_CurveR50_PointOutsideMidArcIs39p27AheadAnd10Left()
+        {
+            _ = startup.Value;
+            string[] got = null;
+            var s = Document.SurveySet;
+            Assert.Empty(Boxes.Run(() =>
+            {
+                Document.EnvironmentSet.Gps.RunDemo((ref double b, ref double l, ref double h) => { }, 0.4014257, 1.9896753, 50);
+                try
+                {
+                    ctlStakeSection c = new ctlStakeSection();
+                    c.CreateControl();
+                    QUADATIA.CommunicationLibrary.GpsPoint gp = new QUADATIA.CommunicationLibrary.GpsPoint();
+                    gp.Blh84 = new BLH(0.4014257, 1.9896753, 50);
+                    s.IsStakeLineDefined = false;
+                    Call(c, "RefreshPosMsg", gp);
+                    double x = Field<double>(c, "m_x"), y = Field<double>(c, "m_y");
+                    double r = 60 * Math.Sqrt(0.5);   // 10 m outside the arc's middle, from the start
+                    RoadAlgorithm.RoadSection curve = new RoadAlgorithm.RoadSection();
+                    curve.XA = x - r; curve.YA = y - (50 - r); curve.L0 = 100; curve.Length = 25 * Math.PI;
+                    curve.KA = curve.KB = 1 / 50.0; curve.aA = 0; curve.Direction = 1;
+                    s.StakingSection.Sections = new RoadAlgorithm.RoadSection[] { curve };
+                    s.StakingSection.InitSectionBoundBox();
+                    s.IsStakeLineDefined = true;
+                    s.RoadStakePtSamplingStation = 100;
+                    s.RoadStakePtSamplingOffset = 0;
+                    s.IsRoadProjection = true;
+                    s.IsStakeStringByNorthEast = false;
+                    Call(c, "RefreshPosMsg", gp);
+                    got = new[] { Field<Label>(c, "label20").Text, Field<Label>(c, "label15").Text };
+                    c.Dispose();
+                }
+                finally
+                {
+                    s.IsStakeLineDefined = false;
+                    s.IsStakeStringByNorthEast = true;
+                    Document.EnvironmentSet.Gps.StopDemo();
+                }
+            }));
+            Assert.EndsWith("39.270", got[0]);
+            Assert.EndsWith("10.000", got[1]);
+            Assert.Equal(DIRECT.RIGHT, HDFunction.HDSet.SideDirection);   // go right to reach the line
+        }
+    }
+}
