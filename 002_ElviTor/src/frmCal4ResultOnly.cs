@@ -205,7 +205,7 @@ namespace ElviTor
             this.txtTx.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.txtTx.CaptionText = null;
             this.txtTx.data = 0D;
-            this.txtTx.InputType = QUADATIA.UI.InputType.Double;
+            this.txtTx.InputType = QUADATIA.UI.InputType.Digit;
             this.txtTx.Name = "txtTx";
             this.txtTx.Tag = "";
             // 
@@ -215,7 +215,7 @@ namespace ElviTor
             this.txtTy.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.txtTy.CaptionText = null;
             this.txtTy.data = 0D;
-            this.txtTy.InputType = QUADATIA.UI.InputType.Double;
+            this.txtTy.InputType = QUADATIA.UI.InputType.Digit;
             this.txtTy.Name = "txtTy";
             this.txtTy.Tag = "";
             // 
@@ -225,7 +225,7 @@ namespace ElviTor
             this.txtK.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.txtK.CaptionText = null;
             this.txtK.data = 0D;
-            this.txtK.InputType = QUADATIA.UI.InputType.Double;
+            this.txtK.InputType = QUADATIA.UI.InputType.Digit;
             this.txtK.Name = "txtK";
             this.txtK.Tag = "";
             // 
@@ -263,7 +263,7 @@ namespace ElviTor
             this.txtVres.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.txtVres.CaptionText = null;
             this.txtVres.data = 0D;
-            this.txtVres.InputType = QUADATIA.UI.InputType.Double;
+            this.txtVres.InputType = QUADATIA.UI.InputType.Digit;
             this.txtVres.Name = "txtVres";
             this.txtVres.Tag = "";
             // 

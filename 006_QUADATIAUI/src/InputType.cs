@@ -27,6 +27,7 @@ namespace QUADATIA.UI
         DOUBLE = Numeric, UnsignedDouble = Numeric, InputDoubleOrNull = Numeric, Hight = Numeric, DoubleSign = Numeric,
         Coordinate_H = Numeric, Coordinate_X = Numeric, Coordinate_Y = Numeric, NumberSign = Numeric, DoubleInput = Numeric,
         LinearUint = Numeric, Positive = Numeric,
-        Integer = Int, UInt = Int, Digit = Int, UnsignedInteger = Int, POSITIVEINTEGER = Int, NEGATIVEINTEGER = Int,
+        Digit = Numeric,
+        Integer = Int, UInt = Int, UnsignedInteger = Int, POSITIVEINTEGER = Int, NEGATIVEINTEGER = Int,
     }
 }

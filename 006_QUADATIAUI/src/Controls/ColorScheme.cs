@@ -82,8 +82,8 @@ namespace QUADATIA.UI.Controls
         {
             ColorScheme cs = new ColorScheme();
             cs.ColorList = (Color[])colorList.Clone();
-            cs.SchemeID = -1;
-            cs.IsCustomScheme = true;
+            cs.SchemeID = SchemeID;
+            cs.IsCustomScheme = IsCustomScheme;
             return cs;
         }
 
