@@ -123,6 +123,28 @@ namespace ElviTor.Tests
             Assert.InRange(t, before, DateTime.Now);
         }
 
+        /// <summary>Job 43: Exit asks over the main window: Y shuts, N cancels.</summary>
+        [Fact]
+        public void ExitConfirm_YShuts_NCancels()
+        {
+            _ = startup.Value;
+            FieldInfo main = typeof(Document).Assembly.GetType("ElviTor.Program").GetField("mainForm", BindingFlags.Public | BindingFlags.Static);
+            if (main.GetValue(null) == null)
+            {
+                main.SetValue(null, new MainForm());
+            }
+            foreach (Keys key in new[] { Keys.Y, Keys.N })
+            {
+                using (frmCloseConfirm confirm = new frmCloseConfirm())
+                {
+                    confirm.Show();
+                    Application.DoEvents();
+                    Assert.True(Press(confirm, key));
+                    Assert.Equal(key == Keys.Y ? DialogResult.OK : DialogResult.Cancel, confirm.DialogResult);
+                }
+            }
+        }
+
         /// <summary>Job 44: Esc's nine-patch menu jumps to the tile of the digit pressed; Esc keeps the tile.</summary>
         [Fact]
         public void NinePatchMenu_DigitJumps_EscapeStays()
