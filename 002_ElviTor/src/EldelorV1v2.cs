@@ -19,9 +19,6 @@ namespace ElviTor
         {
             new Features(0, 1, "电线杆"),
             new Features(1, 2, "界桩点"),
-            new Features(2, 3, "铁塔"),
-            new Features(3, 4, "转角杆"),
-            new Features(4, 5, "终端杆"),
         };
 
         /// <summary>点</summary>
@@ -37,67 +34,49 @@ namespace ElviTor
         /// <summary>架空线</summary>
         public static readonly Features[] BH_SKI_RESORT = new Features[]
         {
-            new Features(0, 201, "高压电力线"),
-            new Features(1, 202, "低压电力线"),
-            new Features(2, 203, "通信线"),
-            new Features(3, 204, "广播线"),
+            new Features(0, 201, "架空线"),
         };
 
         /// <summary>地下管线</summary>
         public static readonly Features[] BH_Line = new Features[]
         {
-            new Features(0, 301, "电力电缆"),
-            new Features(1, 302, "给水管"),
-            new Features(2, 303, "排水管"),
-            new Features(3, 304, "燃气管"),
+            new Features(0, 301, "地下管线"),
         };
 
         /// <summary>树木界址</summary>
         public static readonly Features[] BH_Elecreate = new Features[]
         {
-            new Features(0, 401, "树木"),
-            new Features(1, 402, "果园"),
-            new Features(2, 403, "林地边界"),
+            new Features(0, 401, "树木界址"),
         };
 
         /// <summary>道路</summary>
         public static readonly Features[] BH_Route = new Features[]
         {
-            new Features(0, 501, "公路"),
-            new Features(1, 502, "铁路"),
-            new Features(2, 503, "乡村路"),
+            new Features(0, 501, "道路"),
         };
 
         /// <summary>堤防堰坝</summary>
         public static readonly Features[] BH_Others = new Features[]
         {
-            new Features(0, 601, "堤"),
-            new Features(1, 602, "坝"),
-            new Features(2, 603, "堰"),
+            new Features(0, 601, "堤防堰坝"),
         };
 
         /// <summary>坡坑</summary>
         public static readonly Features[] ClearWay = new Features[]
         {
-            new Features(0, 701, "陡坎"),
-            new Features(1, 702, "斜坡"),
-            new Features(2, 703, "坑"),
+            new Features(0, 701, "坡坑"),
         };
 
         /// <summary>池塘</summary>
         public static readonly Features[] BH_Pipeline = new Features[]
         {
             new Features(0, 801, "池塘"),
-            new Features(1, 802, "水渠"),
-            new Features(2, 803, "河流"),
         };
 
         /// <summary>房屋</summary>
         public static readonly Features[] BH_Optical_Cable = new Features[]
         {
             new Features(0, 901, "房屋"),
-            new Features(1, 902, "棚房"),
-            new Features(2, 903, "围墙"),
         };
 
         /// <summary>第 type 类地物的列表；超出范围时为空表。</summary>

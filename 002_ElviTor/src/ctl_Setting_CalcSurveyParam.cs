@@ -895,7 +895,7 @@ namespace ElviTor
             this.txtTargetX.Text = string.Empty;
             this.txtTargetY.Text = string.Empty;
             this.txtTargetH.Text = string.Empty;
-            if (this.isBlhInput) { this.txtSourceB.data = this.txtSourceL.data = 0; } // DMS boxes keep their +000:00:00 mask; an empty one throws on the first key
+            if (this.isBlhInput) { this.txtSourceB.data = this.txtSourceL.data = 0; } // DMS boxes keep their +000:00:00 mask
             // The method stays locked while a point is being entered, so the input type cannot
             // change under a half-filled form.
             this.cmbMethod.Enabled = false;

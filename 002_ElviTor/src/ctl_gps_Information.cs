@@ -272,7 +272,7 @@ namespace ElviTor
                 btn_Rover.Text = Properties.Resources.LBhW2IC5BB();
                 return;
             }
-            // Firmware is padded to at least four digits, e.g. 312 shows as 0312 (a double: "D4" threw).
+            // Firmware is padded to at least four digits, e.g. 312 shows as 0312.
             lbl_FirmwareValue.Text = set.FirmwareVersion.ToString("0000.#");
             lbl_DateValue.Text = set.RegistedDate.ToString("yyyy-MM-dd");
             // Shows percent followed by the raw voltage, e.g. 85%(7.4).

@@ -870,8 +870,8 @@ namespace QUADATIA.CommunicationLibrary
         {
             get
             {
-                // Formatted as four digits then three digits, the 7 the setter takes back (a slash
-                // between them made every Clone and page round trip refuse); e.g. {21, 5} gives "0021005".
+                // Formatted as four digits then three digits, the 7 the setter takes back; e.g.
+                // {21, 5} gives "0021005".
                 return String.Format("{0:d4}{1:d3}", CityNumber[0], CityNumber[1]);
             }
             set

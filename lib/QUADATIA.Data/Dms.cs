@@ -354,19 +354,5 @@ namespace QUADATIA.Data
             double deg = d + m / 60.0 + s / 3600.0;
             return neg ? -deg : deg;
         }
-
-        /// <summary>
-        /// 十进制度转 ddd.mmssss 压缩度分秒。
-        /// </summary>
-        public static double DegreeToPacked(double deg)
-        {
-            bool neg = deg < 0;
-            deg = System.Math.Abs(deg);
-            int d, m;
-            double s;
-            Split(deg, 6, out d, out m, out s);
-            double v = d + m / 100.0 + s / 10000.0;
-            return neg ? -v : v;
-        }
     }
 }

@@ -67,26 +67,5 @@ namespace QUADATIA.CommunicationLibrary.Time
             u.s = t.Second + t.Millisecond / 1000.0;
             return u;
         }
-
-        /// <summary>UTC 公历时间换成 GPS 时（加上闰秒）</summary>
-        public static GPStime CMTime2GPSTime(UTCtime u)
-        {
-            DateTime t = new DateTime((int)u.Y, (int)u.M, (int)u.D, (int)u.H, (int)u.Min, 0, DateTimeKind.Utc).AddSeconds(u.s);
-            int leap = 0;
-            for (int i = 0; i < LeapDates.Length; i++)
-            {
-                if (t >= LeapDates[i])
-                {
-                    leap = i + 1;
-                }
-            }
-            double total = (t - GpsEpoch).TotalSeconds + leap;
-            GPStime g = new GPStime();
-            g.wn = (int)Math.Floor(total / 604800.0);
-            double sow = total - g.wn * 604800.0;
-            g.s = (int)Math.Floor(sow);
-            g.ds = sow - g.s;
-            return g;
-        }
     }
 }

@@ -88,12 +88,6 @@ namespace QUADATIA.UI.Controls
             return table.ContainsKey(key);
         }
 
-        public string GetTip(Keys key)
-        {
-            Entry e;
-            return table.TryGetValue(key, out e) ? e.Tip : null;
-        }
-
         /// <summary>
         /// 查找 key 的处理函数并调用；目标控件不可用或不可见时不处理。返回是否已处理。
         /// </summary>
