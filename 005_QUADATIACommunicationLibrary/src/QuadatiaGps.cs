@@ -186,6 +186,7 @@ namespace QUADATIA.CommunicationLibrary
             H = H + r.NextDouble() * 10;
         }
 
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         void DataProducter(object sender)
         {
             if (DataAnalyzer == null)
