@@ -101,23 +101,7 @@ namespace ElviTor
         public static void DegreeToDms(double degree, out int d, out int m, out double s, out bool negative)
         {
             negative = degree < 0;
-            double a = Math.Abs(degree);
-            d = (int)Math.Floor(a);
-            double rest = (a - d) * 60.0;
-            m = (int)Math.Floor(rest);
-            s = (rest - m) * 60.0;
-            // 舍入到 0.00001 秒后进位，避免出现 60 秒。
-            s = Math.Round(s, 5);
-            if (s >= 60.0)
-            {
-                s -= 60.0;
-                m++;
-            }
-            if (m >= 60)
-            {
-                m -= 60;
-                d++;
-            }
+            QUADATIA.Data.Dms.Split(Math.Abs(degree), 5, out d, out m, out s);
         }
 
         /// <summary>

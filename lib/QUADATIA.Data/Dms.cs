@@ -223,7 +223,7 @@ namespace QUADATIA.Data
         /// <summary>
         /// 把度分解为度、分、秒，秒按 digits 位小数取整后进位。
         /// </summary>
-        private static void Split(double deg, int digits, out int d, out int m, out double s)
+        internal static void Split(double deg, int digits, out int d, out int m, out double s)
         {
             d = (int)System.Math.Floor(deg);
             double rest = (deg - d) * 60.0;
