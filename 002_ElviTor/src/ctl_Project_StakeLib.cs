@@ -706,6 +706,7 @@ namespace ElviTor
                             // The coordinates are written as y, x, h, so the easting-style value
                             // comes first.
                             sw.Write(@"{0:F4}, {1:F4}, {2:F4}", readPtList[ind].Xyh.y, readPtList[ind].Xyh.x, readPtList[ind].Xyh.h);
+                            sw.Write("\r\n");
                             id += 1;
                             if (readPtList[ind].PointName.Length > 0)
                             {

@@ -427,7 +427,7 @@ namespace QUADATIA.Data
 
         public override string ToString()
         {
-            return Clean(PointName) + Divider + F(Xyh.x) + Divider + F(Xyh.y) + Divider + F(Xyh.h) + Divider + Clean(Description);
+            return Clean(PointName) + Divider + F(Xyh.x) + Divider + F(Xyh.y) + Divider + F(Xyh.h) + Divider + Clean(Description) + Divider + F(Milestone);
         }
 
         public static bool TryParse(string line, out StakePoint point)
@@ -441,6 +441,7 @@ namespace QUADATIA.Data
                 point.Xyh.y = P(w[2]);
                 point.Xyh.h = P(w[3]);
                 point.Description = w.Length > 4 ? w[4] : string.Empty;
+                point.Milestone = w.Length > 5 ? P(w[5]) : 0;
                 return true;
             }
             catch
