@@ -206,6 +206,8 @@ namespace ElviTor
             this.editPoint.Blh.B = this.tbB.data;
             this.editPoint.Blh.L = this.tbL.data;
             this.editPoint.Blh.H = this.tbH.data;
+            // 填了经纬度的点以 BLH 为输入（重算时由它算 xyh），否则以 xyh 为输入。
+            this.editPoint.TrueType = this.tbB.data != 0 || this.tbL.data != 0 ? HDPoint.PropertyType.BLH : HDPoint.PropertyType.XYH;
             this.DialogResult = DialogResult.OK;
         }
 
