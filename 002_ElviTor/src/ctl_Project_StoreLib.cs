@@ -437,7 +437,8 @@ namespace ElviTor
             else
             {
                 // On cancel, the edited object is swapped for the clone taken before the dialog
-                // opened, at the same index.
+                // opened, at the same index, in the library as in the shown list.
+                Document.ProjectData.ListStore[Document.ProjectData.ListStore.IndexOf(MyPoints[nIndex])] = unDo;
                 MyPoints.RemoveAt(nIndex);
                 MyPoints.Insert(nIndex, unDo);
             }
@@ -614,7 +615,7 @@ namespace ElviTor
                 // The current path is saved so the previous library can be reloaded if the chosen
                 // file fails to load.
                 string temp_fileFullPath = Document.ProjectData.ListStore.FileFullPath;
-                Document.ProjectData.ListStore.FileFullPath = FileResult.SelectedFileFullPath;
+                Document.ProjectData.ListStore.FileFullPath = filePath;
                 // When loading fails, the previous path is restored and reloaded, so the store is
                 // not left empty.
                 if (!Document.ProjectData.ListStore.LoadFile())
