@@ -162,7 +162,7 @@ namespace ElviTor
                 Document.ProjectData.ListCrossSection.Clear();
                 #region xxx
                 string _f = SelectObj.SelectedFileFullPath;
-                int _pos = _f.LastIndexOf('\\') + 1;
+                int _pos = _f.LastIndexOf(Path.DirectorySeparatorChar) + 1;
                 string _dir = _f.Substring(0, _pos);
                 string _file = _f.Substring(_pos);
                 DirectoryInfo dirInfo = new DirectoryInfo(_dir);

@@ -198,9 +198,9 @@ namespace ElviTor
         }
 
         /// <summary>
-        /// Writes one tab-separated line whose column order differs from the comma layouts read by
-        /// TryParse. The last column is xyhToStation minus Station rounded to three decimals, for
-        /// example 105.1234 - 105.1 gives "0.023".
+        /// Writes one tab-separated line with the columns of TryParse's version 3 (the collection
+        /// writes it with commas) and one more. The last column is xyhToStation minus Station
+        /// rounded to three decimals, for example 105.1234 - 105.1 gives "0.023".
         /// </summary>
         public override string ToString()
         {

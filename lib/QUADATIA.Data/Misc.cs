@@ -184,7 +184,7 @@ namespace QUADATIA.Data
     public class CrossSectionPointCollection : HDPointCollection<CrossSectionPoint>
     {
         public CrossSectionPointCollection()
-            : base("CrossSectionPoint", 2)
+            : base("CrossSectionPoint", 3)
         {
             PointColor = System.Drawing.Color.Purple;
         }
@@ -197,6 +197,12 @@ namespace QUADATIA.Data
         public override string ExtName
         {
             get { return ".csp"; }
+        }
+
+        /// <summary>点的各列（同 CrossSectionPoint.ToString）以逗号分隔，即 TryParse 读的第 3 版。</summary>
+        protected override string ItemToLine(CrossSectionPoint item)
+        {
+            return item.ToString().Replace('\t', ',');
         }
 
         protected override bool TryParseLine(int fileVersion, string line, out CrossSectionPoint item)

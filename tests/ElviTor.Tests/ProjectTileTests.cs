@@ -13,7 +13,7 @@ using Xunit;
 
 namespace ElviTor.Tests
 {
-    /// <summary>Project tile, jobs 3, 4, 7, 8 and 11: editors, import, export, delete archive, recompute.</summary>
+    /// <summary>Project tile, jobs 3, 4, 7, 8, 11 and 12: editors, import, export, delete archive, recompute, cross-section table.</summary>
     public class ProjectTileTests
     {
         static readonly BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
@@ -26,11 +26,21 @@ namespace ElviTor.Tests
         static object Field(object o, string name) { return o.GetType().GetField(name, Any).GetValue(o); }
         static void Call(object o, string name) { o.GetType().GetMethod(name, Any).Invoke(o, new object[] { o, EventArgs.Empty }); }
 
-        /// <summary>
-        /// Answers the next dialog of type F: types the separator and runs the dialog's OK handler on its
-        /// thread. Watches every 2 ms so the answer is queued before Boxes (a 200 ms poll) closes it.
-        /// </summary>
+        /// <summary>Answers the next dialog of type F: types the separator and runs the dialog's OK handler.</summary>
         static void Answer<F>(string split, string ok) where F : Form
+        {
+            Answer<F>(f =>
+            {
+                ((TextBox)Field(f, f is frmCustomImport ? "textBox1" : "tbx_Split")).Text = split;
+                Call(f, ok);
+            });
+        }
+
+        /// <summary>
+        /// Runs answer on the next dialog of type F, on its thread. Watches every 2 ms so the answer is
+        /// queued before Boxes (a 200 ms poll) closes it.
+        /// </summary>
+        static void Answer<F>(Action<F> answer) where F : Form
         {
             Thread w = new Thread(() =>
             {
@@ -40,11 +50,7 @@ namespace ElviTor.Tests
                     try { f = Application.OpenForms.OfType<F>().FirstOrDefault(x => x.Visible); }
                     catch (InvalidOperationException) { continue; }
                     if (f == null) continue;
-                    f.BeginInvoke(new MethodInvoker(() =>
-                    {
-                        ((TextBox)Field(f, f is frmCustomImport ? "textBox1" : "tbx_Split")).Text = split;
-                        Call(f, ok);
-                    }));
+                    f.BeginInvoke(new MethodInvoker(() => answer(f)));
                     return;
                 }
             });
@@ -151,6 +157,45 @@ namespace ElviTor.Tests
                 }
             }
             finally { Directory.Delete(root, true); }
+        }
+
+        /// <summary>Job 12: the cross-section table opens a table the program saved (three points).</summary>
+        [Fact]
+        public void CrossSectionTable_OpenFile_ReadsBackTheSavedPoints()
+        {
+            CrossSectionPointCollection lib = Document.ProjectData.ListCrossSection;
+            string keep = lib.FileFullPath, name = "t" + Guid.NewGuid().ToString("N") + ".csp";
+            string file = Path.Combine(Path.GetTempPath(), name), copy = Document.EnvironmentSet.PointLibraryPath + name;
+            try
+            {
+                lib.CreateFile(file);
+                for (int i = -1; i <= 1; i++)
+                {
+                    CrossSectionPoint p = new CrossSectionPoint();
+                    p.PointName = "K" + i;
+                    p.Station = 1200.5;
+                    p.DistanceOfCenter = 7.5 * i;
+                    p.Xyh = new XYH(3375000 + i, 530000, 20.25 + i);
+                    lib.Add(p);
+                    lib.AppendFile(p);
+                }
+                lib.Clear();
+                Boxes.Run(() =>
+                {
+                    Answer<MyFileDialog>(f => { f.GetType().GetField("selectedFilePath", Any).SetValue(f, file); Call(f, "btnOK_Click"); });
+                    Call(new ctl_Project_CrossSectionTable(), "btnOpen_Click");
+                });
+                Assert.Equal(new[] { -7.5, 0, 7.5 }, lib.Select(q => q.DistanceOfCenter));
+                Assert.Equal(new[] { 19.25, 20.25, 21.25 }, lib.Select(q => q.Xyh.h));
+                Assert.All(lib, q => Assert.Equal(1200.5, q.Station));
+            }
+            finally
+            {
+                lib.FileFullPath = keep;
+                lib.LoadFile();
+                File.Delete(file);
+                File.Delete(copy);
+            }
         }
 
         [Fact]
