@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 
 namespace QUADATIA.CoordLib
 {
@@ -49,6 +50,29 @@ namespace QUADATIA.CoordLib
         public object Clone()
         {
             return MemberwiseClone();
+        }
+
+        /// <summary>两组参数按参数文件中的各项比较：各项的值都相同即相等。</summary>
+        public static bool operator ==(QUADATIADatumPar a, QUADATIADatumPar b)
+        {
+            if (ReferenceEquals(a, b)) return true;
+            if ((object)a == null || (object)b == null) return false;
+            return a.Pairs().SequenceEqual(b.Pairs());
+        }
+
+        public static bool operator !=(QUADATIADatumPar a, QUADATIADatumPar b)
+        {
+            return !(a == b);
+        }
+
+        public override bool Equals(object obj)
+        {
+            return this == obj as QUADATIADatumPar;
+        }
+
+        public override int GetHashCode()
+        {
+            return string.Join(";", Pairs()).GetHashCode();
         }
 
         /// <summary>
