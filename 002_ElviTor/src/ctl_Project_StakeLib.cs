@@ -628,9 +628,9 @@ namespace ElviTor
                 switch (t_result.SelectedFilterIndex)
                 {
                     case 0:
-                        // For the first filter entry, FileFullPath is reset to the file the user
-                        // selected before loading, replacing the copy path set above.
-                        Document.ProjectData.ListStake.FileFullPath = t_result.SelectedFileFullPath;
+                        // For the first filter entry, the library loads from the copy made above,
+                        // or from the selected file where none was made.
+                        Document.ProjectData.ListStake.FileFullPath = t_CopyFilePath;
                         Document.ProjectData.ListStake.LoadFile();
                         break;
                 }

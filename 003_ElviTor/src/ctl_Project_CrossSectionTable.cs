@@ -124,7 +124,7 @@ namespace ElviTor
         private void btnNew_Click(object sender, EventArgs e)
         {
             FileDialogResult SelectObj = new FileDialogResult();
-            DialogResult res = Document.SelectFile(this, false, false, Resources.FindFile, Resources.ChainsFilter + Resources.ChainFile, ref SelectObj);
+            DialogResult res = Document.SelectFile(this, false, false, Resources.ChainsFilter + Resources.ChainFile, Resources.FindFile, ref SelectObj);
             if (res == DialogResult.OK)
             {
                 if (File.Exists(SelectObj.SelectedFileFullPath))
@@ -152,7 +152,7 @@ namespace ElviTor
         private void btnOpen_Click(object sender, EventArgs e)
         {
             FileDialogResult SelectObj = new FileDialogResult();
-            DialogResult res = Document.SelectFile(this, true, Resources.FindFile, Resources.ChainsOpenFilter + Resources.ChainFile, ref SelectObj);
+            DialogResult res = Document.SelectFile(this, true, Resources.ChainsOpenFilter + Resources.ChainFile, Resources.FindFile, ref SelectObj);
             if (res == DialogResult.OK)
             {
                 //在读取文件之前就将之前的点移除
@@ -245,7 +245,7 @@ namespace ElviTor
 
             //保存
             FileDialogResult res = new FileDialogResult();
-            DialogResult dlgRes = Document.SelectFile(this, false, Resources.Table + Resources.Cross_Section, Resources.OutFilterChains, ref res);
+            DialogResult dlgRes = Document.SelectFile(this, false, Resources.OutFilterChains, Resources.Table + Resources.Cross_Section, ref res);
             if (dlgRes == DialogResult.OK)
             {
                 Boolean ok = false;
