@@ -140,17 +140,17 @@ namespace QUADATIA.CommunicationLibrary
     /// </summary>
     public enum DataLinKMode
     {
-        OuterDataLink = 0,
-        InnerUHF = 1,
-        GPRS = 2,
+        OuterDataLink = 2,
+        InnerUHF = 0,
+        GPRS = 1,
         Radio = InnerUHF,
         RadioMode = InnerUHF,
         GPRSMode = GPRS,
         Extension_Radio = OuterDataLink,
-        CDMAMode = 3,
-        SpecialGPRS = 4,
-        IOD = 5,
-        Telemetry = 6
+        CDMAMode = 2,
+        SpecialGPRS = 2,
+        IOD = 2,
+        Telemetry = GPRS
     }
 
     /// <summary>
@@ -356,37 +356,37 @@ namespace QUADATIA.CommunicationLibrary
 namespace QUADATIA
 {
     /// <summary>
-    /// 定位解类型。数值越小解越好：比较 PositionType 与限差时按数值大小判断。
+    /// 定位解类型，编号同 GGA 定位质量（QUADATIA.Data.Info 的解状态说明按此编号）。
     /// 同义的名字取同一值。
     /// </summary>
     public enum GpsPositionType
     {
-        FixedPos = 0,
-        FixPoint = FixedPos,
+        FixedPos = 7,
+        FixPoint = 0,
         Groundcontrollocation = FixedPos,
-        Fix = 1,
+        Fix = 4,
         Fixed = Fix,
         FIXED = Fix,
         FixedRTK = Fix,
         NARROW_INT = Fix,
         RTK = Fix,
-        Hrtk = 2,
-        HrtkIntegratedNavigation = 3,
-        Float = 4,
+        Hrtk = 13,
+        HrtkIntegratedNavigation = 16,
+        Float = 5,
         FloatRtk = Float,
         NARROW_FLOAT = Float,
         Rtf = Float,
-        WIDE_INT = 5,
-        Ppp = 6,
-        DGPS = 7,
+        WIDE_INT = Float,
+        Ppp = 3,
+        DGPS = 2,
         Rtd = DGPS,
         Psrdif = DGPS,
         Pseudodifference = DGPS,
         Code = DGPS,
-        SBAS = 8,
+        SBAS = 9,
         Sbas = SBAS,
         WAAS = SBAS,
-        Single = 9,
+        Single = 1,
         SINGLE = Single,
         SinglePoint = Single,
         Autonomous = Single,
@@ -394,13 +394,13 @@ namespace QUADATIA
         AutonomyIntegratedNavigation = 10,
         Signleheel = 11,
         Inertial = 12,
-        Dead = 13,
+        Dead = 6,
         Normal = 14,
-        None = 15,
+        None = 0,
         NoFix = None,
         Nosolution = None,
         NullPosition = None,
-        Invalid = 16,
+        Invalid = None,
         INVALID = Invalid,
         Error = Invalid,
         unknow = 17,

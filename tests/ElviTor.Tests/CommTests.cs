@@ -73,6 +73,7 @@ namespace ElviTor.Tests
             Assert.Equal(114 * D, pos.Blh84.L, 1e-12);
             Assert.Equal(52.3 - 18.1, pos.Blh84.H, 1e-5);   // height + undulation
             Assert.Equal(GpsPositionType.Fix, pos.PositionType);
+            Assert.Equal("固定解", QUADATIA.Data.Info.TypeToExplaination((int)pos.PositionType));   // as the GPS pages name it
             Assert.Equal(0.015, pos.HorizontalRms, 1e-6);     // sqrt(0.012² + 0.009²)
             Assert.Equal(new DateTime(2018, 5, 7, 11, 59, 42), p.Msg.Time.Data);
 

@@ -211,6 +211,28 @@ namespace ElviTor.Tests
             }));
             Assert.Equal(new[] { 21, 5 }, w.CityNumber);
             Assert.Equal("0021005", w.CityNumberString);
+
+            // Each data-link page shows the stored mode at its list position and saves the same mode back.
+            _ = startup.Value;
+            var bases = new List<DataLinKMode> { DataLinKMode.Radio, DataLinKMode.GPRS, DataLinKMode.IOD };
+            var rovers = new List<DataLinKMode> { DataLinKMode.Radio, DataLinKMode.Telemetry, DataLinKMode.Extension_Radio };
+            var baseBack = new List<DataLinKMode>();
+            var roverBack = new List<DataLinKMode>();
+            Boxes.Run(() =>
+            {
+                for (int i = 0; i < 3; i++)
+                {
+                    Document.EnvironmentSet.QuadatiaBaseSet.DataLinkMode = bases[i];
+                    Document.EnvironmentSet.QuadatiaRoverSet.DataLinkMode = rovers[i];
+                    Control b = new ctlBaseDataLink(), rv = new RoverDataLink();
+                    b.CreateControl(); rv.CreateControl();
+                    b.Dispose(); rv.Dispose();   // Release saves the page
+                    baseBack.Add(Document.EnvironmentSet.QuadatiaBaseSet.DataLinkMode);
+                    roverBack.Add(Document.EnvironmentSet.QuadatiaRoverSet.DataLinkMode);
+                }
+            });
+            Assert.Equal(bases, baseBack);
+            Assert.Equal(rovers, roverBack);
         }
 
         /// <summary>Job 18: the remote-base page sends the typed base (plus antenna height) with its first format, RTCM 3.2.</summary>
