@@ -144,9 +144,7 @@ namespace ElviTor
             try
             {
                 listViewServerAddress.Items.Clear();
-                // The literal holds a space before "SysData"; the Replace on the next line removes
-                // it, so the path only works with both lines kept together.
-                string filename = Document.EnvironmentSet.ApplicationPath + @"\ SysData\Config\设置\固定站设置\ServerAddress.ini";
+                string filename = Document.EnvironmentSet.ApplicationPath + @"\SysData\Config\设置\固定站设置\ServerAddress.ini";
 
                 filename = filename.Replace(@" \", @"\");
 
@@ -209,7 +207,7 @@ namespace ElviTor
                 // in place and the old entries return on the next open.
                 if (listViewServerAddress.Items.Count > 0)
                 {
-                    string filename = Document.EnvironmentSet.ApplicationPath + @"\ SysData\Config\设置\固定站设置\ServerAddress.ini";
+                    string filename = Document.EnvironmentSet.ApplicationPath + @"\SysData\Config\设置\固定站设置\ServerAddress.ini";
                     filename = filename.Replace(@" \", @"\");
 
                     // Opening with append set to false replaces the whole file with the current
@@ -223,7 +221,7 @@ namespace ElviTor
                             sw.WriteLine(item.SubItems[0].Text + ":" + item.SubItems[1].Text + ":"
                                  + item.SubItems[2].Text + ":" + item.SubItems[3].Text);
                         else
-                            sw.WriteLine("FixedServerNo." + item.SubItems[0].Text + ":" + item.SubItems[1].Text + ":"
+                            sw.WriteLine("FixedServerNo.:" + item.SubItems[0].Text + ":" + item.SubItems[1].Text + ":"
                                  + item.SubItems[2].Text + ":" + item.SubItems[3].Text);
                         
                     }
