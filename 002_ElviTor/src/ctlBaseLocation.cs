@@ -323,7 +323,7 @@ namespace ElviTor
                     xyh.h = this.textBoxBLH_H.data;
                     Document.xyh2BLH(xyh, ref blh84);
                 }
-                textBoxBLH_B.InputType = InputType.Number;
+                textBoxBLH_B.InputType = InputType.Angle;
                 textBoxBLH_L.InputType = InputType.Angle;
                 textBoxBLH_B.data = blh84.B;
                 textBoxBLH_L.data = blh84.L;
