@@ -57,8 +57,8 @@ namespace ElviTor
             }
 
             // Replaces the Gps object made by the field initializer, so a constructed instance
-            // always starts with this factory's COM/SiRF configuration.
-            Gps = QuadatiaGpsFactory.CreateQuadatiaGps(QUADATIA.CommunicationLibrary.GpsCfg.QUADATIA_Type.UNICORE, QUADATIA.CommunicationLibrary.GpsCfg.CommType.COM, QUADATIA.CommunicationLibrary.GpsCfg.OEM_Type.SiRF);
+            // always starts with this factory's COM/NovAtel configuration, the default receiver's.
+            Gps = QuadatiaGpsFactory.CreateQuadatiaGps(QUADATIA.CommunicationLibrary.GpsCfg.QUADATIA_Type.UNICORE, QUADATIA.CommunicationLibrary.GpsCfg.CommType.COM, QUADATIA.CommunicationLibrary.GpsCfg.OEM_Type.NovAtel);
 
             // The root is created here so that project files, the point library and history checks
             // can rely on the folder existing.
