@@ -72,12 +72,12 @@ namespace ElviTor
             this.btnCancel.Size = new Size(80, 24);
             this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
             this.AutoScaleMode = AutoScaleMode.None;
-            this.ClientSize = new Size(236, 196);
             this.ControlBox = false;
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
             this.StartPosition = FormStartPosition.CenterScreen;
             this.ShowInTaskbar = false;
             this.Text = "加角平分线";
+            this.ClientSize = new Size(234, 196);
             this.Name = "frmAddBisector";
             this.Controls.Add(this.lblInfo);
             this.Controls.Add(this.lblLength);

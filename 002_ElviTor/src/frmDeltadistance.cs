@@ -353,7 +353,7 @@ namespace ElviTor
             // 
             // lblZ1
             // 
-            this.lblZ1.Location = new System.Drawing.Point(3, 117);
+            this.lblZ1.Location = new System.Drawing.Point(3, 101);
             this.lblZ1.Name = "lblZ1";
             this.lblZ1.Size = new System.Drawing.Size(38, 20);
             this.lblZ1.Text = "Z：";
@@ -361,7 +361,7 @@ namespace ElviTor
             // 
             // lblY1
             // 
-            this.lblY1.Location = new System.Drawing.Point(3, 93);
+            this.lblY1.Location = new System.Drawing.Point(3, 77);
             this.lblY1.Name = "lblY1";
             this.lblY1.Size = new System.Drawing.Size(38, 20);
             this.lblY1.Text = "Y：";
@@ -369,7 +369,7 @@ namespace ElviTor
             // 
             // lblX1
             // 
-            this.lblX1.Location = new System.Drawing.Point(3, 69);
+            this.lblX1.Location = new System.Drawing.Point(3, 53);
             this.lblX1.Name = "lblX1";
             this.lblX1.Size = new System.Drawing.Size(38, 20);
             this.lblX1.Text = "X：";
@@ -377,7 +377,7 @@ namespace ElviTor
             // 
             // lblPt1
             // 
-            this.lblPt1.Location = new System.Drawing.Point(3, 45);
+            this.lblPt1.Location = new System.Drawing.Point(3, 29);
             this.lblPt1.Name = "lblPt1";
             this.lblPt1.Size = new System.Drawing.Size(38, 20);
             this.lblPt1.Text = "名称：";
@@ -396,7 +396,7 @@ namespace ElviTor
             this.btnAddPoint1.ImageEnabled = ((System.Drawing.Bitmap)(resources.GetObject("btnAddPoint1.ImageEnabled")));
             this.btnAddPoint1.ImageSize = new System.Drawing.Size(0, 0);
             this.btnAddPoint1.IsCheckButton = false;
-            this.btnAddPoint1.Location = new System.Drawing.Point(208, 111);
+            this.btnAddPoint1.Location = new System.Drawing.Point(208, 94);
             this.btnAddPoint1.MoveText = true;
             this.btnAddPoint1.Name = "btnAddPoint1";
             this.btnAddPoint1.PressedColorForSingleBorder = System.Drawing.Color.LightCyan;
@@ -420,7 +420,7 @@ namespace ElviTor
             this.btnGetFromList2.ImageEnabled = ((System.Drawing.Bitmap)(resources.GetObject("btnGetFromList2.ImageEnabled")));
             this.btnGetFromList2.ImageSize = new System.Drawing.Size(0, 0);
             this.btnGetFromList2.IsCheckButton = false;
-            this.btnGetFromList2.Location = new System.Drawing.Point(208, 77);
+            this.btnGetFromList2.Location = new System.Drawing.Point(208, 62);
             this.btnGetFromList2.MoveText = true;
             this.btnGetFromList2.Name = "btnGetFromList2";
             this.btnGetFromList2.PressedColorForSingleBorder = System.Drawing.Color.LightCyan;
@@ -444,7 +444,7 @@ namespace ElviTor
             this.btnGetCurrentLocation2.ImageEnabled = ((System.Drawing.Bitmap)(resources.GetObject("btnGetCurrentLocation2.ImageEnabled")));
             this.btnGetCurrentLocation2.ImageSize = new System.Drawing.Size(0, 0);
             this.btnGetCurrentLocation2.IsCheckButton = false;
-            this.btnGetCurrentLocation2.Location = new System.Drawing.Point(208, 42);
+            this.btnGetCurrentLocation2.Location = new System.Drawing.Point(208, 30);
             this.btnGetCurrentLocation2.MoveText = true;
             this.btnGetCurrentLocation2.Name = "btnGetCurrentLocation2";
             this.btnGetCurrentLocation2.PressedColorForSingleBorder = System.Drawing.Color.LightCyan;
@@ -457,7 +457,7 @@ namespace ElviTor
             // 
             // lblPt2
             // 
-            this.lblPt2.Location = new System.Drawing.Point(3, 218);
+            this.lblPt2.Location = new System.Drawing.Point(3, 146);
             this.lblPt2.Name = "lblPt2";
             this.lblPt2.Size = new System.Drawing.Size(38, 20);
             this.lblPt2.Text = "名称：";
@@ -465,7 +465,7 @@ namespace ElviTor
             // 
             // lblX2
             // 
-            this.lblX2.Location = new System.Drawing.Point(3, 194);
+            this.lblX2.Location = new System.Drawing.Point(3, 170);
             this.lblX2.Name = "lblX2";
             this.lblX2.Size = new System.Drawing.Size(38, 20);
             this.lblX2.Text = "X：";
@@ -473,7 +473,7 @@ namespace ElviTor
             // 
             // lblY2
             // 
-            this.lblY2.Location = new System.Drawing.Point(3, 170);
+            this.lblY2.Location = new System.Drawing.Point(3, 194);
             this.lblY2.Name = "lblY2";
             this.lblY2.Size = new System.Drawing.Size(38, 20);
             this.lblY2.Text = "Y：";
@@ -481,7 +481,7 @@ namespace ElviTor
             // 
             // lblZ2
             // 
-            this.lblZ2.Location = new System.Drawing.Point(3, 146);
+            this.lblZ2.Location = new System.Drawing.Point(3, 218);
             this.lblZ2.Name = "lblZ2";
             this.lblZ2.Size = new System.Drawing.Size(38, 20);
             this.lblZ2.Text = "Z：";
@@ -562,14 +562,14 @@ namespace ElviTor
             // lblTitle1
             // 
             this.lblTitle1.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Bold);
-            this.lblTitle1.Location = new System.Drawing.Point(8, 9);
+            this.lblTitle1.Location = new System.Drawing.Point(3, 4);
             this.lblTitle1.Name = "lblTitle1";
             this.lblTitle1.Size = new System.Drawing.Size(100, 20);
             this.lblTitle1.Text = "测站";
             // 
             // lblTitle2
             // 
-            this.lblTitle2.Location = new System.Drawing.Point(3, 18);
+            this.lblTitle2.Location = new System.Drawing.Point(3, 122);
             this.lblTitle2.Name = "lblTitle2";
             this.lblTitle2.Size = new System.Drawing.Size(121, 20);
             this.lblTitle2.Text = "目标点";
@@ -579,7 +579,7 @@ namespace ElviTor
             this.txtPointName1.CaptionText = "";
             this.txtPointName1.data = 0D;
             this.txtPointName1.InputType = QUADATIA.UI.InputType.Number;
-            this.txtPointName1.Location = new System.Drawing.Point(44, 42);
+            this.txtPointName1.Location = new System.Drawing.Point(44, 26);
             this.txtPointName1.Max = 0D;
             this.txtPointName1.Min = 0D;
             this.txtPointName1.Name = "txtPointName1";
@@ -592,7 +592,7 @@ namespace ElviTor
             this.data1X.CaptionText = "";
             this.data1X.data = 0D;
             this.data1X.InputType = QUADATIA.UI.InputType.BLH;
-            this.data1X.Location = new System.Drawing.Point(44, 66);
+            this.data1X.Location = new System.Drawing.Point(44, 50);
             this.data1X.Max = double.MaxValue;
             this.data1X.Min = -2.147483648E+09D;
             this.data1X.Name = "data1X";
@@ -605,7 +605,7 @@ namespace ElviTor
             this.data1Y.CaptionText = "";
             this.data1Y.data = 0D;
             this.data1Y.InputType = QUADATIA.UI.InputType.BLH;
-            this.data1Y.Location = new System.Drawing.Point(44, 90);
+            this.data1Y.Location = new System.Drawing.Point(44, 74);
             this.data1Y.Max = double.MaxValue;
             this.data1Y.Min = -2.147483648E+09D;
             this.data1Y.Name = "data1Y";
@@ -618,7 +618,7 @@ namespace ElviTor
             this.data1H.CaptionText = "";
             this.data1H.data = 0D;
             this.data1H.InputType = QUADATIA.UI.InputType.BLH;
-            this.data1H.Location = new System.Drawing.Point(44, 114);
+            this.data1H.Location = new System.Drawing.Point(44, 98);
             this.data1H.Max = double.MaxValue;
             this.data1H.Min = -2.147483648E+09D;
             this.data1H.Name = "data1H";

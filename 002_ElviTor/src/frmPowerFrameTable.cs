@@ -156,6 +156,7 @@ namespace ElviTor
             this.textBox3.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Bold);
             this.textBox3.ForeColor = System.Drawing.Color.Black;
             this.textBox3.Location = new System.Drawing.Point(3, 27);
+            this.textBox3.MaximumSize = new System.Drawing.Size(127, 1);
             this.textBox3.Multiline = true;
             this.textBox3.Name = "textBox3";
             this.textBox3.Size = new System.Drawing.Size(127, 1);

@@ -351,19 +351,19 @@ namespace ElviTor
             // 
             // label1
             // 
-            this.label1.AutoSize = true;
+            this.label1.AutoSize = false;
             this.label1.Location = new System.Drawing.Point(3, 2);
             this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(64, 13);
+            this.label1.Size = new System.Drawing.Size(70, 15);
             this.label1.TabIndex = 17;
             this.label1.Text = "当前线路库";
             // 
             // label2
             // 
-            this.label2.AutoSize = true;
+            this.label2.AutoSize = false;
             this.label2.Location = new System.Drawing.Point(75, 2);
             this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(89, 13);
+            this.label2.Size = new System.Drawing.Size(98, 15);
             this.label2.TabIndex = 16;
             this.label2.Text = "共0条全局航带：";
             // 
@@ -386,7 +386,7 @@ namespace ElviTor
             this.listView1.FullRowSelect = true;
             this.listView1.Location = new System.Drawing.Point(6, 17);
             this.listView1.Name = "listView1";
-            this.listView1.Size = new System.Drawing.Size(259, 270);
+            this.listView1.Size = new System.Drawing.Size(231, 270);
             this.listView1.TabIndex = 15;
             this.listView1.UseCompatibleStateImageBehavior = false;
             this.listView1.View = System.Windows.Forms.View.Details;
@@ -461,7 +461,7 @@ namespace ElviTor
         this.btnSaveFile,
         this.fastButton1,
         this.fastButton2};
-            this.ClientSize = new System.Drawing.Size(273, 315);
+            this.ClientSize = new System.Drawing.Size(240, 315);
             this.Controls.Add(this.listView1);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label1);
