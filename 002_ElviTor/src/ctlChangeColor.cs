@@ -128,8 +128,9 @@ namespace ElviTor
             tb.TickFrequency = 32;
             tb.SmallChange = 1;
             tb.LargeChange = 16;
-            tb.Location = new Point(24, y);
-            tb.Size = new Size(172, 36);
+            tb.AutoSize = false;
+            tb.Location = new Point(42, y);
+            tb.Size = new Size(156, 36);
             tb.ValueChanged += new EventHandler(this.tb_ValueChanged);
             return tb;
         }

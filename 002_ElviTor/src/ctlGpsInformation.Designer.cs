@@ -96,6 +96,8 @@ namespace ElviTor
             // 
             resources.ApplyResources(this.lblFirmware, "lblFirmware");
             this.lblFirmware.Name = "lblFirmware";
+            this.lblFirmware.Location = new System.Drawing.Point(3, 199);
+            this.lblFirmware.Size = new System.Drawing.Size(234, 18);
             // 
             // rBtnRefMade
             // 
