@@ -472,7 +472,7 @@ namespace ElviTor
             string strFilter = String.Format("{0}(*.{1})|*.{1}|{2}(*.{3})|*.{3}", Properties.Resources.STR_EXPORT,
                 Properties.Resources.STR_TXT_EXT, Properties.Resources.STR_X_TEXT, Properties.Resources.STR_DAT_EXT);
             FileDialogResult dialogResult = new FileDialogResult();
-            DialogResult result = Document.SelectFile(this, false, Properties.Resources.STR_EXPFILE_TITLE, strFilter,
+            DialogResult result = Document.SelectFile(this, false, strFilter, Properties.Resources.STR_EXPFILE_TITLE,
                 ref dialogResult);
             if (result == System.Windows.Forms.DialogResult.OK)
             {

@@ -138,9 +138,9 @@ namespace ElviTor
                 LS = txt_LS.Text;
 
                 if (cmb_Direct.SelectedIndex == 0)
-                    Direct = "L";
+                    Direct = "-1";
                 else//右偏
-                    Direct = "R";
+                    Direct = "1";
 
                 // The arc may not be longer than a full circle of the entered radius. For example,
                 // R = 100 allows a length of at most about 628.32.
@@ -183,7 +183,7 @@ namespace ElviTor
             }
         }
 
-        public string Direct = "L";
+        public string Direct = "-1";
         private void btn_Cancel_Click(object sender, EventArgs e)
         {
             Close();

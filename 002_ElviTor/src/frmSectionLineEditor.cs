@@ -47,7 +47,7 @@ namespace ElviTor
         public  string K2;
         public  string LS;
 
-        public  string Direct = "Right";
+        public  string Direct = "1";
 
         /// <summary>
         /// 窗体构造函数
@@ -235,7 +235,7 @@ namespace ElviTor
                     //计算出值
                     LS = Geometry.Distance(X, Y, X2,
                                            Y2).ToString();
-                    Direct = "Right";
+                    Direct = "1";
                     var tAngle =
                         Geometry.GetAzimuth(X, Y, X2, Y2);
                     A = tAngle.ToString();
@@ -270,7 +270,7 @@ namespace ElviTor
                     LS = txtLength.Text;
                     A = quadaTiaTextBox1.data.ToString();
 
-                    Direct = "Right";
+                    Direct = "1";
 
                     Document.SurveySet.StakingSection_Pt1Name = txtPt1Name.Text;
                     Document.SurveySet.StakingSection_Pt1X = X;

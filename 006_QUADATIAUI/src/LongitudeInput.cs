@@ -50,11 +50,11 @@ namespace QUADATIA.UI
                 // The sign is taken after wrapping, and exactly zero is written as east.
                 if (value < 0)
                 {
-                    m_strText = iDegree + "°" + iMinute + "′" + dSecond + "″" + "W";
+                    m_strText = iDegree.ToString("000") + ":" + iMinute.ToString("00") + ":" + dSecond.ToString("00.00000") + "W";
                 }
                 else
                 {
-                    m_strText = iDegree + "°" + iMinute + "′" + dSecond + "″" + "E";
+                    m_strText = iDegree.ToString("000") + ":" + iMinute.ToString("00") + ":" + dSecond.ToString("00.00000") + "E";
                 }
 
                 if (m_hostTextbox != null)
@@ -211,7 +211,7 @@ namespace QUADATIA.UI
 
                     // The pattern is anchored only at the start, so anything after degrees and two
                     // ":MM" groups is not checked here.
-                    Regex rexLon = new Regex(@"^(((1[0-7]\d)|(0\d\d)|(\d\d))(:([0-5]\d)){2}");
+                    Regex rexLon = new Regex(@"^(((1[0-7]\d)|(0\d\d)|(\d\d))(:([0-5]\d)){2})");
 
                     // 如符合则赋值
                     string strKeyin = value.Substring(0, value.Length - 1);
@@ -375,7 +375,7 @@ namespace QUADATIA.UI
                         // text.
                         string strIn = beforeChangeString.Substring(0, nSelectionStart) + e.KeyChar + beforeChangeString.Substring(nSelectionStart + 1);
 
-                        if (Regex.IsMatch(strIn, @"^(([0][0-9])|((1[0-7]{1}[0-9]{1})|(2[0]{1}[0-9]{1})))((:[0-5][0-9])|(::))((:[0-5][0-9])|(::))((\.[0-9]{0,3}[1-9]{1})|((\.[0-9]{0,3}))|(\.0)|(\.))([EW])"))
+                        if (Regex.IsMatch(strIn, @"^(([0][0-9][0-9])|((1[0-7]{1}[0-9]{1})|(2[0]{1}[0-9]{1})))((:[0-5][0-9])|(::))((:[0-5][0-9])|(::))((\.[0-9]{0,3}[1-9]{1})|((\.[0-9]{0,5}))|(\.0)|(\.))([EW])"))
                         {
                             // If the result is valid, the old character is removed and the key is
                             // not marked handled. The default insert then puts the digit in its

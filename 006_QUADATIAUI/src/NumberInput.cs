@@ -40,9 +40,9 @@ namespace QUADATIA.UI
                 {
                     #region 设置约束
                     // Accepts an optional minus, at least one digit, and an optional dot with
-                    // further digits, so "1." and "-3.25" pass while "-" alone and ".5" fail.
+                    // further digits, so "1." and "-3.25" pass while ".5" fails; a lone "-" passes too.
                     System.Text.RegularExpressions.Regex rf = new System.Text.RegularExpressions.Regex(@"^-?[0-9]+(\.)?([0-9])*?$");  //判断是否符合要求
-                    if (rf.IsMatch(value))    //如果输入内容正确
+                    if (rf.IsMatch(value) || value == "-")    //如果输入内容正确
                     {
                         _strText = value;
                         // A lone "-" is taken as 0 so it can be typed as the start of a number.

@@ -63,10 +63,12 @@ namespace ElviTor.Tests
         }
 
         [Fact]
-        public void TextBox_KeepsNumbersInsideMinMax_AndDropsTheSignWhenSignIsOff()
+        public void TextBox_KeepsNumbersInsideMinMax_DropsTheSignWhenSignIsOff_AndTakesTypedKeys()
         {
             using (LeavingBox n = new LeavingBox())
             using (LeavingBox i = new LeavingBox())
+            using (LeavingBox t = new LeavingBox())
+            using (LeavingBox l = new LeavingBox())
             {
                 n.InputType = InputType.Numeric;
                 n.Min = 0; n.Max = 100; n.Sign = true;
@@ -86,12 +88,40 @@ namespace ElviTor.Tests
                 Assert.Equal(10, i.data);
                 i.data = -5;
                 Assert.Equal(0, i.data);
+
+                // A minus typed first stays: "-0.5" typed is -0.5.
+                t.InputType = InputType.Numeric;
+                t.Text = "";
+                t.Type("-0.5");
+                Assert.Equal(-0.5, t.data);
+
+                // A box holding text turns into a longitude box; the value it is given can be typed over.
+                l.Text = "0";
+                l.InputType = InputType.Longitude;
+                l.data = (114 + 18 / 60.0 + 2 / 3600.0) * Math.PI / 180;
+                Assert.Equal("114:18:02.00000E", l.Text);
+                l.SelectionStart = 0;
+                l.Type("113");
+                Assert.Equal(113 + 18 / 60.0 + 2 / 3600.0, l.data * 180 / Math.PI, 9);
             }
         }
 
         sealed class LeavingBox : QUADATIATextBox
         {
             public void Leave_() { OnLeave(EventArgs.Empty); }
+
+            // Each key as the box gets it: KeyPress, the insert at the caret unless handled, KeyUp.
+            public void Type(string keys)
+            {
+                foreach (char c in keys)
+                {
+                    KeyPressEventArgs e = new KeyPressEventArgs(c);
+                    OnKeyPress(e);
+                    int at = SelectionStart;
+                    if (!e.Handled) { Text = Text.Insert(at, c.ToString()); SelectionStart = at + 1; }
+                    OnKeyUp(new KeyEventArgs(Keys.None));
+                }
+            }
         }
 
         [Fact]

@@ -295,9 +295,19 @@ namespace ElviTor.Tests
                     Call(c, "RefreshPosMsg", gp);
                     double x = Field<double>(c, "m_x"), y = Field<double>(c, "m_y");
                     double r = 60 * Math.Sqrt(0.5);   // 10 m outside the arc's middle, from the start
+                    // The curve editor's Save, turning right (second entry); frmSectionData parses its Direct.
+                    frmSectionCurveEditor ed = frmSectionCurveEditor.Instance;
+                    ed.X = ed.Y = "0";
+                    Field<TextBox>(ed, "txt_StartPoint").Text = "S";
+                    Field<QUADATIATextBox>(ed, "txt_A").Text = "0";
+                    Field<QUADATIATextBox>(ed, "txt_K1").data = 50;
+                    Field<QUADATIATextBox>(ed, "txt_S").data = 100;
+                    Field<QUADATIATextBox>(ed, "txt_LS").data = 25 * Math.PI;
+                    Field<ComboBox>(ed, "cmb_Direct").SelectedIndex = 1;
+                    Click(ed, "btn_Save_Click");
                     RoadAlgorithm.RoadSection curve = new RoadAlgorithm.RoadSection();
                     curve.XA = x - r; curve.YA = y - (50 - r); curve.L0 = 100; curve.Length = 25 * Math.PI;
-                    curve.KA = curve.KB = 1 / 50.0; curve.aA = 0; curve.Direction = 1;
+                    curve.KA = curve.KB = 1 / 50.0; curve.aA = 0; curve.Direction = double.Parse(ed.Direct);
                     s.StakingSection.Sections = new RoadAlgorithm.RoadSection[] { curve };
                     s.StakingSection.InitSectionBoundBox();
                     s.IsStakeLineDefined = true;

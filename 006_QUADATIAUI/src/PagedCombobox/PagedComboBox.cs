@@ -141,8 +141,8 @@ namespace PagedCombobox
             {
                 return;
             }
-            int index = (listBox.TruePage - 1) * listBox.PageSize + listBox.listView1.SelectedIndices[0];
-            if (index >= 0 && index < items.Count)
+            int index = listBox.TruePage * listBox.PageSize + listBox.listView1.SelectedIndices[0];
+            if (index >= 0 && index < items.Count && index != selectedIndex)
             {
                 expend = false;
                 ShowList(false);
