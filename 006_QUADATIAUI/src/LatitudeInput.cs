@@ -43,16 +43,19 @@ namespace QUADATIA.UI
                 double miao = (temp - du - fen / 60.0) * 3600;
                 // The hemisphere letter comes from the sign of the radian value, while the degree,
                 // minute and second figures come from the absolute value.
+                // Assigning strText reparses this string in the box's own "DD:MM:SS" form, and
+                // strText sets the host's Text; the value set is then kept whole, not the shown
+                // whole seconds.
                 if (value < 0)
                 {
-                    // Assigning strText reparses this string, and strText sets the host's Text, so
-                    // this setter never writes mStrLat directly.
-                    strText = du.ToString() + "S°" + fen.ToString() + "′" + miao.ToString() + "″";
+                    strText = du.ToString("00") + ":" + fen.ToString("00") + ":" + ((int)miao).ToString("00") + "S";
                 }
                 else
                 {
-                    strText = du.ToString() + "N°" + fen.ToString() + "′" + miao.ToString() + "″";
+                    strText = du.ToString("00") + ":" + fen.ToString("00") + ":" + ((int)miao).ToString("00") + "N";
                 }
+                mLatRadian = value;
+                mLatAngle = value * 180 / Math.PI;
                 if (mHostTextbox != null)
                 {
                     mHostTextbox.Text = strText;

@@ -103,6 +103,12 @@ namespace ElviTor.Tests
                 l.SelectionStart = 0;
                 l.Type("113");
                 Assert.Equal(113 + 18 / 60.0 + 2 / 3600.0, l.data * 180 / Math.PI, 9);
+
+                // A latitude given to the box shows in its own form and reads back whole.
+                t.InputType = InputType.Latitude;
+                t.data = 30.51 * Math.PI / 180;
+                Assert.Equal("30:30:36N", t.Text);
+                Assert.Equal(30.51, t.data * 180 / Math.PI, 9);
             }
         }
 

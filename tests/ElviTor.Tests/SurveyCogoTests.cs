@@ -253,12 +253,12 @@ namespace ElviTor.Tests
                     Document.SurveySet.SolutionTolerance = QUADATIA.GpsPositionType.Float;
                     var pos = Document.GpsMsg.Position;
                     Document.ProjectData.ListStore.Clear();
-                    foreach (double[] f in new[] { new[] { 0, 1.0 }, new[] { 0, 1.0 }, new[] { 1e-5, 9 }, new[] { 1e-5, 1 } })
+                    foreach (double[] f in new[] { new[] { 0, 4.0 }, new[] { 0, 4.0 }, new[] { 1e-5, 6 }, new[] { 1e-5, 4 } })
                     {
                         System.Threading.Thread.Sleep(30);
                         pos.GetNew = true;   // a new message (its listeners may rewrite Data)
                         pos.Data.Blh84 = new BLH(0.4014257 + f[0], 1.9896753, 20);
-                        pos.Data.PositionType = (QUADATIA.GpsPositionType)(int)f[1];   // 1 fixed, 9 single
+                        pos.Data.PositionType = (QUADATIA.GpsPositionType)(int)f[1];   // 4 fixed, 6 dead reckoning
                         Call(c, "OnAutoRecordPosition", pos.Data);
                         counts.Add(Document.ProjectData.ListStore.Count);
                     }
