@@ -83,9 +83,8 @@ namespace PagedCombobox
             {
                 base.Size = value;
                 this.textboxPage.Left = buttonPrev.Right;
-                // Unlike the Width setter, this subtracts four times the Prev button's width, even
-                // though First and Last are wider.
-                this.textboxPage.Width = value.Width - this.buttonPrev.Width * 4 + 3;
+                // As in the Width setter, the box takes what the four buttons leave.
+                this.textboxPage.Width = value.Width - this.buttonPrev.Width * 2 - this.buttonFirst.Width * 2 + 3;
                 // The buttons and text box are placed just below the list, overlapping it by one
                 // pixel, and they take the text box height. The control's height is then cut to
                 // end at the button row.
