@@ -110,11 +110,11 @@ namespace ElviTor
                 MessageBox.Show("高程拟合计算失败");
                 return;
             }
-            // 残差：已知高程减去（大地高 − 拟合的高程异常）。
+            // 残差的大小：已知高程减去（大地高 − 拟合的高程异常）的绝对值。
             List<double> residuals = new List<double>();
             for (int i = 0; i < samples.Length; i++)
             {
-                residuals.Add(samples[i].H - (samples[i].Z - Coord.HFixCalus(mode, hps, samples[i].X, samples[i].Y)));
+                residuals.Add(Math.Abs(samples[i].H - (samples[i].Z - Coord.HFixCalus(mode, hps, samples[i].X, samples[i].Y))));
             }
             frmCalHResult result = new frmCalHResult(hps, residuals, (int)mode);
             result.Boss = this;

@@ -1389,11 +1389,10 @@ namespace ElviTor
             {
                 return;
             }
-            // RefreshLegCombox sets cmbLeg to index 0, which runs cmbLeg_SelectedIndexChanged and
-            // sets IsRefLegSelected. The next line clears that flag again, so no leg offsets are
-            // shown until the user changes cmbLeg.
-            this.RefreshLegCombox();
+            // The earlier peg's leg is dropped first: RefreshLegCombox then sets cmbLeg to index 0,
+            // which runs cmbLeg_SelectedIndexChanged and selects the new peg's first leg.
             Document.MySet.IsRefLegSelected = false;
+            this.RefreshLegCombox();
             // StakingPeg is assigned after the leg list is rebuilt. The leg handler reads the peg
             // through cmbPeg.SelectedIndex, not through StakingPeg.
             Document.MySet.StakingPeg = Document.ProjectData.ListPowerFrame[this.cmbPeg.SelectedIndex];

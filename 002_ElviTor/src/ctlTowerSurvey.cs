@@ -1130,7 +1130,8 @@ namespace ElviTor
             // OffSet is the horizontal distance from the tower centre. For example, a point 3 east
             // and 4 north of the tower gives 5.
             point.OffSet = Math.Sqrt(Math.Pow(point.Xyh.x - frame.x, 2.0) + Math.Pow(point.Xyh.y - frame.y, 2.0));
-            point.DeltaH = this.deltaH;
+            // The editor moves the height by the pole height typed there, and DeltaH with it.
+            point.DeltaH = this.deltaH - point.Xyh.h;
             Document.SurveySet.RecordMsgPassedMillSeconds = Document.GpsMsg.Position.PassMiliSecond;
             DialogResult result2 = frmStorePointEditor.Instance.ShowDialog(point, this);
             this.btnStore.Enabled = true;
@@ -1138,6 +1139,7 @@ namespace ElviTor
             {
                 return;
             }
+            point.DeltaH += point.Xyh.h;
             // The point is added to memory and appended to the file only after the editor returns
             // OK. Cancelling leaves no trace.
             Document.ProjectData.listStoreTSP.Add(point);
@@ -1186,7 +1188,7 @@ namespace ElviTor
                 point.TspIndexName = frame.Name;
                 point.TspIndex = this.cmbLeg.SelectedIndex + 1;
                 point.OffSet = Math.Sqrt(Math.Pow(point.Xyh.x - frame.x, 2.0) + Math.Pow(point.Xyh.y - frame.y, 2.0));
-                point.DeltaH = this.deltaH;
+                point.DeltaH = this.deltaH - point.Xyh.h;
                 Document.SurveySet.RecordMsgPassedMillSeconds = Document.GpsMsg.Position.PassMiliSecond;
                 DialogResult result = frmStorePointEditor.Instance.ShowDialog(point, this);
                 this.btnStore.Enabled = true;
@@ -1194,6 +1196,7 @@ namespace ElviTor
                 {
                     return;
                 }
+                point.DeltaH += point.Xyh.h;
                 Document.ProjectData.listStoreTSP.Add(point);
                 Document.ProjectData.listStoreTSP.AppendFile(point);
                 this.map.BeginDraw();

@@ -147,12 +147,15 @@ namespace CoordinateGeometry
         /// <summary>
         /// 塔位分坑控制桩：塔侧 1/2 在横担方向（线路方向的左、右垂线）上距中心 l0、l1，
         /// 线路侧 1/2 在线路方向上（后、前）距中心 l2、l3。转角塔的线路方向取转角平分方向。
-        /// 各种塔型（towType）的控制桩都设在塔的两条轴线上。
+        /// 各种塔型（towType）的控制桩都设在塔的两条轴线上：0 正方形（双面分坑）四桩都距中心 l0，
+        /// 1 矩形（双轨放线）塔侧两桩距 l0、线路侧两桩距 l1，2 自由（三面分坑）各用 l0–l3。
         /// </summary>
         public static void GetPegLegs(int mode, int towType, double x1, double y1, double x2, double y2, double x3, double y3,
             double l0, double l1, double l2, double l3,
             ref double t0x, ref double t0y, ref double t1x, ref double t1y, ref double t2x, ref double t2y, ref double t3x, ref double t3y)
         {
+            if (towType == 0) l1 = l2 = l3 = l0;
+            else if (towType == 1) { l2 = l3 = l1; l1 = l0; }
             double cx, cy, axis;
             CenterAndAxis(mode, x1, y1, x2, y2, x3, y3, out cx, out cy, out axis);
             Polar(cx, cy, axis - Math.PI / 2, l0, ref t0x, ref t0y);
@@ -170,6 +173,8 @@ namespace CoordinateGeometry
         {
             if (taskPoints == null || taskPoints.Length < 4) Array.Resize(ref taskPoints, 4);
             if (addTaskPoints == null || addTaskPoints.Length < 8) Array.Resize(ref addTaskPoints, 8);
+            if (towType == 0) l1 = l2 = l3 = l0;
+            else if (towType == 1) { l2 = l3 = l1; l1 = l0; }
             double cx, cy, axis;
             CenterAndAxis(mode, x1, y1, x2, y2, x3, y3, out cx, out cy, out axis);
             double[] dirs = { axis - Math.PI / 2, axis + Math.PI / 2, axis + Math.PI, axis };

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
@@ -128,6 +129,72 @@ namespace ElviTor.Tests
             Assert.Equal(Math.Atan(0.2), angle, 9);
             Assert.Equal(Math.Sqrt(10 * 10 + 50 * 50), bc.GetQDDistance(3000310, 500450), 6);
             Assert.Equal(3.5, bc.GetQDDeltaH(15.5), 9);
+
+            // Tower pits (frmPowerFrameEditor) at T2 (1100, 2000) on the line from T1 (1000, 2000), A to D:
+            // two-sided (square) 10 m, and double track (rectangle) 10 m across, 6 m along.
+            double[] pit = new double[8];
+            Geometry.GetPegLegs(2, 0, 1000, 2000, 1100, 2000, 0, 0, 10, 0, 0, 0, ref pit[0], ref pit[1], ref pit[2], ref pit[3], ref pit[4], ref pit[5], ref pit[6], ref pit[7]);
+            Assert.Equal(new double[] { 1100, 1990, 1100, 2010, 1090, 2000, 1110, 2000 }, pit.Select(v => Math.Round(v, 6)));
+            Geometry.GetPegLegs(2, 1, 1000, 2000, 1100, 2000, 0, 0, 10, 6, 0, 0, ref pit[0], ref pit[1], ref pit[2], ref pit[3], ref pit[4], ref pit[5], ref pit[6], ref pit[7]);
+            Assert.Equal(new double[] { 1100, 1990, 1100, 2010, 1094, 2000, 1106, 2000 }, pit.Select(v => Math.Round(v, 6)));
+        }
+
+        static object Member(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        static void Invoke(object o, string name, params object[] args)
+        {
+            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        }
+
+        /// <summary>
+        /// Job 39, ctlTowerSurvey's Store with pole height 1.8 m set and 1.5 m typed in the store editor:
+        /// the point is 0.3 m higher than shown, and so is its stored height difference to the reference line.
+        /// </summary>
+        [Fact]
+        public void TowerSurvey_Store_HeightDifferenceFollowsThePoleHeightTyped()
+        {
+            _ = startup.Value;
+            double shown = 0, stored = double.NaN;
+            Boxes.Run(() =>
+            {
+                var gps = Document.EnvironmentSet.Gps;
+                gps.RunDemo((ref double b, ref double l, ref double h) => { }, 0.4014257, 1.9896753, 20);
+                try
+                {
+                    ((System.Threading.Timer)Member(gps, "tmrDemoData")).Change(-1, -1);
+                    var data = Document.GpsMsg.Position.Data;
+                    data.Blh84 = new QUADATIA.Data.BLH(0.4014257, 1.9896753, 20);
+                    data.PositionType = QUADATIA.GpsPositionType.Fixed;
+                    data.XRms = data.YRms = data.HRms = 0.01;
+                    Document.EnvironmentSet.AntCurrent.PoleVerticalHeight = 1.8;
+                    PowerFramePoint t = new PowerFramePoint { Name = "T9", IsTow = true, IsTaskPointValid = true };
+                    Document.ProjectData.ListPowerFrame.Clear();
+                    Document.ProjectData.ListPowerFrame.Add(t);
+                    Document.MySet.ReferencePowerLine = new PowerLine { QDName = "T8", QDh = 48.5 };
+                    Document.MySet.IsRefLineSelected = true;
+                    ctlTowerSurvey c = new ctlTowerSurvey();
+                    Invoke(c, "Initialize");
+                    Invoke(c, "ShowPosition", data);
+                    shown = (double)Member(c, "deltaH");
+                    frmStorePointEditor ed = frmStorePointEditor.Instance;
+                    EventHandler type = (s, e) => { if (ed.Visible) ed.BeginInvoke(new MethodInvoker(() =>
+                        { ((QUADATIATextBox)Member(ed, "TxtAntHeightInput")).data = 1.5; Invoke(ed, "btnOK_Click", ed, EventArgs.Empty); })); };
+                    ed.VisibleChanged += type;
+                    Invoke(c, "btnStore_Click", c, EventArgs.Empty);
+                    ed.VisibleChanged -= type;
+                    stored = Document.ProjectData.listStoreTSP[Document.ProjectData.listStoreTSP.Count - 1].DeltaH;
+                }
+                finally
+                {
+                    Document.MySet.IsRefLineSelected = false;
+                    Document.ProjectData.ListPowerFrame.Clear();
+                    gps.StopDemo();
+                }
+            });
+            Assert.Equal(shown + 0.3, stored, 6);
         }
     }
 }
