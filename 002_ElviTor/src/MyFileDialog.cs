@@ -214,11 +214,10 @@ namespace ElviTor
                 MessageFilterManager.AllMessageFilter += this.OnWndProc;
             }
 
-            // With TvEnable false, the tree and, off WinCE, the drive and shortcut controls are
-            // disabled, so the initial path cannot be changed.
+            // With TvEnable false the tree lists only the files of the initial path (see InitDialog),
+            // and off WinCE the drive and shortcut controls are disabled, so the path cannot be changed.
             if (!this.TvEnable)
             {
-                this.treeView1.Enabled = false;
                 if (Environment.OSVersion.Platform != PlatformID.WinCE)
                 {
                     this.comboBox2.Enabled = false;
@@ -369,10 +368,10 @@ namespace ElviTor
             parent.Nodes.Clear();
 
             DirectoryInfo dir = new DirectoryInfo(this.GetNodePath(parent));
-            DirectoryInfo[] dirs = dir.GetDirectories();
-            // Only files matching the current filter are listed. Folders are always listed so the
-            // user can navigate into them.
-            FileInfo[] files = dir.GetFiles(this.SelectedFilter);
+            DirectoryInfo[] dirs = this.tvEnable ? dir.GetDirectories() : new DirectoryInfo[0];
+            // Only files matching the current filter are listed. Folders are listed, so the user can
+            // navigate into them, unless TvEnable is false; a missing folder lists nothing.
+            FileInfo[] files = dir.Exists ? dir.GetFiles(this.SelectedFilter) : new FileInfo[0];
             Array.Sort(dirs, new DirectoryInfoCompare());
             Array.Sort(files, new FileInfoCompare());
 
@@ -548,11 +547,13 @@ namespace ElviTor
             this.treeView1.SuspendLayout();
             // The tree starts rooted at the startup folder and then expands toward initPath.
             // Segments of initPath outside that root are not found, and expansion stops there.
-            TreeNode root = new TreeNode(Path.GetFullPath(Application.StartupPath));
+            // With TvEnable false the root is initPath itself, shown open.
+            TreeNode root = new TreeNode(Path.GetFullPath(this.tvEnable ? Application.StartupPath : this.initPath));
             root.SelectedImageIndex = root.ImageIndex = this.GetIconIndex(root.Text);
             root.Tag = this.folderTag;
             this.treeView1.Nodes.Add(root);
             this.LoadNode(root);
+            if (!this.tvEnable) root.Expand();
 
             List<string> p = new List<string>();
             p.AddRange(this.initPath.Split(Path.DirectorySeparatorChar));

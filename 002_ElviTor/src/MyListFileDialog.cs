@@ -18,7 +18,7 @@ namespace ElviTor
     }
 
     /// <summary>
-    /// 只在给定文件夹（InitPath）中列出文件供打开的对话框：即 MyFileDialog 关闭目录树，不能换到别的文件夹。
+    /// 只在给定文件夹（InitPath）中列出文件供打开的对话框：即 TvEnable 为 false 的 MyFileDialog，不能换到别的文件夹。
     /// </summary>
     public class MyListFileDialog : MyFileDialog
     {

@@ -9,7 +9,7 @@ namespace ElviTor
     /// <summary>
     /// 专业功能框架（主界面的“专业”格子）：标题按钮的菜单在电力测量（电力点采集、杆塔放样、
     /// 塔基断面测量）和道路测量（中线、纵断面、横断面、断面采集、道路放样）的功能页之间切换，
-    /// 一次显示一个功能页。
+    /// 一次显示一个功能页；道路测量菜单的“作业区域”打开作业区域（frmWorkArea）对话框。
     /// </summary>
     public class frmElectric : FormEx
     {
@@ -28,6 +28,7 @@ namespace ElviTor
         private MenuItem mItmCrossSection;
         private MenuItem mItmTransect;
         private MenuItem mItmStakeRoad;
+        private MenuItem mItmWorkArea;
 
         private ctlStorePowerPoint ucStorePowerPoint;
         private ctlPowerStake ucPowerStake;
@@ -82,6 +83,7 @@ namespace ElviTor
             this.mItmCrossSection = new MenuItem();
             this.mItmTransect = new MenuItem();
             this.mItmStakeRoad = new MenuItem();
+            this.mItmWorkArea = new MenuItem();
             this.pnlTop = new PanelEx();
             this.cmdCaption = new QUADATIAButton(this.components);
             this.cmdClose = new QUADATIAButton(this.components);
@@ -108,6 +110,7 @@ namespace ElviTor
             this.mItmRoadMenu.MenuItems.Add(this.mItmCrossSection);
             this.mItmRoadMenu.MenuItems.Add(this.mItmTransect);
             this.mItmRoadMenu.MenuItems.Add(this.mItmStakeRoad);
+            this.mItmRoadMenu.MenuItems.Add(this.mItmWorkArea);
             this.mItmCenterLine.Text = "中线";
             this.mItmCenterLine.Click += new EventHandler(this.mItmPowerPoint_Click);
             this.mItmProfile.Text = "纵断面";
@@ -118,6 +121,8 @@ namespace ElviTor
             this.mItmTransect.Click += new EventHandler(this.mItmPowerPoint_Click);
             this.mItmStakeRoad.Text = "道路放样";
             this.mItmStakeRoad.Click += new EventHandler(this.mItmPowerPoint_Click);
+            this.mItmWorkArea.Text = "作业区域";
+            this.mItmWorkArea.Click += new EventHandler(this.mItmPowerPoint_Click);
             // 
             // cmdCaption
             // 
@@ -290,6 +295,10 @@ namespace ElviTor
                     this.ucStakeRoad = new ctlStakeRoad();
                 }
                 outerC = this.ucStakeRoad;
+            }
+            else if (sender == this.mItmWorkArea)
+            {
+                new frmWorkArea().ShowDialog(this);
             }
             // 当前页不同意切换（IClosecheckable）时保留原页和原标题。
             if (outerC != null && this.DisplayControl(outerC))

@@ -6388,7 +6388,7 @@ namespace ElviTor.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to Cad file.
+        ///   Looks up a localized string similar to Section files (*.*)|*.*|LandXML files (*.xml)|*.xml|DXF files (*.dxf)|*.dxf|Station list files (*.txt)|*.txt.
         /// </summary>
         internal static string strCadFile {
             get {
