@@ -163,7 +163,7 @@ namespace ElviTor
             // This must come before the lengths are loaded. Setting the index fires the change
             // handler, which zeroes the length boxes, and the lines below then restore the stored
             // values.
-            this.comTowType.SelectedIndex = (int)this.EditPoint.TowType;
+            this.comTowType.SelectedIndex = new[] { 0, 2, 1 }[(int)this.EditPoint.TowType];   // the list holds square, free, rectangle
             this.tbAngleForSplit.data = this.m_editPoint.AngleForSplit;
             this.tbLength1.data = this.EditPoint.Length[0];
             this.tbLength2.data = this.EditPoint.Length[1];
@@ -260,7 +260,7 @@ namespace ElviTor
             this.EditPoint.y = tbY.data;
             this.EditPoint.h = tbH.data;
             this.EditPoint.IsTow = this.rbPoint.Checked;
-            this.EditPoint.TowType = (PowerFramePoint.PowerFrameTowType)this.comTowType.SelectedIndex;
+            this.EditPoint.TowType = (PowerFramePoint.PowerFrameTowType)new[] { 0, 2, 1 }[this.comTowType.SelectedIndex];
             this.EditPoint.Length[0] = this.tbLength1.data;
             this.EditPoint.Length[1] = this.tbLength2.data;
             this.EditPoint.Length[2] = this.tbLength3.data;
@@ -527,7 +527,7 @@ namespace ElviTor
             this.plTowPoint.Visible = this.rbPoint.Checked;
             // Re-selects the stored type. The guard in the change handler keeps the lengths unless
             // the index actually changes.
-            this.comTowType.SelectedIndex = (int)this.EditPoint.TowType;
+            this.comTowType.SelectedIndex = new[] { 0, 2, 1 }[(int)this.EditPoint.TowType];   // the list holds square, free, rectangle
         }
 
         /// <summary>
