@@ -14,6 +14,7 @@ namespace ElviTor
     public class frmControlPointEditor : FormEx
     {
         private ControlPoint editPoint;
+        private double shownX, shownY;
         private Label lblCaption;
         private Label lblName;
         private QUADATIATextBox tbName;
@@ -133,6 +134,8 @@ namespace ElviTor
             this.tbName.Text = this.editPoint.PointName;
             this.tbX.data = this.editPoint.Xyh.x;
             this.tbY.data = this.editPoint.Xyh.y;
+            this.shownX = this.tbX.data;
+            this.shownY = this.tbY.data;
             this.tbh.data = this.editPoint.Xyh.h;
             this.tbB.data = this.editPoint.Blh.B;
             this.tbL.data = this.editPoint.Blh.L;
@@ -200,14 +203,17 @@ namespace ElviTor
                 return;
             }
             this.editPoint.PointName = name;
+            // 改了 x/y 的点以 xyh 为输入（同时填的经纬度也保留），只填了经纬度的点以 BLH 为输入（重算时由它算 xyh）。
+            if (this.tbX.data != this.shownX || this.tbY.data != this.shownY)
+                this.editPoint.TrueType = HDPoint.PropertyType.XYH;
+            else if (this.tbX.data == 0 && this.tbY.data == 0)
+                this.editPoint.TrueType = HDPoint.PropertyType.BLH;
             this.editPoint.Xyh.x = this.tbX.data;
             this.editPoint.Xyh.y = this.tbY.data;
             this.editPoint.Xyh.h = this.tbh.data;
             this.editPoint.Blh.B = this.tbB.data;
             this.editPoint.Blh.L = this.tbL.data;
             this.editPoint.Blh.H = this.tbH.data;
-            // 填了经纬度的点以 BLH 为输入（重算时由它算 xyh），否则以 xyh 为输入。
-            this.editPoint.TrueType = this.tbB.data != 0 || this.tbL.data != 0 ? HDPoint.PropertyType.BLH : HDPoint.PropertyType.XYH;
             this.DialogResult = DialogResult.OK;
         }
 

@@ -563,11 +563,11 @@ namespace ElviTor
             //控制点
             foreach (ControlPoint pt in Document.ProjectData.ListControl)
             {
-                // A TrueType of 0 converts BLH to plane coordinates. Any other value converts in
-                // the opposite direction, so the entered coordinate stays the source.
+                // As when the project is opened: a TrueType of 0 converts BLH to plane coordinates,
+                // XYZ converts the other way, and an XYH point keeps both its x/y/h and its B/L/H.
                 if (pt.TrueType == 0)
                     Document.BLH2XYh(pt.Blh, ref pt.Xyh);
-                else
+                else if (pt.TrueType == HDPoint.PropertyType.XYZ)
                 {
                     Document.xyh2BLH(pt.Xyh, ref pt.Blh);
                 }

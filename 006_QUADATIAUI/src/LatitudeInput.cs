@@ -47,12 +47,14 @@ namespace QUADATIA.UI
                 {
                     // Assigning strText reparses this string, and strText sets the host's Text, so
                     // this setter never writes mStrLat directly.
-                    strText = du.ToString() + "S°" + fen.ToString() + "′" + miao.ToString() + "″";
+                    strText = du.ToString("00") + ":" + fen.ToString("00") + ":" + ((int)miao).ToString("00") + "S";
                 }
                 else
                 {
-                    strText = du.ToString() + "N°" + fen.ToString() + "′" + miao.ToString() + "″";
+                    strText = du.ToString("00") + ":" + fen.ToString("00") + ":" + ((int)miao).ToString("00") + "N";
                 }
+                // The box shows whole seconds; the value set is kept until the user types.
+                mLatRadian = value;
                 if (mHostTextbox != null)
                 {
                     mHostTextbox.Text = strText;

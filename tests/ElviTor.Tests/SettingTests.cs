@@ -66,9 +66,9 @@ namespace ElviTor.Tests
         /// As Boxes.Run, but a modal form of type <typeparamref name="T"/> is first read (its text boxes'
         /// text by name) and answered OK; any other modal form is recorded and closed.
         /// </summary>
-        static List<string> RunAccepting<T>(Action action, Dictionary<string, string> shown) where T : Form
+        static List<string> RunAccepting<T>(Action action, Dictionary<string, string> shown, bool frame = false) where T : Form
         {
-            return RunAnswering(action, f => f is T, DialogResult.OK, g =>
+            return RunAnswering(action, f => f is T || (frame && f is frmFrame), DialogResult.OK, g =>
             {
                 for (System.Type ty = g.GetType(); ty != typeof(Form); ty = ty.BaseType)
                 {
@@ -260,9 +260,18 @@ namespace ElviTor.Tests
                 {
                     double[] t = Plane(i, true);
                     ControlPoint p = new ControlPoint();
-                    p.PointName = "C" + i;
-                    p.Blh = new BLH(Blh[i, 0] * D, Blh[i, 1] * D, Blh[i, 2]);
-                    p.Xyh = new XYH(t[0], t[1], t[2]);
+                    double[] v = { t[0], t[1], t[2], Blh[i, 0] * D, Blh[i, 1] * D, Blh[i, 2] };
+                    Assert.Empty(Boxes.Run(() =>   // typed in the editor: known x/y/h and measured B/L/H
+                    {
+                        frmControlPointEditor f = new frmControlPointEditor();
+                        f.EditPoint = p;
+                        f.Show();
+                        ((Control)Field(f, "tbName")).Text = "C" + i;
+                        string[] n = { "tbX", "tbY", "tbh", "tbB", "tbL", "tbH" };
+                        for (int k = 0; k < 6; k++) ((QUADATIATextBox)Field(f, n[k])).data = v[k];
+                        Call(f, "btOK_Click");
+                        f.Close();
+                    }));
                     Document.ProjectData.ListControl.Add(p);
                     added.Add(p);
                 }
@@ -272,13 +281,13 @@ namespace ElviTor.Tests
                     ctl_Setting_CalcPlanePara page = new ctl_Setting_CalcPlanePara();
                     Call(page, "btnRefresh_Click");
                     Call(page, "btnCalculate_Click");
-                }, shown);
+                }, shown, true);   // the datum dialog's OK recomputes the point libraries before the next page
                 forms.AddRange(RunAccepting<frmCalHResult>(() =>
                 {
                     ctlHeightFix page = new ctlHeightFix();   // fixed difference
                     Call(page, "btnRefresh_Click");
                     Call(page, "btnCalculate_Click");
-                }, shown));
+                }, shown, true));
                 Assert.Equal(new[] { "frmCal4ResultOnly", "frmFrame", "frmCalHResult", "frmFrame" }, forms);
                 Assert.Equal(-45.6, double.Parse(shown["txtTy"]), 3);
                 Assert.Equal(2.5, double.Parse(shown["quadatiaTxtA"]), 3);
