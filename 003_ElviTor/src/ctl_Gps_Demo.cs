@@ -82,6 +82,7 @@ namespace ElviTor
         {
             // Index order in cbo_Mode is taken as EmDirectionMode order; Initialize and OnEnter
             // cast the same way, so reordering the resource items changes which mode is saved.
+            lab_Location.Top = dbe_Longitude.Top + 3;
             switch ((DemoMessage.EmDirectionMode)cbo_Mode.SelectedIndex)
             {
                 case DemoMessage.EmDirectionMode.Road:
@@ -98,6 +99,7 @@ namespace ElviTor
 
                     brd_Point.Text = ElviTor.Properties.Resources.agv();
                     lab_Location.Text = "里程";
+                    lab_Location.Top = dbe_Location.Top + 3;
                     dbe_Location.InputType = QUADATIA.UI.InputType.PositiveDouble;
                         if (Document.SurveySet.RoadAlignment.Sections != null)
                         {
