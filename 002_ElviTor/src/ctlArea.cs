@@ -794,7 +794,7 @@ namespace ElviTor
             // Turns square metres into mu, at about 666.67 m² to the mu. For example, 10000 m²
             // becomes 15 mu.
             sx = s * 0.0015;
-            MessageBox.Show(string.Format(Properties.Resources.OsJ3ua1bWK() + "/r"+Properties.Resources.w7Ztm2MaXV(), s, pm, sx));
+            MessageBox.Show(string.Format(Properties.Resources.OsJ3ua1bWK() + "\r\n"+Properties.Resources.w7Ztm2MaXV(), s, pm, sx));
         }
 
         void rbtn3rd_Click(object sender, EventArgs e)

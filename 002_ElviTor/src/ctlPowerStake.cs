@@ -889,15 +889,15 @@ namespace ElviTor
                     this.AutoAdjustView(this.mapView.PosConvertor, this.currentGridX, this.currentGridY);
                     if (Document.SurveySet.BLHorXYH == 0)
                     {
-                        this.lblLatitudeOrX.Text = "纬&#160;&#160;度&#160;:&#160;" + Dms.ToString(this.currentB, Dms.StringType.StraightLineString, true, true);
-                        this.lblLongitudeOrY.Text = "经&#160;&#160;度&#160;:&#160;" + Dms.ToString(this.currentL, Dms.StringType.StraightLineString, true, false);
-                        this.lblHeight.Text = "高&#160;&#160;程&#160;:&#160;" + this.currentH.ToString("F3");
+                        this.lblLatitudeOrX.Text = "纬\u00A0\u00A0度\u00A0:\u00A0" + Dms.ToString(this.currentB, Dms.StringType.StraightLineString, true, true);
+                        this.lblLongitudeOrY.Text = "经\u00A0\u00A0度\u00A0:\u00A0" + Dms.ToString(this.currentL, Dms.StringType.StraightLineString, true, false);
+                        this.lblHeight.Text = "高\u00A0\u00A0程\u00A0:\u00A0" + this.currentH.ToString("F3");
                     }
                     else
                     {
-                        this.lblLatitudeOrX.Text = "X&#160;:&#160;" + this.currentGridX.ToString("F3");
-                        this.lblLongitudeOrY.Text = "Y&#160;:&#160;" + this.currentGridY.ToString("F3");
-                        this.lblHeight.Text = "H&#160;:&#160;" + this.currentGridH.ToString("F3");
+                        this.lblLatitudeOrX.Text = "X\u00A0:\u00A0" + this.currentGridX.ToString("F3");
+                        this.lblLongitudeOrY.Text = "Y\u00A0:\u00A0" + this.currentGridY.ToString("F3");
+                        this.lblHeight.Text = "H\u00A0:\u00A0" + this.currentGridH.ToString("F3");
                     }
                     this.lblXRms.Text = "X精度：" + point.XRms.ToString("F3");
                     this.lblYRms.Text = "Y精度：" + point.YRms.ToString("F3");
@@ -914,11 +914,11 @@ namespace ElviTor
                     // blanked.
                     if (Document.MySet.IsRefPointAssigned)
                     {
-                        this.lblReference.Text = "参考点:&#160;" + Document.MySet.RefPoint.Name;
+                        this.lblReference.Text = "参考点:\u00A0" + Document.MySet.RefPoint.Name;
                         num = CoordinateGeometry.Geometry.Distance(this.currentGridX, this.currentGridY, Document.MySet.RefPoint.X, Document.MySet.RefPoint.Y);
-                        this.lblDistance.Text = "平距:&#160;" + num.ToString("F3");
+                        this.lblDistance.Text = "平距:\u00A0" + num.ToString("F3");
                         num = this.currentGridH - Document.MySet.RefPoint.Z;
-                        this.lblDeltaH.Text = "高差:&#160;" + num.ToString("F3");
+                        this.lblDeltaH.Text = "高差:\u00A0" + num.ToString("F3");
                         this.lblStartDistance.Text = "";
                         this.lblEndDistance.Text = "";
                         this.lblAngle.Text = "";
@@ -938,21 +938,21 @@ namespace ElviTor
                         {
                             str = "+";
                         }
-                        this.lblReference.Text = str + "正交点:&#160;" + perDistance.ToString("F3");
+                        this.lblReference.Text = str + "正交点:\u00A0" + perDistance.ToString("F3");
                         // Radians are converted to degrees with six decimals.
-                        this.lblAngle.Text = str + "角&#160;&#160;度:&#160;" + ((num5 * 180.0) / 3.1415926535897931).ToString("0.000000") + "°";
+                        this.lblAngle.Text = str + "角\u00A0\u00A0度:\u00A0" + ((num5 * 180.0) / 3.1415926535897931).ToString("0.000000") + "°";
                         perDistance = Document.MySet.ReferencePegLeg.GetQDDeltaH(this.currentGridH);
-                        this.lblDeltaH.Text = "高差:&#160;" + perDistance.ToString("F3");
+                        this.lblDeltaH.Text = "高差:\u00A0" + perDistance.ToString("F3");
                         perDistance = Document.MySet.ReferencePegLeg.GetQDDistance(this.currentGridX, this.currentGridY);
-                        this.lblStartDistance.Text = "起点距:&#160;" + perDistance.ToString("F3");
+                        this.lblStartDistance.Text = "起点距:\u00A0" + perDistance.ToString("F3");
                         perDistance = Document.MySet.ReferencePegLeg.GetZDDistance(this.currentGridX, this.currentGridY);
-                        this.lblEndDistance.Text = "终点距:&#160;" + perDistance.ToString("F3");
+                        this.lblEndDistance.Text = "终点距:\u00A0" + perDistance.ToString("F3");
                         // This branch dereferences StakingPeg whenever a leg is selected. A leg
                         // selection is only made while a peg is chosen in cmbPeg.
                         if (Document.MySet.StakingPeg.IsTow)
                         {
                             perDistance = Document.MySet.ReferencePegLeg.GetS(this.currentGridX, this.currentGridY);
-                            this.lblDistance.Text = "杆&#160;&#160;距:&#160;" + perDistance.ToString("F3");
+                            this.lblDistance.Text = "杆\u00A0\u00A0距:\u00A0" + perDistance.ToString("F3");
                         }
                         else
                         {
@@ -985,7 +985,7 @@ namespace ElviTor
                             // double division gives ±infinity, so Atan returns ±90°.
                             num5 = Math.Atan(num / num7);
                             num5 = (num5 * 180.0) / 3.1415926535897931;
-                            this.lblDistance.Text = "下横担角度:&#160;" + num5.ToString("F3");
+                            this.lblDistance.Text = "下横担角度:\u00A0" + num5.ToString("F3");
                         }
                     }
                     this.mapView.BeginDraw();
@@ -1760,7 +1760,7 @@ namespace ElviTor
             double num12 = 0.0;
             if (this.IsPointSelected)
             {
-                this.txtInfo.Text = "当前点：&#160;" + this.selectedName + "&#160;&#160;X:&#160;" + this.selectedX.ToString("F3") + "&#160;&#160;Y:&#160;" + this.selectedY.ToString("F3") + "&#160;&#160;H:&#160;" + this.selectedH.ToString("F3");
+                this.txtInfo.Text = "当前点：\u00A0" + this.selectedName + "\u00A0\u00A0X:\u00A0" + this.selectedX.ToString("F3") + "\u00A0\u00A0Y:\u00A0" + this.selectedY.ToString("F3") + "\u00A0\u00A0H:\u00A0" + this.selectedH.ToString("F3");
             }
             if (this.IsPointSelected)
             {
@@ -1778,18 +1778,18 @@ namespace ElviTor
                             this.measurePoints[this.measurePointCount].Y = this.selectedY;
                             this.measurePoints[this.measurePointCount].Z = this.selectedH;
                             this.measurePointCount++;
-                            this.txtInfo.Text = "当前点：&#160;第" + (this.measurePointCount + 1).ToString() + "个线路点";
+                            this.txtInfo.Text = "当前点：\u00A0第" + (this.measurePointCount + 1).ToString() + "个线路点";
                         }
                         if (this.measurePointCount == 2)
                         {
                             this.txtInfo.Text = "线路已被记录";
                             TextBox textBox = this.txtInfo;
                             object text = textBox.Text;
-                            textBox.Text = string.Concat(new object[] { text, "&#160;&#160;平距:&#160;", CoordinateGeometry.Geometry.Distance(this.measurePoints[0].X, this.measurePoints[0].Y, this.measurePoints[1].X, this.measurePoints[1].Y).ToString("F3"), rUHBvwwu75Tn9nAqTc.u.aph(51744), "&#160;&#160;高差:&#160;", (this.measurePoints[1].Z - this.measurePoints[0].Z).ToString("F3"), rUHBvwwu75Tn9nAqTc.u.aph(51770) });
+                            textBox.Text = string.Concat(new object[] { text, "\u00A0\u00A0平距:\u00A0", CoordinateGeometry.Geometry.Distance(this.measurePoints[0].X, this.measurePoints[0].Y, this.measurePoints[1].X, this.measurePoints[1].Y).ToString("F3"), rUHBvwwu75Tn9nAqTc.u.aph(51744), "\u00A0\u00A0高差:\u00A0", (this.measurePoints[1].Z - this.measurePoints[0].Z).ToString("F3"), rUHBvwwu75Tn9nAqTc.u.aph(51770) });
                             string str = "";
                             for (int j = 0; j < this.measurePointCount; j++)
                             {
-                                str = string.Concat(new object[] { str, "&#160;第", (j + 1).ToString(), "个:&#160;", this.measurePoints[j].Name, "&#160;&#160;X:&#160;", this.measurePoints[j].X, "&#160;&#160;Y:&#160;", this.measurePoints[j].Y, "&#160;&#160;H:&#160;", this.measurePoints[j].Z, "&#160;" });
+                                str = string.Concat(new object[] { str, "\u00A0第", (j + 1).ToString(), "个:\u00A0", this.measurePoints[j].Name, "\u00A0\u00A0X:\u00A0", this.measurePoints[j].X, "\u00A0\u00A0Y:\u00A0", this.measurePoints[j].Y, "\u00A0\u00A0H:\u00A0", this.measurePoints[j].Z, "\u00A0" });
                             }
                             this.txtInfo.Text += str;
                             // Resetting the count and mode here stops a further click from writing
@@ -1810,7 +1810,7 @@ namespace ElviTor
                             this.measurePoints[this.measurePointCount].Y = this.selectedY;
                             this.measurePoints[this.measurePointCount].Z = this.selectedH;
                             this.measurePointCount++;
-                            this.txtInfo.Text = "当前点：&#160;第" + (this.measurePointCount + 1).ToString() + "个线路点";
+                            this.txtInfo.Text = "当前点：\u00A0第" + (this.measurePointCount + 1).ToString() + "个线路点";
                         }
                         if (this.measurePointCount == 3)
                         {
@@ -1828,11 +1828,11 @@ namespace ElviTor
                                 str2 = "+";
                             }
                             TextBox textBox2 = this.txtInfo;
-                            textBox2.Text = string.Concat(new object[] { textBox2.Text, "&#160;&#160;角度:&#160;", str2, rUHBvwwu75Tn9nAqTc.u.aph(51932), Dms.ToString(num12, Dms.StringType.StraightLineString, false, false), "°" });
+                            textBox2.Text = string.Concat(new object[] { textBox2.Text, "\u00A0\u00A0角度:\u00A0", str2, rUHBvwwu75Tn9nAqTc.u.aph(51932), Dms.ToString(num12, Dms.StringType.StraightLineString, false, false), "°" });
                             string str3 = "";
                             for (int k = 0; k < this.measurePointCount; k++)
                             {
-                                str3 = string.Concat(new object[] { str3, "&#160;第", (k + 1).ToString(), "个:&#160;", this.measurePoints[k].Name, "&#160;&#160;X:&#160;", this.measurePoints[k].X, "&#160;&#160;Y:&#160;", this.measurePoints[k].Y, "&#160;&#160;H:&#160;", this.measurePoints[k].Z, "&#160;" });
+                                str3 = string.Concat(new object[] { str3, "\u00A0第", (k + 1).ToString(), "个:\u00A0", this.measurePoints[k].Name, "\u00A0\u00A0X:\u00A0", this.measurePoints[k].X, "\u00A0\u00A0Y:\u00A0", this.measurePoints[k].Y, "\u00A0\u00A0H:\u00A0", this.measurePoints[k].Z, "\u00A0" });
                             }
                             this.txtInfo.Text += str3;
                             this.measurePointCount = 0;

@@ -310,7 +310,7 @@ namespace ElviTor
                 Properties.Resources.STR_NEWLIB, Properties.Resources.STR_TXT_EXT,
                 Properties.Resources.STR_X_TEXT, Properties.Resources.STR_DAT_EXT);
             FileDialogResult dialogResult = new FileDialogResult();
-            DialogResult result = Document.SelectFile(this, false, false, Properties.Resources.STR_TITLE, strFilter, ref dialogResult);
+            DialogResult result = Document.SelectFile(this, false, false, strFilter, Properties.Resources.STR_TITLE, ref dialogResult);
             // The dialog does not prompt for overwriting; an existing file is refused below, so a
             // new library never replaces one already on disk.
             if (result == System.Windows.Forms.DialogResult.OK)//需求是文件存在则不存，所以屏蔽overWritePrompt参数
@@ -348,8 +348,8 @@ namespace ElviTor
                 Properties.Resources.STR_OPEN, Properties.Resources.STR_TXT_EXT,
                 Properties.Resources.STR_X_TEXT, Properties.Resources.STR_DAT_EXT);
             FileDialogResult dialogResult = new FileDialogResult();
-            DialogResult result = Document.SelectFile(this, true, Properties.Resources.STR_TITLE,
-                strFilter, ref dialogResult);
+            DialogResult result = Document.SelectFile(this, true, strFilter,
+                Properties.Resources.STR_TITLE, ref dialogResult);
             if (result == System.Windows.Forms.DialogResult.OK)
             {
                 Cursor.Current = Cursors.WaitCursor;
@@ -411,8 +411,8 @@ namespace ElviTor
         {
             FileDialogResult dialogResult = new FileDialogResult();
 
-            DialogResult result = Document.SelectFile(this, true, Properties.Resources.STR_TXTFILE,
-                Properties.Resources.STR_CONTROL_FILTER, ref dialogResult);
+            DialogResult result = Document.SelectFile(this, true, Properties.Resources.STR_CONTROL_FILTER,
+                Properties.Resources.STR_TXTFILE, ref dialogResult);
 
             if (result == DialogResult.OK)
             {

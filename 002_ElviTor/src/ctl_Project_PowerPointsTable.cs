@@ -381,7 +381,7 @@ namespace ElviTor
             if (PowerPoint.Version == 1)
             {
                 FileDialogResult filedialog = new FileDialogResult();
-                DialogResult result = Document.SelectFile(this, false, Resources.E3AE40E65ED548B3DC77A0211E63C97B, ("选文本文件(*.txt)|*.txt|" + "所有类型(*.*)|*.*"), ref filedialog);
+                DialogResult result = Document.SelectFile(this, false, ("选文本文件(*.txt)|*.txt|" + "所有类型(*.*)|*.*"), Resources.E3AE40E65ED548B3DC77A0211E63C97B, ref filedialog);
                 if (result != DialogResult.OK)
                 {
                     return;

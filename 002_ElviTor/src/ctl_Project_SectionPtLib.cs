@@ -177,11 +177,14 @@ namespace ElviTor
             TSPPoint pt = Document.ProjectData.listStoreTSP[index];
             string oldCaption = frmSectionPointEditor.Instance.LabelCaption;
             frmSectionPointEditor.Instance.IsEdit = true;
+            // The editor moves the height by the pole height typed there, and DeltaH with it.
+            double oldH = pt.Xyh.h;
             DialogResult result = frmSectionPointEditor.Instance.ShowDialog(pt, this);
             frmSectionPointEditor.Instance.IsEdit = false;
             frmSectionPointEditor.Instance.LabelCaption = oldCaption;
             if (result == DialogResult.OK)
             {
+                pt.DeltaH += pt.Xyh.h - oldH;
                 Document.ProjectData.listStoreTSP.SaveFile();
                 int row = listPoints.SelectedItems[0].Index;
                 listPoints.Items[row] = NewItem(pt, index);

@@ -543,11 +543,11 @@ namespace ElviTor
         private void btnNew_Click(object sender, EventArgs e) // 新建
         {
             FileDialogResult t_result = new FileDialogResult();
-            DialogResult t_drst = Document.SelectFile(this, false, false, Resources.OpenFile, string.Format(Resources.PtLibExtFilter,
+            DialogResult t_drst = Document.SelectFile(this, false, false, string.Format(Resources.PtLibExtFilter,
                                                         QUADATIAGlobal.FileFilter.Ini_file,
                                                         QUADATIAGlobal.FileFilter.Chk_file,
                                                         QUADATIAGlobal.FileFilter.All_file,
-                                                        QUADATIAGlobal.FileFilter.All_file_Detail), ref t_result);
+                                                        QUADATIAGlobal.FileFilter.All_file_Detail), Resources.OpenFile, ref t_result);
 
             if (t_drst == DialogResult.OK)
             {
@@ -577,11 +577,11 @@ namespace ElviTor
         private void btnOpen_Click(object sender, EventArgs e) // 打开
         {
             FileDialogResult t_result = new FileDialogResult();
-            DialogResult t_drst = Document.SelectFile(this, true, Resources.OpenFile, string.Format(Resources.PtLibExtFilter,
+            DialogResult t_drst = Document.SelectFile(this, true, string.Format(Resources.PtLibExtFilter,
                                                         QUADATIAGlobal.FileFilter.Ini_file,
                                                         QUADATIAGlobal.FileFilter.Chk_file,
                                                         QUADATIAGlobal.FileFilter.All_file,
-                                                        QUADATIAGlobal.FileFilter.All_file_Detail), ref t_result);
+                                                        QUADATIAGlobal.FileFilter.All_file_Detail), Resources.OpenFile, ref t_result);
 
             if (t_drst == DialogResult.OK)
             {
@@ -608,7 +608,7 @@ namespace ElviTor
                 DirectoryInfo t_fileDirectory = new DirectoryInfo(t_filePath);
                 // The file is copied into the point library folder only when its parent folder is
                 // not the project path. FileFullPath then points at the copy.
-                if (t_fileDirectory.Parent == null || !t_fileDirectory.Parent.FullName.Equals(Document.EnvironmentSet.ProjectPath))
+                if (t_fileDirectory.Parent == null || !t_fileDirectory.Parent.FullName.Equals(Path.GetFullPath(Document.EnvironmentSet.ProjectPath)))
                 {
                     string t_toCopy = Document.EnvironmentSet.PointLibraryPath + '\\' + t_fileName;
                     if (File.Exists(t_toCopy))
@@ -651,7 +651,7 @@ namespace ElviTor
         private void btnLoad_Click(object sender, EventArgs e)
         {
             FileDialogResult t_result = new FileDialogResult();
-            DialogResult t_drst = Document.SelectFile(this, true, Resources.LibImport, Resources.PtLibExtFilter, ref t_result);
+            DialogResult t_drst = Document.SelectFile(this, true, Resources.PtLibExtFilter, Resources.LibImport, ref t_result);
 
             if (t_drst == DialogResult.OK)
             {
@@ -674,12 +674,11 @@ namespace ElviTor
         {
             FileDialogResult t_result = new FileDialogResult();
 
-            DialogResult t_drst = Document.SelectFile(this, false, Resources.LibExport
-                                                    , string.Format(Resources.PtLibExtFilter,
+            DialogResult t_drst = Document.SelectFile(this, false, string.Format(Resources.PtLibExtFilter,
                                                                         QUADATIAGlobal.FileFilter.Woc_file,
                                                                         QUADATIAGlobal.FileFilter.Chk_file,
                                                                         QUADATIAGlobal.FileFilter.All_file,
-                                                                        QUADATIAGlobal.FileFilter.All_file_Detail), ref t_result);
+                                                                        QUADATIAGlobal.FileFilter.All_file_Detail), Resources.LibExport, ref t_result);
 
             if (t_drst == DialogResult.OK)
             {

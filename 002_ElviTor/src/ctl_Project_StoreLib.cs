@@ -545,12 +545,12 @@ namespace ElviTor
         {
             //创建点文件
             FileDialogResult FileResult = new FileDialogResult();
-            if (Document.SelectFile(this, false, false, Properties.Resources.PTS_VIEW,
+            if (Document.SelectFile(this, false, false,
                 string.Format(Properties.Resources.PTFILTER,
                     Properties.Resources.PTFILTER_PTL,
                     Properties.Resources.PTFILTER_DAT,
                     Properties.Resources.PTFILTER_TXT,
-                    Properties.Resources.PTFILTER_DCM),
+                    Properties.Resources.PTFILTER_DCM), Properties.Resources.PTS_VIEW,
                 ref FileResult) == DialogResult.OK)
             {
                 // New libraries must not overwrite an existing file.
@@ -579,12 +579,12 @@ namespace ElviTor
         private void btnOpenLib_Click(object sender, EventArgs e)
         {
             FileDialogResult FileResult = new FileDialogResult();
-            if (Document.SelectFile(this, true, Properties.Resources.PTS_VIEW,
+            if (Document.SelectFile(this, true,
                 string.Format(Properties.Resources.PTFILTER,
                     Properties.Resources.PTFILTER_ALL,
                     Properties.Resources.PTFILTER_DAT,
                     Properties.Resources.PTFILTER_TXT,
-                    Properties.Resources.PTFILTER_DCM),
+                    Properties.Resources.PTFILTER_DCM), Properties.Resources.PTS_VIEW,
                 ref FileResult) == DialogResult.OK)
             {
                 Cursor.Current = Cursors.WaitCursor;
@@ -600,7 +600,7 @@ namespace ElviTor
                 DirectoryInfo dir = new DirectoryInfo(path);
                 // A file outside the project folder is copied into the point library folder first,
                 // so the project keeps its own copy.
-                if (dir.Parent == null || !dir.Parent.FullName.Equals(Document.EnvironmentSet.ProjectPath))
+                if (dir.Parent == null || !dir.Parent.FullName.Equals(Path.GetFullPath(Document.EnvironmentSet.ProjectPath)))
                 {//不在工程文件夹中，拷贝文件到工程目录里
                     string copy_to = Document.EnvironmentSet.PointLibraryPath + '\\' + filename;
                     if (System.IO.File.Exists(copy_to))

@@ -141,7 +141,7 @@ namespace ElviTor
             FileDialogResult Result = new FileDialogResult();
             // Returns early on cancel or a missing file, so the stored context is only replaced by
             // a file that exists.
-            var Dr = Document.SelectFile(this, true, "加密文件", "*.json", ref Result);
+            var Dr = Document.SelectFile(this, true, "*.json", "加密文件", ref Result);
             if (Dr != DialogResult.OK) return;
             if (!File.Exists(Result.SelectedFileFullPath)) return;
 

@@ -478,8 +478,8 @@ namespace ElviTor
 
             sf = new FileDialogResult();
 
-            if (Document.SelectFile(this, true, QUADATIA.Globals.Languages.GetString(QUADATIA.Globals.Languages.TargetTruckPointFileExportDialog),
-                LanguageRes.FrmSetting_PointParameter_Filter + LanguageRes.FrmSetting_PointParameter_SuffixTP,
+            if (Document.SelectFile(this, true, LanguageRes.FrmSetting_PointParameter_Filter + LanguageRes.FrmSetting_PointParameter_SuffixTP,
+                QUADATIA.Globals.Languages.GetString(QUADATIA.Globals.Languages.TargetTruckPointFileExportDialog),
                 Document.EnvironmentSet.ProjectPath, ref sf) != DialogResult.OK)
                 return;
 
@@ -525,8 +525,8 @@ namespace ElviTor
 
             sf = new FileDialogResult();
 
-            if (Document.SelectFile(this, false, QUADATIA.Globals.Languages.GetString(QUADATIA.Globals.Languages.TargetTruckPointFileImportDialog),
-                LanguageRes.FrmSetting_PointParameter_SaveFilter + LanguageRes.FrmSetting_PointParameter_SuffixTP,
+            if (Document.SelectFile(this, false, LanguageRes.FrmSetting_PointParameter_SaveFilter + LanguageRes.FrmSetting_PointParameter_SuffixTP,
+                QUADATIA.Globals.Languages.GetString(QUADATIA.Globals.Languages.TargetTruckPointFileImportDialog),
                 Document.EnvironmentSet.ProjectPath, ref sf) != DialogResult.OK)
                 return;
 

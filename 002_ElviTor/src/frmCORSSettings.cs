@@ -379,7 +379,7 @@ namespace ElviTor
         {
 
             FileDialogResult filedialogresult = new FileDialogResult();
-            DialogResult dres = Document.SelectFile(this, false, ElviTor.Properties.Resources.SaveAs(), ElviTor.Properties.Resources.txtFile() + ElviTor.Properties.Resources.textFile(), ref filedialogresult);
+            DialogResult dres = Document.SelectFile(this, false, ElviTor.Properties.Resources.txtFile() + ElviTor.Properties.Resources.textFile(), ElviTor.Properties.Resources.SaveAs(), ref filedialogresult);
             if (dres != DialogResult.OK)
                 return;
 
@@ -398,7 +398,7 @@ namespace ElviTor
         private void btnImportNodeList_Click(object sender, EventArgs e)
         {
             FileDialogResult filedialogresult = new FileDialogResult();
-            DialogResult dres = Document.SelectFile(this, true, ElviTor.Properties.Resources.Open(), ElviTor.Properties.Resources.openTxtFile() + ElviTor.Properties.Resources.textFile(), ref filedialogresult);
+            DialogResult dres = Document.SelectFile(this, true, ElviTor.Properties.Resources.openTxtFile() + ElviTor.Properties.Resources.textFile(), ElviTor.Properties.Resources.Open(), ref filedialogresult);
             if (dres != DialogResult.OK)
                 return;
 

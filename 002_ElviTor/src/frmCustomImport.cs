@@ -499,7 +499,7 @@ namespace ElviTor
         private void imageButton2_Click(object sender, EventArgs e)
         {
             FileDialogResult fdr = new FileDialogResult();
-            DialogResult dr = Document.SelectFile(this, false, "CommonUI.FileDialog.Title.CompPts", Resources.FileFilter_CompPts(), ref fdr);
+            DialogResult dr = Document.SelectFile(this, false, Resources.FileFilter_CompPts(), "CommonUI.FileDialog.Title.CompPts", ref fdr);
             if (dr != DialogResult.OK)
             {
                 return;
@@ -520,7 +520,7 @@ namespace ElviTor
         private void imageButton1_Click(object sender, EventArgs e)
         {
             FileDialogResult fdr = new FileDialogResult();
-            DialogResult dr = Document.SelectFile(this, true, "CommonUI.FileDialog.Title.OpenCompPts", Resources.FileFilter_OpenCompPts(), ref fdr);
+            DialogResult dr = Document.SelectFile(this, true, Resources.FileFilter_OpenCompPts(), "CommonUI.FileDialog.Title.OpenCompPts", ref fdr);
             if (dr != DialogResult.OK)
             {
                 return;

@@ -749,7 +749,7 @@ namespace ElviTor
             FileDialogResult fileDialogResult = new FileDialogResult();
 
             //打开文件
-            DialogResult result = Document.SelectFile(this, true, "请打开耐张塔设计点文件", ".txt|*.txt", ref fileDialogResult);
+            DialogResult result = Document.SelectFile(this, true, ".txt|*.txt", "请打开耐张塔设计点文件", ref fileDialogResult);
             // When the dialog is cancelled, the current data is kept and the list is just
             // refreshed below.
             if (result == DialogResult.OK)
@@ -788,7 +788,7 @@ namespace ElviTor
         {
             FileDialogResult fileDialogResult = new FileDialogResult();
 
-            DialogResult result = Document.SelectFile(this, false, "请选择要创建的项目设计点数据文件", ".txt|*.txt",
+            DialogResult result = Document.SelectFile(this, false, ".txt|*.txt", "请选择要创建的项目设计点数据文件",
                 ref fileDialogResult);
 
 

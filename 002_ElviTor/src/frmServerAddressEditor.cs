@@ -218,7 +218,7 @@ namespace ElviTor
                         System.Windows.Forms.ListViewItem item = listViewServerAddress.Items[i];
 
                         if (System.Globalization.CultureInfo.CurrentCulture.ToString() == "zh-CN")
-                            sw.WriteLine(item.SubItems[0].Text + ":" + item.SubItems[1].Text + ":"
+                            sw.WriteLine(item.SubItems[0].Text + "::" + item.SubItems[1].Text + ":"
                                  + item.SubItems[2].Text + ":" + item.SubItems[3].Text);
                         else
                             sw.WriteLine("FixedServerNo.:" + item.SubItems[0].Text + ":" + item.SubItems[1].Text + ":"

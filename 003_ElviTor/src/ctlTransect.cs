@@ -181,7 +181,7 @@ namespace ElviTor
                 FileDialogResult R = new FileDialogResult();
                 // The save dialog opens at the last loaded template, or at the point library path
                 // when none has been loaded.
-                DialogResult D = Document.SelectFile(this, false, Properties.Resources.SelectPointFile, Properties.Resources.TransectFileFilter, this.TPL_File_String != string.Empty ? this.TPL_File_String : Document.EnvironmentSet.PointLibraryPath, ref R);
+                DialogResult D = Document.SelectFile(this, false, Properties.Resources.TransectFileFilter, Properties.Resources.SelectPointFile, this.TPL_File_String != string.Empty ? this.TPL_File_String : Document.EnvironmentSet.PointLibraryPath, ref R);
                 if (D == DialogResult.OK)
                 {
                     StreamWriter F = new StreamWriter(R.SelectedFileFullPath);
@@ -273,7 +273,7 @@ namespace ElviTor
                         return;
                 }
                 FileDialogResult R = new FileDialogResult();
-                DialogResult D = Document.SelectFile(this, true, Properties.Resources.SelectPointFile, Properties.Resources.TransectFileFilter, ref R);
+                DialogResult D = Document.SelectFile(this, true, Properties.Resources.TransectFileFilter, Properties.Resources.SelectPointFile, ref R);
                 if (D == DialogResult.OK)
                 {
                     StreamReader F = new StreamReader(R.SelectedFileFullPath);

@@ -169,7 +169,7 @@ namespace ElviTor
                 // A file is copied into the point library directory unless its directory sits
                 // directly under the project path. After that, the loaded file is always looked up
                 // in PointLibraryPath.
-                if (dirInfo.Parent == null || !dirInfo.Parent.FullName.Equals(Document.EnvironmentSet.ProjectPath))
+                if (dirInfo.Parent == null || !dirInfo.Parent.FullName.Equals(Path.GetFullPath(Document.EnvironmentSet.ProjectPath)))
                 {
                     //在目录中寻找_file文件，如果存在则加时分秒后缀，防止覆盖原点库
                     string new_file = Document.EnvironmentSet.PointLibraryPath + '\\' + _file;

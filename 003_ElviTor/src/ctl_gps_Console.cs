@@ -141,7 +141,7 @@ namespace ElviTor {
             // then writes nothing until a file is chosen.
             if (IsSaveData == true) {
                 FileDialogResult fileDialogResult = new FileDialogResult();
-                DialogResult result = Document.SelectFile(this, false, "选择GPS数据存储文件", "文本文档 (*.TXT )|*.TXT|任意文件|*.*", ref fileDialogResult);
+                DialogResult result = Document.SelectFile(this, false, "文本文档 (*.TXT )|*.TXT|任意文件|*.*", "选择GPS数据存储文件", ref fileDialogResult);
                 if (result == DialogResult.OK) {
                     FileName = fileDialogResult.SelectedFileFullPath;
                 }

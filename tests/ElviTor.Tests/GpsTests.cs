@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -233,6 +234,45 @@ namespace ElviTor.Tests
             });
             Assert.Equal(bases, baseBack);
             Assert.Equal(rovers, roverBack);
+        }
+
+        /// <summary>Job 17 under zh-CN, the program's own culture: a server added and saved is listed when the editor opens again.</summary>
+        [Fact]
+        public void ServerList_UnderZhCN_KeepsTheAddedServer()
+        {
+            _ = startup.Value;
+            string file = Document.EnvironmentSet.ApplicationPath + @"\SysData\Config\设置\固定站设置\ServerAddress.ini";
+            byte[] keep = File.Exists(file) ? File.ReadAllBytes(file) : null;
+            string row = null;
+            try
+            {
+                Assert.Empty(Boxes.Run(() =>
+                {
+                    CultureInfo culture = Thread.CurrentThread.CurrentCulture, ui = Thread.CurrentThread.CurrentUICulture;
+                    Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = new CultureInfo("zh-CN");
+                    try
+                    {
+                        frmServerAddressEditor f = new frmServerAddressEditor("cmnet", "10.1.2.3", "2101");
+                        Field<Control>(f, "txtNum").Text = "7";
+                        Call(f, "btnAdd_click", f, EventArgs.Empty);
+                        Call(f, "Save", f, EventArgs.Empty);
+                        f.Dispose();
+                        ListView list = Field<ListView>(new frmServerAddressEditor("", "", ""), "listViewServerAddress");
+                        row = list.Items.Cast<ListViewItem>().Select(i => string.Join(" ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(x => x.Text))).FirstOrDefault();
+                    }
+                    finally
+                    {
+                        Thread.CurrentThread.CurrentCulture = culture;
+                        Thread.CurrentThread.CurrentUICulture = ui;
+                    }
+                }));
+                Assert.Equal("7 cmnet 10.1.2.3 2101", row);
+            }
+            finally
+            {
+                GC.Collect(); GC.WaitForPendingFinalizers();   // a read that threw leaves its reader open
+                if (keep == null) File.Delete(file); else File.WriteAllBytes(file, keep);
+            }
         }
 
         /// <summary>Job 18: the remote-base page sends the typed base (plus antenna height) with its first format, RTCM 3.2.</summary>

@@ -236,5 +236,80 @@ namespace ElviTor.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        static string R(string name)
+        {
+            return (string)typeof(Document).Assembly.GetType("ElviTor.Properties.Resources")
+                .GetProperty(name, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
+        }
+
+        /// <summary>
+        /// Jobs 4 and 5: the control library's New and Open dialogs, and the stake library's Open and
+        /// Export, are titled with their caption; the control library's list its two file types.
+        /// </summary>
+        [Fact]
+        public void LibraryFileDialogs_AreTitledWithTheirCaption_AndListTheirFilter()
+        {
+            List<string> captions = new List<string>(), types = new List<string>();
+            Boxes.Run(() =>
+            {
+                Control control = new ctl_Project_ControlLib(), stake = new ctl_Project_StakeLib();
+                foreach (var h in new[] { Tuple.Create(control, "btnNewPointLib_Click"), Tuple.Create(control, "btnOpenPointLib_Click"),
+                    Tuple.Create(stake, "btnOpen_Click"), Tuple.Create(stake, "btnSave_Click") })
+                {
+                    Answer<MyFileDialog>(f =>
+                    {
+                        captions.Add(f.Caption);
+                        types.Add(string.Join(" ", ((ComboBox)Field(f, "comboBoxType")).Items.Cast<object>()));
+                        Call(f, "btnCancel_Click");
+                    });
+                    Call(h.Item1, h.Item2);
+                }
+            });
+            Assert.Equal(new[] { R("STR_TITLE"), R("STR_TITLE"), R("OpenFile"), R("LibExport") }, captions);
+            Assert.Equal(new[] { "*.txt *.dat", "*.txt *.dat" }, types.Take(2));
+        }
+
+        /// <summary>Job 10: a section point edited from pole height 1.5 m to 1.0 m is 0.5 m higher, and so is its height difference.</summary>
+        [Fact]
+        public void SectionPointLibrary_Edit_HeightDifferenceFollowsThePoleHeight()
+        {
+            StoreTSPCollection lib = Document.ProjectData.listStoreTSP;
+            string keep = lib.FileFullPath, file = Path.GetTempFileName();
+            TSPPoint p = new TSPPoint();
+            p.PointName = "S1";
+            p.Blh84 = new BLH(30.5 * Math.PI / 180, 114.3 * Math.PI / 180, 25);
+            p.AntHeight = 1.5 + Document.EnvironmentSet.AntCurrent.AntSet.PhaseOffset;
+            double h0 = 0;
+            try
+            {
+                lib.FileFullPath = file;
+                lib.Add(p);
+                Assert.Empty(Boxes.Run(() =>
+                {
+                    Document.BLH2XYh(p.Blh84, ref p.Xyh);
+                    h0 = p.Xyh.h;
+                    p.DeltaH = h0 - 52;                  // ground 52 m
+                    ctl_Project_SectionPtLib c = new ctl_Project_SectionPtLib();
+                    c.CreateControl();
+                    c.RefreshList(int.MaxValue);
+                    ((ListView)Field(c, "listPoints")).Items.Cast<ListViewItem>().Single(i => (int)i.Tag == lib.Count - 1).Selected = true;
+                    Answer<frmSectionPointEditor>(f =>
+                    {
+                        ((QUADATIA.UI.Controls.QUADATIATextBox)Field(f, "quadatiaTextBox_AntennaH")).data = 1.0;
+                        Call(f, "quadatiaButton_OK_Click");
+                    });
+                    Call(c, "btnEdit_Click");
+                }));
+                Assert.Equal(h0 + 0.5, p.Xyh.h, 6);
+                Assert.Equal(p.Xyh.h - 52, p.DeltaH, 6);
+            }
+            finally
+            {
+                lib.Remove(p);
+                lib.FileFullPath = keep;
+                File.Delete(file);
+            }
+        }
     }
 }
