@@ -184,9 +184,7 @@ namespace ElviTor
                     _f = new_file;
                 }
                 #endregion
-                // This uses the name that was selected, not _f. So when a renamed copy was made,
-                // it is the older library file of that name that gets loaded.
-                Document.ProjectData.ListCrossSection.FileFullPath = Document.EnvironmentSet.PointLibraryPath + "\\" + SelectObj.SelectedFileName;
+                Document.ProjectData.ListCrossSection.FileFullPath = _f;
                 Document.ProjectData.ListCrossSection.LoadFile();
                 _CrossSectionPointList.Clear();
                 _CrossSectionPointList.AddRange(Document.ProjectData.ListCrossSection);
