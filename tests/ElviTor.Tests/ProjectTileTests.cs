@@ -245,7 +245,7 @@ namespace ElviTor.Tests
 
         /// <summary>
         /// Jobs 4 and 5: the control library's New and Open dialogs, and the stake library's Open and
-        /// Export, are titled with their caption; the control library's list its two file types.
+        /// Export, are titled with their caption; the control library's list its two file types, the export its three.
         /// </summary>
         [Fact]
         public void LibraryFileDialogs_AreTitledWithTheirCaption_AndListTheirFilter()
@@ -268,6 +268,7 @@ namespace ElviTor.Tests
             });
             Assert.Equal(new[] { R("STR_TITLE"), R("STR_TITLE"), R("OpenFile"), R("LibExport") }, captions);
             Assert.Equal(new[] { "*.txt *.dat", "*.txt *.dat" }, types.Take(2));
+            Assert.Equal("*.woc *.chk *.*", types[3]);           // the stake export's table format can be chosen
         }
 
         /// <summary>Job 10: a section point edited from pole height 1.5 m to 1.0 m is 0.5 m higher, and so is its height difference.</summary>

@@ -40,8 +40,8 @@ namespace ElviTor.Tests
                 text = Field<Label>(c, "lbl").Text;
             }));
             string[] lines = text.Split('\n');
-            Assert.EndsWith(" 15m", lines[0]);   // "Len result 1" + "5m"
-            Assert.EndsWith(" 213m", lines[1]);
+            Assert.EndsWith(": 5m", lines[0]);
+            Assert.EndsWith(": 13m", lines[1]);
             Assert.Contains("53°07′48", lines[2]);
         }
 
