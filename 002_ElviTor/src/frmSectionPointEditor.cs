@@ -283,7 +283,7 @@ namespace ElviTor
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmStorePointEditor));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmSectionPointEditor));
             this.label_Name = new System.Windows.Forms.Label();
             this.textBox_CurXYZ = new System.Windows.Forms.TextBox();
             this.label11 = new System.Windows.Forms.Label();
