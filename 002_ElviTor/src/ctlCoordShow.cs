@@ -846,9 +846,9 @@ namespace ElviTor
 			switch (type)
 			{
 			case 0:
-                this.lblCoord5.Text = Properties.Resources.BLH;
-                this.lblCoord6.Text = Properties.Resources.XYZ;
-                this.lblCoord7.Text = Properties.Resources.xyh;
+                this.lblCoord5.Text = Properties.Resources.Lat;
+                this.lblCoord6.Text = Properties.Resources.Lon;
+                this.lblCoord7.Text = Properties.Resources.Hei;
 				this.txtX3.InputType = InputType.Lat;
 				this.txtX4.InputType = InputType.Lon;
 				this.txtX3.data = this.LocalPoint.blh.B;
