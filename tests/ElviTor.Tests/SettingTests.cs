@@ -475,7 +475,9 @@ namespace ElviTor.Tests
                 host.Controls.Add(viewer);
                 ((RadioButton)Field(viewer, "rbDiy")).Checked = true;
                 custom = (ctlCustomScheme)Field(viewer, "ctlCustomScheme1");
-                ((ListBox)Field(custom, "listBoxItems")).SelectedIndex = 0;   // the background colour
+                ListBox items = (ListBox)Field(custom, "listBoxItems");
+                items.SelectedIndex = items.Items.Count - 1;                   // every entry has a colour
+                items.SelectedIndex = 0;                                       // the background colour
                 Call(custom, "ChangeColor");
             }, f => f is frmFrame, DialogResult.OK, f => Find<ctlChangeColor>(f).Color = picked);
             Assert.Equal(new[] { "frmFrame" }, forms);

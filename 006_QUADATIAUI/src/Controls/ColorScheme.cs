@@ -6,11 +6,11 @@ namespace QUADATIA.UI.Controls
 {
     /// <summary>
     /// 配色方案：ColorList 依次为 窗体背景、窗体文字、按钮背景、按钮文字、输入框背景、
-    /// 输入框文字、边框、选中色。ApplyToControl 把它套到一棵控件树上。
+    /// 输入框文字、边框、选中色，其后十一色对应自定义列表的其余各项（缺省为黑色）。ApplyToControl 把它套到一棵控件树上。
     /// </summary>
     public class ColorScheme
     {
-        public const int NumberOfColors = 8;
+        public const int NumberOfColors = 19;
 
         private Color[] colorList = new Color[NumberOfColors];
 
@@ -31,7 +31,7 @@ namespace QUADATIA.UI.Controls
             get { return colorList; }
             set
             {
-                Color[] c = new Color[NumberOfColors];
+                Color[] c = ColorSchemes.DefaultColors();
                 if (value != null)
                 {
                     Array.Copy(value, c, System.Math.Min(value.Length, NumberOfColors));
@@ -136,7 +136,10 @@ namespace QUADATIA.UI.Controls
 
         internal static Color[] DefaultColors()
         {
-            return new Color[] { Color.FromArgb(236, 233, 216), Color.Black, Color.Gainsboro, Color.Black, Color.White, Color.Black, Color.Black, Color.LightCyan };
+            Color[] c = new Color[ColorScheme.NumberOfColors];
+            new Color[] { Color.FromArgb(236, 233, 216), Color.Black, Color.Gainsboro, Color.Black, Color.White, Color.Black, Color.Black, Color.LightCyan }.CopyTo(c, 0);
+            for (int i = 8; i < c.Length; i++) c[i] = Color.Black;
+            return c;
         }
 
         private static readonly Color[][] builtIn = new Color[][]
