@@ -313,7 +313,7 @@ namespace ElviTor
 
                     // Choosing this entry overwrites whatever ISP text was loaded or typed with a
                     // fixed name.
-                    txtISP.Text = "¹Ú·åÔÆ·Ü·þÎñÆ÷";
+                    txtISP.Text = "冠峰云奋服务器";
                     break;
                 case 1:
                     cbIODMode.Visible = true;
@@ -328,7 +328,7 @@ namespace ElviTor
                     gpCallNumber.Visible = false;
                     // Same as the first entry: the ISP text is replaced with a fixed name for this
                     // choice.
-                    txtISP.Text = "É½¶«ÒÆ¶¯À­Èü";
+                    txtISP.Text = "山东移动拉赛";
                     break;
                 default:
                     break;
