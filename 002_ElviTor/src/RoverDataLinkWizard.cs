@@ -245,7 +245,7 @@ namespace ElviTor
             if (GetViewData())
             {
                 // The message choice is inverted against the return value: false from SetDataLink
-                // shows the success text, and true shows TobaseSetting.
+                // shows SuccessReceiverTypeChanged, and true shows TobaseSetting.
                 if (!Document.Gps.QuadatiaCmd.SetDataLink(Document.EnvironmentSet.QuadatiaRoverSet.WirelessSetting))
                 {
                     MessageBox.Show(Resources.SuccessReceiverTypeChanged.Replace("OK！", "OK"));
