@@ -290,6 +290,7 @@ namespace ElviTor
                 {
                     selectedFilePath += this.SelectedFilter.Substring(1);
                     this.result.SelectedFileFullPath = selectedFilePath;
+                    this.result.SelectedFileName = Path.GetFileName(selectedFilePath);
                 }
             }
             // This unhooks the device-change handler hooked in Initialize, so a closed dialog no

@@ -651,7 +651,7 @@ namespace ElviTor
         private void btnLoad_Click(object sender, EventArgs e)
         {
             FileDialogResult t_result = new FileDialogResult();
-            DialogResult t_drst = Document.SelectFile(this, true, Resources.PtLibExtFilter, Resources.LibImport, ref t_result);
+            DialogResult t_drst = Document.SelectFile(this, true, Resources.PTFILTER_TXT + "|" + Resources.PTFILTER_DAT + "|" + Resources.PTFILTER_ALL, Resources.LibImport, ref t_result);
 
             if (t_drst == DialogResult.OK)
             {

@@ -219,7 +219,7 @@ namespace QUADATIA.Data
         }
     }
 
-    /// <summary>放样点库（*.stk）</summary>
+    /// <summary>放样点库（*.ini）</summary>
     public class StakePointCollection : HDPointCollection<StakePoint>
     {
         public StakePointCollection()
@@ -235,7 +235,7 @@ namespace QUADATIA.Data
 
         public override string ExtName
         {
-            get { return ".stk"; }
+            get { return ".ini"; }
         }
 
         protected override bool TryParseLine(int fileVersion, string line, out StakePoint item)
@@ -249,7 +249,7 @@ namespace QUADATIA.Data
         }
     }
 
-    /// <summary>控制点库（*.con）</summary>
+    /// <summary>控制点库（*.txt）</summary>
     public class ControlPointCollection : HDPointCollection<ControlPoint>
     {
         public ControlPointCollection()
@@ -265,7 +265,7 @@ namespace QUADATIA.Data
 
         public override string ExtName
         {
-            get { return ".con"; }
+            get { return ".txt"; }
         }
 
         protected override bool TryParseLine(int fileVersion, string line, out ControlPoint item)

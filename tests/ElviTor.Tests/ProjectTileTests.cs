@@ -244,8 +244,9 @@ namespace ElviTor.Tests
         }
 
         /// <summary>
-        /// Jobs 4 and 5: the control library's New and Open dialogs, and the stake library's Open and
-        /// Export, are titled with their caption; the control library's list its two file types, the export its three.
+        /// Jobs 4, 5 and 7: the control library's New and Open dialogs, and the stake library's Open,
+        /// Export and Import, are titled with their caption; the control library's list its two file
+        /// types, the export its three, the import the point text files.
         /// </summary>
         [Fact]
         public void LibraryFileDialogs_AreTitledWithTheirCaption_AndListTheirFilter()
@@ -255,7 +256,7 @@ namespace ElviTor.Tests
             {
                 Control control = new ctl_Project_ControlLib(), stake = new ctl_Project_StakeLib();
                 foreach (var h in new[] { Tuple.Create(control, "btnNewPointLib_Click"), Tuple.Create(control, "btnOpenPointLib_Click"),
-                    Tuple.Create(stake, "btnOpen_Click"), Tuple.Create(stake, "btnSave_Click") })
+                    Tuple.Create(stake, "btnOpen_Click"), Tuple.Create(stake, "btnSave_Click"), Tuple.Create(stake, "btnLoad_Click") })
                 {
                     Answer<MyFileDialog>(f =>
                     {
@@ -266,9 +267,57 @@ namespace ElviTor.Tests
                     Call(h.Item1, h.Item2);
                 }
             });
-            Assert.Equal(new[] { R("STR_TITLE"), R("STR_TITLE"), R("OpenFile"), R("LibExport") }, captions);
+            Assert.Equal(new[] { R("STR_TITLE"), R("STR_TITLE"), R("OpenFile"), R("LibExport"), R("LibImport") }, captions);
             Assert.Equal(new[] { "*.txt *.dat", "*.txt *.dat" }, types.Take(2));
             Assert.Equal("*.woc *.chk *.*", types[3]);           // the stake export's table format can be chosen
+            Assert.Equal("*.txt *.dat *.*", types[4]);           // the import lists point text files
+        }
+
+        /// <summary>
+        /// Jobs 4 and 5: a library made with New (a name typed without extension) is listed by Open
+        /// under its first file type, as is the project's own library, and opening it loads its points.
+        /// </summary>
+        [Fact]
+        public void LibraryNew_IsListedByOpen_AndLoads_AsIsTheProjectsOwnLibrary()
+        {
+            string dir = Document.EnvironmentSet.PointLibraryPath, name = "t" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string[] keep = { Document.ProjectData.ListControl.FileFullPath, Document.ProjectData.ListStake.FileFullPath };
+            List<string> listed = new List<string>(), loaded = new List<string>();
+            Assert.EndsWith(Document.ProjectData.ListControl.DefaultFileName, keep[0]);     // the project's own libraries
+            Assert.EndsWith(Document.ProjectData.ListStake.DefaultFileName, keep[1]);
+            try
+            {
+                Boxes.Run(() =>
+                {
+                    foreach (Control c in new Control[] { new ctl_Project_ControlLib(), new ctl_Project_StakeLib() })
+                    {
+                        bool control = c is ctl_Project_ControlLib;
+                        Answer<MyFileDialog>(f => { f.GetType().GetField("selectedFilePath", Any).SetValue(f, dir + name); Call(f, "btnOK_Click"); });
+                        Call(c, control ? "btnNewPointLib_Click" : "btnNew_Click");
+                        string file = control ? Document.ProjectData.ListControl.FileFullPath : Document.ProjectData.ListStake.FileFullPath;
+                        if (control) { ControlPoint p = new ControlPoint(); p.PointName = "K7"; Document.ProjectData.ListControl.Add(p); Document.ProjectData.ListControl.SaveFile(); Document.ProjectData.ListControl.Clear(); }
+                        else { StakePoint p = new StakePoint(); p.PointName = "S7"; Document.ProjectData.ListStake.Add(p); Document.ProjectData.ListStake.SaveFile(); Document.ProjectData.ListStake.Clear(); }
+                        Answer<MyFileDialog>(f =>
+                        {
+                            string own = keep[control ? 0 : 1];
+                            listed.Add((new DirectoryInfo(dir).GetFiles(f.SelectedFilter).Any(i => i.Name == Path.GetFileName(file)) ? "new" : "-") + " " +
+                                (new DirectoryInfo(Path.GetDirectoryName(own)).GetFiles(f.SelectedFilter).Any(i => i.Name == Path.GetFileName(own)) ? "own" : "-"));
+                            f.GetType().GetField("selectedFilePath", Any).SetValue(f, file);
+                            Call(f, "btnOK_Click");
+                        });
+                        Call(c, control ? "btnOpenPointLib_Click" : "btnOpen_Click");
+                        loaded.Add(control ? string.Join(" ", Document.ProjectData.ListControl.Select(q => q.PointName)) : string.Join(" ", Document.ProjectData.ListStake.Select(q => q.PointName)));
+                    }
+                });
+                Assert.Equal(new[] { "new own", "new own" }, listed);
+                Assert.Equal(new[] { "K7", "S7" }, loaded);
+            }
+            finally
+            {
+                Document.ProjectData.ListControl.LoadFile(keep[0]);
+                Document.ProjectData.ListStake.LoadFile(keep[1]);
+                foreach (string f in Directory.GetFiles(dir, name + "*")) File.Delete(f);
+            }
         }
 
         /// <summary>Job 10: a section point edited from pole height 1.5 m to 1.0 m is 0.5 m higher, and so is its height difference.</summary>
