@@ -77,7 +77,7 @@ namespace ElviTor.Tests
                 second = f.DialogResult;
                 f.Close();
             });
-            Assert.Equal(new[] { "[] Point name empty" }, boxes);
+            Assert.Equal(new[] { "[] Enter a point name." }, boxes);
             Assert.NotEqual(DialogResult.OK, first);
             Assert.Equal(DialogResult.OK, second);
             Assert.Equal("K1", p.PointName);
