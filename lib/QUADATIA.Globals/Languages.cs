@@ -5,8 +5,8 @@ namespace QUADATIA.Globals
     /// </summary>
     public static class Languages
     {
-        public const string TargetTruckPointFileExportDialog = "Export grid shift point file";
-        public const string TargetTruckPointFileImportDialog = "Import grid shift point file";
+        public const string TargetTruckPointFileExportDialog = "Grid Shift Point File";
+        public const string TargetTruckPointFileImportDialog = "Grid Shift Point File";
 
         public static string GetString(string key)
         {
