@@ -275,7 +275,8 @@ namespace ElviTor.Tests
 
         /// <summary>
         /// Jobs 4 and 5: a library made with New (a name typed without extension) is listed by Open
-        /// under its first file type, as is the project's own library, and opening it loads its points.
+        /// under its first file type, as is the project's own library, and opening it loads its points;
+        /// a control list exported as *.dat opens again with that type.
         /// </summary>
         [Fact]
         public void LibraryNew_IsListedByOpen_AndLoads_AsIsTheProjectsOwnLibrary()
@@ -295,7 +296,11 @@ namespace ElviTor.Tests
                         Answer<MyFileDialog>(f => { f.GetType().GetField("selectedFilePath", Any).SetValue(f, dir + name); Call(f, "btnOK_Click"); });
                         Call(c, control ? "btnNewPointLib_Click" : "btnNew_Click");
                         string file = control ? Document.ProjectData.ListControl.FileFullPath : Document.ProjectData.ListStake.FileFullPath;
-                        if (control) { ControlPoint p = new ControlPoint(); p.PointName = "K7"; Document.ProjectData.ListControl.Add(p); Document.ProjectData.ListControl.SaveFile(); Document.ProjectData.ListControl.Clear(); }
+                        if (control)
+                        {
+                            foreach (double[] v in new[] { new[] { 1, 3378000.123, 500100.456, 25.5 }, new[] { 2, 3378100, 500200, 26.0 } })
+                            { ControlPoint p = new ControlPoint(); p.PointName = "K" + v[0]; p.Xyh.x = v[1]; p.Xyh.y = v[2]; p.Xyh.h = v[3]; Document.ProjectData.ListControl.Add(p); }
+                            Document.ProjectData.ListControl.SaveFile(); Document.ProjectData.ListControl.Clear(); }
                         else { StakePoint p = new StakePoint(); p.PointName = "S7"; Document.ProjectData.ListStake.Add(p); Document.ProjectData.ListStake.SaveFile(); Document.ProjectData.ListStake.Clear(); }
                         Answer<MyFileDialog>(f =>
                         {
@@ -307,10 +312,24 @@ namespace ElviTor.Tests
                         });
                         Call(c, control ? "btnOpenPointLib_Click" : "btnOpen_Click");
                         loaded.Add(control ? string.Join(" ", Document.ProjectData.ListControl.Select(q => q.PointName)) : string.Join(" ", Document.ProjectData.ListStake.Select(q => q.PointName)));
+                        if (!control) continue;
+                        // Job 4: the list exported as *.dat (the second type) opens again with that type.
+                        foreach (string handler in new[] { "btnSaveControl_Click", "btnOpenPointLib_Click" })
+                        {
+                            Answer<MyFileDialog>(f =>
+                            {
+                                ((ComboBox)Field(f, "comboBoxType")).SelectedIndex = 1;
+                                f.GetType().GetField("selectedFilePath", Any).SetValue(f, dir + name + "x.dat");
+                                Call(f, "btnOK_Click");
+                            });
+                            Call(c, handler);
+                            Document.ProjectData.ListControl.Clear();   // as after New: only the opened file can refill it
+                        }
+                        loaded.Add(string.Join(" ", ((List<ControlPoint>)Field(c, "zControls")).Select(q => q.PointName + " " + q.Xyh.x + " " + q.Xyh.y + " " + q.Xyh.h)));
                     }
                 });
                 Assert.Equal(new[] { "new own", "new own" }, listed);
-                Assert.Equal(new[] { "K7", "S7" }, loaded);
+                Assert.Equal(new[] { "K1 K2", "K1 3378000.123 500100.456 25.5 K2 3378100 500200 26", "S7" }, loaded);
             }
             finally
             {
