@@ -17,7 +17,7 @@ namespace QUADATIA.CoordSetCE
         {
             try
             {
-                double value = Convert.ToDouble(txt);
+                double value = Convert.ToDouble(txt, CultureInfo.InvariantCulture);
                 return value;
             }
             catch
@@ -161,7 +161,7 @@ namespace QUADATIA.CoordSetCE
 
                     //2.2 若从工程库中成功获取到坐标转换参数，
                     //则复制此文件到大地基准库，以为引用
-                    if (succeed)
+                    if (succeed && Directory.Exists(GeoPath))
                         File.Copy(szProjPath, szGeoPath,true);
                 }
                 else
