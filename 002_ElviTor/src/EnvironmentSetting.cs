@@ -783,7 +783,7 @@ namespace ElviTor
             StringBuilder st = new StringBuilder();
 
             // The version line comes first. LoadConfig returns false if it cannot find it.
-            st.Append("Version=13\r\n");
+            st.Append("Version=14\r\n");
 
             #region 1
             int i = 0;
@@ -810,14 +810,14 @@ namespace ElviTor
             QUADATIA.UI.Controls.ColorScheme colorScheme = QUADATIA.UI.Controls.ColorSchemes.CurrentScheme;
             if (colorScheme.IsCustomScheme)
             {
-                st.Append("ColorFlag=List\r\n");
+                st.Append("ColorFlag=List\r\nColorList=");
                 for (int ii = 0; ii < QUADATIA.UI.Controls.ColorScheme.NumberOfColors; ii++)
                 {
                     // The colour is written as hex from ToArgb. "X6" is only a minimum width, so
                     // an opaque colour, which includes alpha, writes 8 digits.
                     st.Append(QUADATIA.UI.Controls.ColorSchemes.CurrentScheme.ColorList[ii].ToArgb().ToString("X6"));
                     // A comma separates the colours and CRLF ends the line, which gives the
-                    // "ColorList" value. The key prefix itself is not written here.
+                    // "ColorList" value.
                     st.Append(ii == QUADATIA.UI.Controls.ColorScheme.NumberOfColors - 1 ? "\r\n" : ",");
                 }
             }
@@ -962,6 +962,7 @@ namespace ElviTor
                 tw = File.CreateText(logFileName);
             }
             tw.Write(logText);
+            tw.Close();
             return true;
         }
 
@@ -982,6 +983,7 @@ namespace ElviTor
                 tw = File.CreateText(logFileName);
             }
             tw.WriteLine(logText);
+            tw.Close();
             return true;
         }
 
