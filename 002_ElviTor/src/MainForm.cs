@@ -278,7 +278,7 @@ namespace ElviTor
                 {
                     // On cancel, the shortcuts are registered again so the menu answers to keys
                     // once more, and the close is cancelled.
-                    timerStatus.Enabled = false;
+                    timerStatus.Enabled = true;
                     RegistAccelerator();
                     e.Cancel = true;
                 }
