@@ -314,7 +314,7 @@ namespace ElviTor
 							else
 							{
 								SelectedItem.Press = false;
-								Items[index + 3].Press = true;
+								Items[Math.Min(index + 3, Items.Count - 1)].Press = true;
 								Invalidate();
 							}
 							break;
@@ -323,7 +323,7 @@ namespace ElviTor
 							if (SelectedItem.Index <= 2)
 							{
 								SelectedItem.Press = false;
-								Items[index + 6].Press = true;
+								Items[Math.Min(index + 6, Items.Count - 1)].Press = true;
 								Invalidate();
 							}
 							else
@@ -338,7 +338,7 @@ namespace ElviTor
 							if (SelectedItem.Index == 0)
 							{
 								SelectedItem.Press = false;
-								Items[8].Press = true;
+								Items[Math.Min(8, Items.Count - 1)].Press = true;
 								Invalidate();
 							}
 							else
@@ -359,7 +359,7 @@ namespace ElviTor
 							else
 							{
 								SelectedItem.Press = false;
-								Items[index + 1].Press = true;
+								Items[(index + 1) % Items.Count].Press = true;
 								Invalidate();
 							}
 							break;
