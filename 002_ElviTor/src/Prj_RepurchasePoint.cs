@@ -309,13 +309,19 @@ namespace ElviTor
                 dHs[i] = points[i].blh.H;
             }
             // The window size of 10 is also a minimum sample count. With fewer than 10 points each
-            // call returns false, the result stays 0, and the ignored flag hides that.
+            // call returns false and the plain average is used instead.
             var tmpx = GetAverageWindowBy(10, dxs, out averxyh.x);
             var tmpy = GetAverageWindowBy(10, dys, out averxyh.y);
             var tmph = GetAverageWindowBy(10, dhs, out averxyh.h);
             var tmpb = GetAverageWindowBy(10, dbs, out averblh.B);
             var tmpl = GetAverageWindowBy(10, dls, out averblh.L);
             var tmpH = GetAverageWindowBy(10, dHs, out averblh.H);
+            if (!tmpx || !tmpy || !tmph || !tmpb || !tmpl || !tmpH)
+            {
+                averxyh.x = averxyh.y = averxyh.h = 0;
+                averblh.B = averblh.L = averblh.H = 0;
+                Average();
+            }
         }
 
         /// <summary>
@@ -362,6 +368,10 @@ namespace ElviTor
             // first bin with that count, so both indexes can point to the same bin.
             int tmpMaxIndex = System.Array.IndexOf(WindowCount, CopyWindowCount[CopyWindowCount.Length - 1]);
             int tmpMaxIndex2 = System.Array.IndexOf(WindowCount, CopyWindowCount[CopyWindowCount.Length - 2]);
+            if (WindowCount[tmpMaxIndex2] == 0)
+            {
+                tmpMaxIndex2 = tmpMaxIndex;
+            }
             int[] indexer = new int[4] { 0, 0, 0, 0 };
             // The sum of the earlier bin counts is the sorted index of the bin's first value. The
             // ++ below moves to the second value, and indexer[1] is the bin's last value.
