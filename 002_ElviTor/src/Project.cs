@@ -463,7 +463,7 @@ namespace ElviTor
             const string seperator = ",";
             // Every field is written as "[Name] = value" on its own line, which is the form
             // Document.GetField reads back.
-            text.Append("[Out] , [Version]=1\r\n");
+            text.Append("[Out] , [Version]=8\r\n");
             text.Append("[File]\r\n");
             text.Append(string.Format("[DatumName]  = {0}\r\n", Document.GetPath(Document.EnvironmentSet.ProjectName) + PosConvert.DatumName));
             text.Append(string.Format("[storeFileName] = {0}\r\n", ListStore.FileName));
