@@ -370,11 +370,13 @@ namespace ElviTor
 				if (QUADATIA.UI.Controls.MyInputBox.InputText == string.Empty)
 				{
 					System.Windows.Forms.MessageBox.Show(ElviTor.Properties.Resources.scCiWJO3v5());
+					QUADATIA.UI.Controls.AcceleratorManager.Enabled = true;
 					return;
 				}
 				else if (QUADATIA.UI.Controls.MyInputBox.InputText.StartsWith(rUHBvwwu75Tn9nAqTc.u.aph(139172)) || QUADATIA.UI.Controls.MyInputBox.InputText.IndexOfAny(rUHBvwwu75Tn9nAqTc.u.aph(139178).ToCharArray()) != -1)
 				{
 					System.Windows.Forms.MessageBox.Show(ElviTor.Properties.Resources.alv());
+					QUADATIA.UI.Controls.AcceleratorManager.Enabled = true;
 					return;
 				}
 				else
@@ -383,6 +385,7 @@ namespace ElviTor
 					if (File.Exists(projPath))
 					{
 						System.Windows.Forms.MessageBox.Show(System.String.Format(ElviTor.Properties.Resources.Np8impIv8r(), QUADATIA.UI.Controls.MyInputBox.InputText));
+						QUADATIA.UI.Controls.AcceleratorManager.Enabled = true;
 						return;
 					}
 					else
@@ -446,11 +449,13 @@ namespace ElviTor
 				if (QUADATIA.UI.Controls.MyInputBox.InputText == string.Empty)
 				{
 					System.Windows.Forms.MessageBox.Show(ElviTor.Properties.Resources.scCiWJO3v5());
+					QUADATIA.UI.Controls.AcceleratorManager.Enabled = true;
 					return;
 				}
 				else if (QUADATIA.UI.Controls.MyInputBox.InputText.StartsWith(rUHBvwwu75Tn9nAqTc.u.aph(139280)) || QUADATIA.UI.Controls.MyInputBox.InputText.IndexOfAny(rUHBvwwu75Tn9nAqTc.u.aph(139286).ToCharArray()) != -1)
 				{
 					System.Windows.Forms.MessageBox.Show(ElviTor.Properties.Resources.alv());
+					QUADATIA.UI.Controls.AcceleratorManager.Enabled = true;
 					return;
 				}
 				else
@@ -476,6 +481,7 @@ namespace ElviTor
 						QUADATIA.UI.Controls.MyInputBox.Boss = this;
 						if (QUADATIA.UI.Controls.MyInputBox.ShowDialog() != DialogResult.OK)
 						{
+							QUADATIA.UI.Controls.AcceleratorManager.Enabled = true;
 							return;
 						}
 						projPath = Document.EnvironmentSet.ProjectRoot + rUHBvwwu75Tn9nAqTc.u.aph(139338) + QUADATIA.UI.Controls.MyInputBox.InputText + rUHBvwwu75Tn9nAqTc.u.aph(139344);
@@ -490,6 +496,7 @@ namespace ElviTor
 					if (!rtv)
 					{
 						System.Windows.Forms.MessageBox.Show(ElviTor.Properties.Resources.yjnivhgZGs());
+						QUADATIA.UI.Controls.AcceleratorManager.Enabled = true;
 						return;
 					}
 
