@@ -4,6 +4,7 @@ using QUADATIA.Data;
 using System.Drawing;
 using QUADATIA.QuadatiaMath;
 using System.IO;
+using System.Globalization;
 
 namespace ElviTor
 {
@@ -256,8 +257,8 @@ namespace ElviTor
         {
             StreamWriter sw = File.AppendText(this.FileFullPath);
             // Appends a line in the form "name,x,y,h" without the header lines. Numbers use the
-            // current culture's format.
-            sw.WriteLine(p.Name + "," + p.Item.X.ToString() + "," + p.Item.Y.ToString() + "," + p.Item.H.ToString());
+            // invariant culture's format.
+            sw.WriteLine(p.Name + "," + p.Item.X.ToString(CultureInfo.InvariantCulture) + "," + p.Item.Y.ToString(CultureInfo.InvariantCulture) + "," + p.Item.H.ToString(CultureInfo.InvariantCulture));
             sw.Close();
             return true;
         }
@@ -271,7 +272,7 @@ namespace ElviTor
             sw.WriteLine(_boundcheck ? "true" : "false");
             foreach (WorkAreaPoint wp in innerList)
             {
-                sw.WriteLine(wp.Name + "," + wp.Item.X.ToString() + "," + wp.Item.Y.ToString() + "," + wp.Item.H.ToString());
+                sw.WriteLine(wp.Name + "," + wp.Item.X.ToString(CultureInfo.InvariantCulture) + "," + wp.Item.Y.ToString(CultureInfo.InvariantCulture) + "," + wp.Item.H.ToString(CultureInfo.InvariantCulture));
             }
             sw.Close();
             return true;
@@ -314,9 +315,9 @@ namespace ElviTor
                 string[] item = myStr.Split(',');
                 // Every line after the header needs at least four comma-separated fields. A short
                 // or non-numeric line throws here, and the reader is not closed.
-                double x = double.Parse(item[1]);
-                double y = double.Parse(item[2]);
-                double h = double.Parse(item[3]);
+                double x = double.Parse(item[1], CultureInfo.InvariantCulture);
+                double y = double.Parse(item[2], CultureInfo.InvariantCulture);
+                double h = double.Parse(item[3], CultureInfo.InvariantCulture);
                 WorkAreaPoint wp = new WorkAreaPoint();
                 wp.Name = item[0];
                 // Height is narrowed to float.
