@@ -240,7 +240,8 @@ namespace ElviTor
             // The field shows the current antenna's vertical height with the base-to-phase
             // distance taken off when that antenna is a base; saving adds it back for a base, so a
             // base pole of 2.0 with BaseToPhase 0.1 shows 1.9.
-            tbHeight.data = Document.EnvironmentSet.AntCurrent.PoleVerticalHeight - (Document.EnvironmentSet.AntCurrent.Isbase ? Document.EnvironmentSet.AntCurrent.AntSet.BaseToPhase : 0);
+            if (!rbSite.Checked)
+                tbHeight.data = Document.EnvironmentSet.AntCurrent.PoleVerticalHeight - (Document.EnvironmentSet.AntCurrent.Isbase ? Document.EnvironmentSet.AntCurrent.AntSet.BaseToPhase : 0);
             // Radius and offset are editable only from index 3, yet saving copies them back from
             // index 2, so index 2 keeps whatever values were loaded for it.
             tbRadius.Enabled = index >= 3;
