@@ -187,8 +187,12 @@ namespace ElviTor
                     // into a false return, but ISP and IP have already been stored.
                     Document.EnvironmentSet.QuadatiaBaseSet.WirelessSetting.Port = int.Parse(txtPort.Text);
                     // The city number is accepted only at exactly 7 characters. Any other length
-                    // returns false, and the work group is then not saved either.
-                    if (txtCityPhone.Text.Length == 7)
+                    // returns false, and the work group is then not saved either. For the second
+                    // server type both boxes are hidden, so they are neither checked nor saved.
+                    if (cmbServer.SelectedIndex == 1)
+                    {
+                    }
+                    else if (txtCityPhone.Text.Length == 7)
                     {
                         Document.EnvironmentSet.QuadatiaBaseSet.WirelessSetting.CityNumberString = txtCityPhone.Text;
                         Document.EnvironmentSet.QuadatiaBaseSet.WirelessSetting.WorkGroup = int.Parse(txtWorkGroup.Text);
