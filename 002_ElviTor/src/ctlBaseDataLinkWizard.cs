@@ -370,9 +370,9 @@ namespace ElviTor
                     // false, and ISP and IP have already been stored by then.
                     Document.EnvironmentSet.QuadatiaBaseSet.WirelessSetting.Port = int.Parse(this.txtPort.Text);
 
-                    // The city number must be exactly 7 characters. When it fails, ISP, IP and
-                    // port have already been saved.
-                    if (txtGROUP_B9.Text.Length != 7)
+                    // For the HDCORS server the city number must be exactly 7 characters. When it
+                    // fails, ISP, IP and port have already been saved.
+                    if (Document.EnvironmentSet.QuadatiaBaseSet.WirelessSetting.Server == WirelessSetting.ServerType.HDCORS && txtGROUP_B9.Text.Length != 7)
                     {
                         return false;
                     }
