@@ -80,11 +80,11 @@ namespace ElviTor
 			}
 
 			Document.EnvironmentSet.OemBaseSet.RefType_Out = QUADATIA.CommunicationLibrary.ProtocolGps.Str2RefType(cbRefType.Text);
-			// Empty text, as set for Magellan, keeps the stored cut-off; non-numeric text makes
-			// int.Parse throw.
-			if (comboCutOff.Text.Length > 0)
+			// Empty text, as set for Magellan, and non-numeric text keep the stored cut-off.
+			int cutOff;
+			if (comboCutOff.Text.Length > 0 && int.TryParse(comboCutOff.Text, out cutOff))
 			{
-				Document.EnvironmentSet.OemBaseSet.ecutoff = int.Parse(comboCutOff.Text);
+				Document.EnvironmentSet.OemBaseSet.ecutoff = cutOff;
 			}
 			// A disabled box, meaning the receiver lacks GLONASS, always saves false.
 			Document.EnvironmentSet.OemBaseSet.IsUsingGlonassRef = checkUsingGlonass.Checked && checkUsingGlonass.Enabled;
