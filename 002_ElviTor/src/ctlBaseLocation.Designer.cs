@@ -75,7 +75,7 @@ namespace ElviTor
             resources.ApplyResources(this.textBoxBLH_B, "textBoxBLH_B");
             this.textBoxBLH_B.CaptionText = "";
             this.textBoxBLH_B.data = 0;
-            this.textBoxBLH_B.InputType = QUADATIA.UI.InputType.Number;
+            this.textBoxBLH_B.InputType = QUADATIA.UI.InputType.Angle;
             this.textBoxBLH_B.Max = 1.7976931348623157E+308;
             this.textBoxBLH_B.Min = -2147483648;
             this.textBoxBLH_B.Name = "textBoxBLH_B";
