@@ -399,7 +399,7 @@ namespace ElviTor
 			gpsAntenna.PoleSlantHeight = tbBasePantH.data;
 			// Records the antenna height matching the current pole height, so a later pole height
 			// change can shift the averaged height by the difference.
-			antH = gpsAntenna.AntH;
+			antH = Document.EnvironmentSet.AntBase.AntH;
 			// Detached while the averaged result is written, so filling tbBaseH does not reset
 			// antH and hasKeepAntHAlready; reattached after the limit is restored.
 			tbBaseH.TextChanged -= new System.EventHandler(tbBaseH_TextChanged);
