@@ -79,9 +79,9 @@ namespace ElviTor
             MessageBox.Show(ElviTor.Properties.Resources.ColorSchemeAppliedMessage, "STR_MESSAGEBOX_TITLE_INFOR", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
 
             Control c = this.Parent;
-            // Walk up the parents until the next one is a Form or there is none. If the top-most
+            // Walk up the parents until one is a Form or there is none. If the top-most
             // control is not a Form, f stays null and nothing is closed.
-            for (; c.Parent != null && !(c.Parent is Form); c = c.Parent) ;
+            for (; c != null && !(c is Form); c = c.Parent) ;
             Form f = c as Form;
             if (f != null)
             {
