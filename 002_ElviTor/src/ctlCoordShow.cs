@@ -314,12 +314,12 @@ namespace ElviTor
                 txtX0.data = blh.B;
                 txtX1.data = blh.L;
                 txtX2.data = blh.H;
-                // This writes the latitude/longitude form directly and then syncs from src. That
-                // matches only while the source side is in mode 0, which is the only mode with
-                // this button enabled.
+                // This writes the latitude/longitude form directly, derives the other two forms
+                // from it and then shows the form named by src.
                 BasePoint.blh = blh;
 
-                this.Coord2Ctrl(this.src, true);
+                this.Coord2Ctrl(0, true);
+                this.Coord2Ctrls(this.src, true);
             }
             else
             {
@@ -675,11 +675,10 @@ namespace ElviTor
                         }
                     case 1:
                         {
-                            // The height is taken before XtoB overwrites blh. So the plane height
-                            // is derived from the previous ellipsoid height, not from the one
-                            // computed from XYZ.
-                            H = BasePoint.blh.H;
+                            // The height is taken after XtoB fills blh. So the plane height is
+                            // derived from the ellipsoid height computed from XYZ.
                             Document.ProjectData.PosConvert.XtoB(BasePoint.xyz, ref BasePoint.blh);
+                            H = BasePoint.blh.H;
                             Document.ProjectData.PosConvert.Btox(BasePoint.blh.B, BasePoint.blh.L,
                                 ref H, ref BasePoint.xyh.x, ref BasePoint.xyh.y);
                             BasePoint.xyh.h = H;
@@ -714,8 +713,8 @@ namespace ElviTor
                         }
                     case 1:
                         {
-                            H = LocalPoint.blh.H;
                             Document.ProjectData.PosConvert.XtoBAtLocal(LocalPoint.xyz, ref LocalPoint.blh);
+                            H = LocalPoint.blh.H;
                             Document.ProjectData.PosConvert.BtoxAtLocal(LocalPoint.blh.B, LocalPoint.blh.L,
                                 ref H, ref LocalPoint.xyh.x, ref LocalPoint.xyh.y);
                             LocalPoint.xyh.h = H;
@@ -794,13 +793,13 @@ namespace ElviTor
 				switch (type)
 				{
 				case 0:
-                    // This branch sets the local-side labels and input types, not the source ones.
-                    // The source labels keep their designer text for mode 0.
-                    this.lblCoord5.Text = Properties.Resources.BLH;
-                    this.lblCoord6.Text = Properties.Resources.XYZ;
-                    this.lblCoord7.Text = Properties.Resources.xyh;
-                    this.txtX3.InputType = InputType.Lat;
-                    this.txtX4.InputType = InputType.Lon;
+                    // This branch sets the source labels and input types.
+                    // The source labels are set for mode 0.
+                    this.lblCoord2.Text = Properties.Resources.Lat;
+                    this.lblCoord3.Text = Properties.Resources.Lon;
+                    this.lblCoord4.Text = Properties.Resources.Hei;
+                    this.txtX0.InputType = InputType.Lat;
+                    this.txtX1.InputType = InputType.Lon;
 					this.txtX0.data = this.BasePoint.blh.B;
 					this.txtX1.data = this.BasePoint.blh.L;
 					this.txtX2.data = this.BasePoint.blh.H;
