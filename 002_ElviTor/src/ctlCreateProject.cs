@@ -145,10 +145,10 @@ namespace ElviTor
                     MessageBox.Show(Resources.NameInvalid());
                     return false;
                 }
-                string fullPrjName = Document.EnvironmentSet.ProjectRoot + "\\" + tbNewPrjName.Text + ".mdb";
+                string fullPrjName = Document.EnvironmentSet.ProjectRoot + "\\Project" + tbNewPrjName.Text;
                 // A name equal to prjNameWizard is the wizard's own earlier project, so it is not
                 // reported as already existing.
-                if (File.Exists(fullPrjName) && tbNewPrjName.Text != (Document.EnvironmentSet.prjNameWizard))
+                if (Directory.Exists(fullPrjName) && tbNewPrjName.Text != (Document.EnvironmentSet.prjNameWizard))
                 {
                     MessageBox.Show(string.Format(Resources.NameExists(), tbNewPrjName.Text));
                     return false;
@@ -226,11 +226,12 @@ namespace ElviTor
                 {
                     string oldPrjName = Document.EnvironmentSet.ProjectName;
                     
-                    // With nothing selected, the first list item is used as the base. This needs
-                    // the list to have at least one entry, otherwise Items[0] throws.
+                    // With nothing selected, the first list item is used as the base; with an
+                    // empty list the project already open stays the base.
                     if (lvProject.SelectedIndices.Count == 0)
                     {
-                         Document.EnvironmentSet.ProjectName = lvProject.Items[0].Text;
+                        if (lvProject.Items.Count > 0)
+                            Document.EnvironmentSet.ProjectName = lvProject.Items[0].Text;
                     }
                     else
                           Document.EnvironmentSet.ProjectName = lvProject.Items[lvProject.SelectedIndices[0]].Text;
