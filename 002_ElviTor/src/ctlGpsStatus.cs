@@ -293,10 +293,11 @@ public class ctlGpsStatus : UserControlEx
                 // and text box read it, so all three start from the receiver's value instead of a
                 // stale one.
                 Document.GpsMsg.GpsInformation.Data.Ecutoff = val;
+                // The slider shows the mask capped at its Maximum of 30; it is set first, as its
+                // ValueChanged handler overwrites the plot's limit.
+                tbcLimit.Value = Math.Min(Document.GpsMsg.GpsInformation.Data.Ecutoff, tbcLimit.Maximum);
                 skyPloter.Elevation = Document.GpsMsg.GpsInformation.Data.Ecutoff;
                 skyPloter.LimitedElevation = Document.GpsMsg.GpsInformation.Data.Ecutoff;
-                // TrackBar.Value throws if the mask is above the slider's Maximum of 30.
-                tbcLimit.Value = Document.GpsMsg.GpsInformation.Data.Ecutoff;
                 txeLimit.Text = Document.GpsMsg.GpsInformation.Data.Ecutoff.ToString();
             }
         }
