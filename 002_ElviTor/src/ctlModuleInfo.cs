@@ -321,17 +321,26 @@ namespace ElviTor
             // Set before the blocking query so ticks that arrive meanwhile see the refresh as
             // busy.
             _flag = true;
-            Document.Gps.QuadatiaCmd.GetSetting();
-            EventHandler eh = new EventHandler(RenewInformationUI);
-            // Controls may only be touched on their creating thread; Invoke blocks this worker
-            // until RenewInformationUI has finished.
-            if (this.InvokeRequired)
-                this.Invoke(eh);
-            else
-                eh(this, new EventArgs());
-            // Cleared only after the label update has run through Invoke, so the next tick can
-            // start one new refresh.
-            _flag = false;
+            try
+            {
+                Document.Gps.QuadatiaCmd.GetSetting();
+                EventHandler eh = new EventHandler(RenewInformationUI);
+                // Controls may only be touched on their creating thread; Invoke blocks this worker
+                // until RenewInformationUI has finished.
+                if (this.InvokeRequired)
+                    this.Invoke(eh);
+                else
+                    eh(this, new EventArgs());
+            }
+            catch (Exception)
+            {
+            }
+            finally
+            {
+                // Cleared once the label update has run through Invoke or the refresh has failed,
+                // so the next tick can start one new refresh.
+                _flag = false;
+            }
         }
 
         protected override void Release()
