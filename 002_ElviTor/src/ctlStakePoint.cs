@@ -1272,7 +1272,7 @@ namespace ElviTor
             }
 
             // A point picked from the DXF becomes a temporary target. selectedStakePointIndex is
-            // left unchanged.
+            // cleared, so no list point is marked as staked.
             if (frmDXF.Instance.SelectedPoint != null)
             {
                 Document.SurveySet.StakingPointPoint.PointName = "临时放样点";
@@ -1280,6 +1280,7 @@ namespace ElviTor
                 Document.SurveySet.StakingPointPoint.Xyh.y = frmDXF.Instance.SelectedPoint.y;
                 Document.SurveySet.StakingPointPoint.Xyh.h = frmDXF.Instance.SelectedPoint.z;
                 labelStatus.Text = "测前点：临时放样点";
+                selectedStakePointIndex = -1;
 
                 Document.SurveySet.IsStakePointDefined = true;
             }
