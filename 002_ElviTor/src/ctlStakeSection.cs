@@ -445,7 +445,7 @@ namespace ElviTor
                     }
                     else if (Document.SurveySet.IsStakeReminderOn)
                     {
-                        m_penZ = new Pen(Color.Green);
+                        m_penZ.Color = Color.Green;
                         g.DrawEllipse(m_penZ, X - 20, Y - 20, 40, 40);
                         g.DrawEllipse(m_penZ, X - 30, Y - 30, 60, 60);
                         g.DrawEllipse(m_penZ, X - 40, Y - 40, 80, 80);
@@ -1412,10 +1412,10 @@ namespace ElviTor
 
             if (Document.SurveySet.dxf.fPath != null && Document.SurveySet.IsEnableDXFbg)
             {
-                xmin = Math.Min(xmin, Document.SurveySet.dxf.header.EXTMIN.x);
-                xmax = Math.Max(xmax, Document.SurveySet.dxf.header.EXTMAX.x);
-                ymin = Math.Min(ymin, Document.SurveySet.dxf.header.EXTMIN.y);
-                ymax = Math.Max(ymax, Document.SurveySet.dxf.header.EXTMAX.y);
+                xmin = IsObjectAlreadyInitialized ? Math.Min(xmin, Document.SurveySet.dxf.header.EXTMIN.x) : Document.SurveySet.dxf.header.EXTMIN.x;
+                xmax = IsObjectAlreadyInitialized ? Math.Max(xmax, Document.SurveySet.dxf.header.EXTMAX.x) : Document.SurveySet.dxf.header.EXTMAX.x;
+                ymin = IsObjectAlreadyInitialized ? Math.Min(ymin, Document.SurveySet.dxf.header.EXTMIN.y) : Document.SurveySet.dxf.header.EXTMIN.y;
+                ymax = IsObjectAlreadyInitialized ? Math.Max(ymax, Document.SurveySet.dxf.header.EXTMAX.y) : Document.SurveySet.dxf.header.EXTMAX.y;
             }
 
             map.AutoAdjustView(xmin, xmax, ymin, ymax);
