@@ -557,9 +557,9 @@ namespace ElviTor
             }
 
             Document.GpsQuadatiaMsg.WorkMode = QUADATIA.CommunicationLibrary.WorkMode.Static;
-            // The static settings are only sent when this call returns false; a true result ends
+            // The static settings are only sent when this call returns true; a false result ends
             // the method with a failure message.
-            if (Document.Gps.QuadatiaCmd.SetSetting())
+            if (!Document.Gps.QuadatiaCmd.SetSetting())
             {
                 MessageBox.Show(Properties.Resources.czsb);
                 return;
