@@ -822,10 +822,10 @@ namespace ElviTor
                 }
             }
 			if(Document.SurveySet.dxf.fPath!=null && Document.SurveySet.IsEnableDXFbg) {
-				fLeft=Math.Min(fLeft,Document.SurveySet.dxf.header.EXTMIN.x);
-				fRight=Math.Max(fRight,Document.SurveySet.dxf.header.EXTMAX.x);
-				fBottom=Math.Min(fBottom,Document.SurveySet.dxf.header.EXTMIN.y);
-				fTop=Math.Max(fTop,Document.SurveySet.dxf.header.EXTMAX.y);
+				fLeft=b ? Math.Min(fLeft,Document.SurveySet.dxf.header.EXTMIN.x) : Document.SurveySet.dxf.header.EXTMIN.x;
+				fRight=b ? Math.Max(fRight,Document.SurveySet.dxf.header.EXTMAX.x) : Document.SurveySet.dxf.header.EXTMAX.x;
+				fBottom=b ? Math.Min(fBottom,Document.SurveySet.dxf.header.EXTMIN.y) : Document.SurveySet.dxf.header.EXTMIN.y;
+				fTop=b ? Math.Max(fTop,Document.SurveySet.dxf.header.EXTMAX.y) : Document.SurveySet.dxf.header.EXTMAX.y;
 			}
 			mapView.AutoAdjustView(fLeft,fRight,fBottom,fTop);
 			mapView.BeginDraw();
