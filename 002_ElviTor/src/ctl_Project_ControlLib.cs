@@ -183,8 +183,14 @@ namespace ElviTor
             }
             else
             {
-                // On cancel the edited object is replaced by the clone in zControls only; any
-                // other collection holding the same object still sees the editor's changes.
+                // On cancel the edited object is replaced by the clone in zControls and in the
+                // project collection, so neither keeps the editor's changes.
+                int libIndex = new List<ControlPoint>(Document.ProjectData.ListControl).IndexOf(zControls[index]);
+                if (libIndex > -1)
+                {
+                    Document.ProjectData.ListControl.Remove(zControls[index]);
+                    Document.ProjectData.ListControl.Insert(libIndex, pointOld);
+                }
                 zControls.RemoveAt(index);
                 zControls.Insert(index, pointOld);
             }
@@ -222,23 +228,29 @@ namespace ElviTor
             // Points are collected first and removed afterwards, because removing inside the index
             // loop would shift the indices still to be read.
             List<ControlPoint> points = new List<ControlPoint>();
+            List<int> rows = new List<int>();
             for (int i = 0; i < listPoints.SelectRowIndexList.Count; i++)
             {
                 // Each selected row is mapped back to a collection index with the same reversal;
                 // index keeps the value from the last selected row once the loop ends.
                 index = listPoints.LvItemCount - 1 - listPoints.SelectRowIndexList[i];
-                points.Add(Document.ProjectData.ListControl[index]);
+                points.Add(zControls[index]);
+                rows.Add(listPoints.SelectRowIndexList[i]);
             }
 
             foreach (ControlPoint p in points)
             {
                 Document.ProjectData.ListControl.Remove(p);
+                zControls.Remove(p);
             }
 
-            // Rows and collection entries are removed as one contiguous block, counted from the
-            // current selected row and from the last mapped index.
-            listPoints.RemoveRange(listPoints.SelectRowIndex, listPoints.SelectRowIndexList.Count);
-            zControls.RemoveRange(index, listPoints.SelectRowIndexList.Count);
+            // Each selected row is removed on its own, from the highest row down, so earlier
+            // removals do not shift rows still to be removed.
+            rows.Sort();
+            for (int i = rows.Count - 1; i > -1; i--)
+            {
+                listPoints.RemoveAt(rows[i]);
+            }
 
             // After deletion the selection moves up one row when an earlier collection entry
             // remains, otherwise nothing stays selected.
