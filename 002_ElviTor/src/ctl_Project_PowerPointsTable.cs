@@ -127,7 +127,7 @@ namespace ElviTor
                 // index + 1 in the underlying list lands just after the selected point, which in
                 // the reversed view is the row above it, so the new item goes into the view at the
                 // selected row and pushes the selected one down.
-                Document.ProjectData.ListPowerPoint.Insert(index + 1, frm.EditPoint);
+                Document.ProjectData.ListPowerPoint.Insert(Document.ProjectData.ListPowerPoint.IndexOf(this.CloneList[index]) + 1, frm.EditPoint);
                 this.CloneList.Insert(index + 1, frm.EditPoint);
                 listviewPoints.Insert(this.listviewPoints.SelectRowIndex, newItem(frm.EditPoint));
                 Document.ProjectData.ListPowerPoint.SaveFile();
@@ -170,7 +170,14 @@ namespace ElviTor
                 DialogResult dr = frmStorePowerPointBH.Instance.ShowDialog(this, this.CloneList[index], true);
                 if (dr == DialogResult.OK)
                 {
+                    PowerPoint old = this.CloneList[index];
+                    int libIndex = Document.ProjectData.ListPowerPoint.IndexOf(old);
                     this.CloneList[index] = frmStorePowerPointBH.Instance.PresentPowerPoint.Clone() as PowerPoint;
+                    if (libIndex > -1)
+                    {
+                        Document.ProjectData.ListPowerPoint.Remove(old);
+                        Document.ProjectData.ListPowerPoint.Insert(libIndex, this.CloneList[index]);
+                    }
                     listviewPoints.RemoveAt(listviewPoints.SelectRowIndex);
                     listviewPoints.Insert(listviewPoints.SelectRowIndex, newItem(this.CloneList[index]));
                     Document.ProjectData.ListPowerPoint.SaveFile();
@@ -214,10 +221,10 @@ namespace ElviTor
             List<PowerPoint> delete = new List<PowerPoint>();
             for (int j = 0; j < this.listviewPoints.SelectRowIndexList.Count; j++)
             {
-                // Each selected row is mapped through the same reversed-order rule to its position
-                // in the project list.
+                // Each selected row is mapped through the same reversed-order rule to its point in
+                // CloneList.
                 index = this.listviewPoints.LvItemCount - 1 - this.listviewPoints.SelectRowIndexList[j];
-                delete.Add(Document.ProjectData.ListPowerPoint[index]);
+                delete.Add(this.CloneList[index]);
             }
             foreach (PowerPoint select in delete)
             {
