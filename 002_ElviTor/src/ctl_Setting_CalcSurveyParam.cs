@@ -1099,6 +1099,7 @@ namespace ElviTor
                     if (signPoints.Count < 3)
                     {
                         MessageBox.Show(Resources.v52iX62Q0V());
+                        Document.ProjectData.PosConvert.Load();
                         break;
                     }
                     if (Coord.GetSevenPar(signPoints.ToArray(), Coord.ConvertEnum.Three, (Coord.ProjectionEnum)Document.ProjectData.PosConvert.PanDatumPar.ProjModel, Document.ProjectData.PosConvert.PanDatumPar.PPs, Document.ProjectData.PosConvert.PanTemPar.pEllipser[Document.ProjectData.PosConvert.PanDatumPar.SouceEllips].A, Document.ProjectData.PosConvert.PanTemPar.pEllipser[Document.ProjectData.PosConvert.PanDatumPar.SouceEllips].F, Document.ProjectData.PosConvert.PanTemPar.pEllipser[Document.ProjectData.PosConvert.PanDatumPar.LocalEllips].A, Document.ProjectData.PosConvert.PanTemPar.pEllipser[Document.ProjectData.PosConvert.PanDatumPar.LocalEllips].F, out Document.ProjectData.PosConvert.PanDatumPar.SPs))
@@ -1186,6 +1187,7 @@ namespace ElviTor
                     if (signPoints.Count < 3)
                     {
                         MessageBox.Show(Resources.v52iX62Q0V());
+                        Document.ProjectData.PosConvert.Load();
                         break;
                     }
                     if (Coord.GetSevenPar(signPoints.ToArray(), Coord.ConvertEnum.Four, (Coord.ProjectionEnum)Document.ProjectData.PosConvert.PanDatumPar.ProjModel, Document.ProjectData.PosConvert.PanDatumPar.PPs, Document.ProjectData.PosConvert.PanTemPar.pEllipser[Document.ProjectData.PosConvert.PanDatumPar.SouceEllips].A, Document.ProjectData.PosConvert.PanTemPar.pEllipser[Document.ProjectData.PosConvert.PanDatumPar.SouceEllips].F, Document.ProjectData.PosConvert.PanTemPar.pEllipser[Document.ProjectData.PosConvert.PanDatumPar.LocalEllips].A, Document.ProjectData.PosConvert.PanTemPar.pEllipser[Document.ProjectData.PosConvert.PanDatumPar.LocalEllips].F, out Document.ProjectData.PosConvert.PanDatumPar.SPs))
@@ -1493,18 +1495,24 @@ namespace ElviTor
             {
                 using (StreamWriter writer = File.CreateText(exportPath))
                 {
-                    for (int i = 0; i < signPoints.Count; i++)
+                    int signIndex = 0;
+                    for (int i = 0; i < this.points.Count; i++)
                     {
+                        if (!this.lvPoints.Items[i].Checked)
+                        {
+                            continue;
+                        }
                         writer.WriteLine(@"{0},{1},{2},{3},{4},{5},{6},{7},{8}",
-                                         checkedNames[i],
-                                         signPoints[i].B,
-                                         signPoints[i].L,
-                                         signPoints[i].H,
-                                         signPoints[i].x,
-                                         signPoints[i].y,
-                                         signPoints[i].h,
+                                         checkedNames[signIndex],
+                                         signPoints[signIndex].B,
+                                         signPoints[signIndex].L,
+                                         signPoints[signIndex].H,
+                                         signPoints[signIndex].x,
+                                         signPoints[signIndex].y,
+                                         signPoints[signIndex].h,
                                          this.lvPoints.Items[i].SubItems[7].Text,
                                          this.lvPoints.Items[i].SubItems[8].Text);
+                        signIndex++;
                     }
                 }
             }
@@ -1823,7 +1831,7 @@ namespace ElviTor
             string path = Document.EnvironmentSet.ProjectPath + @"\参数设置六参数计算.dat";
             if (File.Exists(path))
             {
-                StreamReader reader = File.OpenText(path);
+                StreamReader reader = new StreamReader(path, Encoding.Default);
                 QUADATIACalusSeven item = new QUADATIACalusSeven();
                 List<bool> list = new List<bool>();
                 while (reader.Peek() != -1)
