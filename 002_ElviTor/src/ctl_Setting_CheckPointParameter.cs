@@ -89,6 +89,7 @@ namespace ElviTor
                         return false;
                 }
             }
+            Document.GpsMsg.Position.GetNewData -= OnGpsNewData;
             return true;
         }
 
@@ -490,7 +491,12 @@ namespace ElviTor
                 string text = reader.ReadToEnd();
                 reader.Close();
                 // Loading replaces the whole working copy, including IsUsing and the name.
-                RegulatePoint.TryParse(text, out regulatePoint);
+                RegulatePoint parsed;
+                if (!RegulatePoint.TryParse(text, out parsed))
+                {
+                    return;
+                }
+                regulatePoint = parsed;
                 // UpdateByOffset is called before display so the loaded point is refreshed from
                 // its offsets.
                 regulatePoint.UpdateByOffset();
@@ -508,10 +514,10 @@ namespace ElviTor
                 blh.L = regulatePoint.TL;
                 blh.H = regulatePoint.TH;
                 Document.BLH2XYh(blh, ref xyh);
-                // The target is shown as plane values here regardless of cbCommProtGGA.
-                serverDefinition.data = xyh.x;
-                nciLoginPort.data = xyh.y;
-                FixedLat.data = xyh.h;
+                // The target is shown in whichever coordinate form cbCommProtGGA currently selects.
+                serverDefinition.data = cbCommProtGGA.Checked ? xyh.x : regulatePoint.TB;
+                nciLoginPort.data = cbCommProtGGA.Checked ? xyh.y : regulatePoint.TL;
+                FixedLat.data = cbCommProtGGA.Checked ? xyh.h : regulatePoint.TH;
                 txtCpName.Text = regulatePoint.PtName;
                 lngDiff.Enabled = latDiff.Enabled = locationInterval.Enabled = !regulatePoint.IsUsing && cbDemo.Checked;
             }
