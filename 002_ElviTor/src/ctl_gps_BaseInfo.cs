@@ -61,15 +61,15 @@ namespace ElviTor
             listView_BaseInfo.ItemsClear();
             CustomListViewItem item;
 
-            item = new CustomListViewItem("X坐标(米)");
+            item = new CustomListViewItem(this.radButton_BL.Checked ? "纬度" : "X坐标(米)");
             item.SubItems.Add(new Item(""));
             listView_BaseInfo.Add(item);
 
-            item = new CustomListViewItem("Y坐标(米)");
+            item = new CustomListViewItem(this.radButton_BL.Checked ? "经度" : "Y坐标(米)");
             item.SubItems.Add(new Item(""));
             listView_BaseInfo.Add(item);
 
-            item = new CustomListViewItem("H坐标(米)");
+            item = new CustomListViewItem(this.radButton_BL.Checked ? "大地高" : "H坐标(米)");
             item.SubItems.Add(new Item(""));
             listView_BaseInfo.Add(item);
 
@@ -96,6 +96,8 @@ namespace ElviTor
         /// </summary>
         protected override void Release()
         {
+            Document.GpsMsg.BasePos.GetNewData -= new CommunicationLibrary.RealTimeData<CommunicationLibrary.BasePoint>.GetNewDataHandler(ctl_GpsMsg_BaseInfo_GetNewData);
+            Document.GpsMsg.Position.GetNewData -= new CommunicationLibrary.RealTimeData<CommunicationLibrary.GpsPoint>.GetNewDataHandler(GpsMsgPosition_GetNewData);
             // 释放时恢复到之前的状态.
             Document.Analyzer.MixLog(new CommunicationLibrary.RequestLog[] { new CommunicationLibrary.RequestLog(CommunicationLibrary.LogData.RXCONFIG, CommunicationLibrary.LogType.One, 1, false), new CommunicationLibrary.RequestLog(CommunicationLibrary.LogData.BSLN, CommunicationLibrary.LogType.One, 1, false), new CommunicationLibrary.RequestLog(CommunicationLibrary.LogData.POS, CommunicationLibrary.LogType.One, 1, false), new CommunicationLibrary.RequestLog(CommunicationLibrary.LogData.XYZH, CommunicationLibrary.LogType.OnChanged, 1, false) });
             // The receiver log requests are restored before the base class releases.
@@ -151,6 +153,10 @@ namespace ElviTor
         /// </summary>
         private void switchBLAndXY(object sender, EventArgs e)
         {
+            // Only the labels of rows 0 to 2 change with the display mode.
+            listView_BaseInfo[0, 0] = ((this.radButton_BL.Checked) ? "纬度" : "X坐标(米)");
+            listView_BaseInfo[1, 0] = ((this.radButton_BL.Checked) ? "经度" : "Y坐标(米)");
+            listView_BaseInfo[2, 0] = ((this.radButton_BL.Checked) ? "大地高" : "H坐标(米)");
             // 从来没有收到过基准站坐标.
             if (!this.isBaseReceived)
             {
@@ -161,10 +167,6 @@ namespace ElviTor
                 listView_BaseInfo[2, 1] = Properties.Resources.空;
                 return;
             }
-            // Only the labels of rows 0 to 2 change with the display mode.
-            listView_BaseInfo[0, 0] = ((this.radButton_BL.Checked) ? "纬度" : "X坐标(米)");
-            listView_BaseInfo[1, 0] = ((this.radButton_BL.Checked) ? "经度" : "Y坐标(米)");
-            listView_BaseInfo[2, 0] = ((this.radButton_BL.Checked) ? "大地高" : "H坐标(米)");
             if (this.radButton_BL.Checked)
             {
                 this.listView_BaseInfo[0, 1] = Dms.ToString(pos_BLH.B, Dms.StringType.General, true, true);
@@ -218,7 +220,9 @@ namespace ElviTor
                 // 流动站到基站的空间距离.
                 double difXYZ = Math.Sqrt(Document.GpsMsg.BaseDistance.Data.X * Document.GpsMsg.BaseDistance.Data.X + Document.GpsMsg.BaseDistance.Data.Y * Document.GpsMsg.BaseDistance.Data.Y + Document.GpsMsg.BaseDistance.Data.Z * Document.GpsMsg.BaseDistance.Data.Z);
                 // 流动站到基站的关系.
-                double azim_base2Left = CoordinateGeometry.Geometry.GetAzimuth(rover.X, rover.Y, rover_after.X, rover_after.Y);
+                XYH roverXyh = new XYH();
+                Document.BLH2XYh(value.Blh84, ref roverXyh);
+                double azim_base2Left = CoordinateGeometry.Geometry.GetAzimuth(roverXyh.x, roverXyh.y, this.pos_XYH.x, this.pos_XYH.y);
                 // If neither radio button is checked, rows 0 to 2 keep their previous text.
                 if (this.radButton_BL.Checked)
                 {
