@@ -549,11 +549,13 @@ namespace ElviTor
 
         private void btnOK_Click(Object sender, EventArgs e)
 	{
-	    // An empty box is rejected here. Text that does not parse is not rejected: it becomes 0
-	    // through MyDoubleParser, so a typo silently moves a coordinate to 0.
+	    // An empty box, or text that does not parse as a number, is rejected here.
 	    if(txtZDX.Text == "" || txtZDY.Text == "" || txtZDH.Text == ""
 		    ||txtZDX_2.Text == "" || txtZDY_2.Text == "" || txtZDH_2.Text == ""
-                || txtDeltaH.Text =="" || txtSlope.Text ==""){
+                || txtDeltaH.Text =="" || txtSlope.Text ==""
+                || !IsNumber(txtZDX.Text) || !IsNumber(txtZDY.Text) || !IsNumber(txtZDH.Text)
+                || !IsNumber(txtZDX_2.Text) || !IsNumber(txtZDY_2.Text) || !IsNumber(txtZDH_2.Text)
+                || !IsNumber(txtDeltaH.Text) || !IsNumber(txtSlope.Text)){
 		
 		MessageBox.Show("参数输入不正确！");
 		return;
@@ -630,6 +632,12 @@ namespace ElviTor
             {
                 return 0.0;
             }
+        }
+
+        private static bool IsNumber(string str)
+        {
+            double value;
+            return double.TryParse(str, out value);
         }
 
         /// <summary>
