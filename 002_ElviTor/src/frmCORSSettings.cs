@@ -63,6 +63,7 @@ namespace ElviTor
 
         bool bIsBusy = false;
         bool bTesting = false;
+        Thread testThread = null;
         protected override void Release()
         {
             // Receiver cleanup happens only if a fetch or test was started in this dialog. In that
@@ -163,6 +164,7 @@ namespace ElviTor
             btnStop.Enabled = true;
             bTesting = true;
             Thread threadTestNode = new Thread(new ThreadStart(TestNode));
+            testThread = threadTestNode;
             threadTestNode.Start();
         }
 
@@ -282,6 +284,7 @@ namespace ElviTor
         /// </summary>
         private void TestNode()
         {
+            Thread self = Thread.CurrentThread;
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
@@ -309,7 +312,7 @@ namespace ElviTor
                 // Repeats until bTesting is cleared. The Stop button does that, and so does
                 // starting a new fetch or test. Each pass sends one line to the receiver, then
                 // waits up to 1000 ms for a reply.
-                while (bTesting)
+                while (bTesting && self == testThread)
                 {
                     Document.EnvironmentSet.Gps.Comm.WriteLine(ElviTor.Properties.Resources.MN(""));
                     //直到延时结束或者停止指令被输入
@@ -325,14 +328,14 @@ namespace ElviTor
                             this.Invoke(new EventHandler(delegate(object sender1, EventArgs e1)
                             {
                                 //如果停止指令被输入则提前终止
-                                while (System.Environment.TickCount - start < 1000 && bTesting && Document.EnvironmentSet.Gps.Comm.BytesToRead <= 0)
+                                while (System.Environment.TickCount - start < 1000 && bTesting && self == testThread && Document.EnvironmentSet.Gps.Comm.BytesToRead <= 0)
                                 {
                                     System.Windows.Forms.Application.DoEvents();
                                 }
                                 // The same three conditions are checked again because the wait
                                 // loop can end by timeout, by Stop, or because data arrived. Data
                                 // is read only in the last case.
-                                if (System.Environment.TickCount - start < 1000 && bTesting && Document.EnvironmentSet.Gps.Comm.BytesToRead > 0)
+                                if (System.Environment.TickCount - start < 1000 && bTesting && self == testThread && Document.EnvironmentSet.Gps.Comm.BytesToRead > 0)
                                 {
                                     // Caps the display. Past 2048 characters the text is cut to
                                     // its first 100 and new data is appended. For example, 2100
@@ -349,9 +352,13 @@ namespace ElviTor
                     }
                 }
                 // Restores protocol parsing before leaving direct mode. This only runs when the
-                // loop ends normally, because an exception jumps to the outer catch instead.
-                Document.Gps.CTS.Mode = CommTransStatus.RunMode.Protocol;
-                Document.EnvironmentSet.Gps.QuadatiaCmd.SetDirect(false);
+                // loop ends normally, because an exception jumps to the outer catch instead, and
+                // not when a newer test has taken over the port.
+                if (self == testThread)
+                {
+                    Document.Gps.CTS.Mode = CommTransStatus.RunMode.Protocol;
+                    Document.EnvironmentSet.Gps.QuadatiaCmd.SetDirect(false);
+                }
             }
             catch { }
         }
