@@ -107,7 +107,7 @@ namespace ElviTor
             }
             else
             {
-                this.rbXYH.Checked = false;
+                this.rbBLH.Checked = true;
             }
             this.chkPrintPTLib.Checked = Document.SurveySet.IsPrintStorePtLib;
             this.chkPrintControl.Checked = Document.SurveySet.IsPrintControlPtLib;
