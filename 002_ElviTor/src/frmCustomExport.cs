@@ -330,15 +330,23 @@ namespace ElviTor
 
         private void mnu_Blank(object sender, EventArgs e)
         {
-            // For Tab and Comma the handler stays attached, so SplitChar becomes the menu item's
-            // text itself, not a tab or comma character.
+            // As for Space and Semicolon, the handler is detached while the menu text is shown, and
+            // SplitChar holds the actual tab character.
+            this.tbx_Split.TextChanged -= tbx_Split_TextChanged;
             this.tbx_Split.Text = (sender as MenuItem).Text;//制表符
+            this.tbx_Split.TextChanged += tbx_Split_TextChanged;
+            SplitChar = "\t";
+            tbx_Result.Text = JoinStrs();
             m_SplitterType = 0x01;
         }
 
         private void mnu_Comma(object sender, EventArgs e)
         {
+            this.tbx_Split.TextChanged -= tbx_Split_TextChanged;
             this.tbx_Split.Text = (sender as MenuItem).Text;//逗号
+            this.tbx_Split.TextChanged += tbx_Split_TextChanged;
+            SplitChar = ",";
+            tbx_Result.Text = JoinStrs();
             m_SplitterType = 0x02;
         }
 
