@@ -537,10 +537,9 @@ namespace ElviTor
             else
             {
                 int temp = 0;
-                ListStrForOutPut.Clear();
+                List<String> loaded = new List<string>();
                 // Peek returns -1 at end of stream, so this loop stops there. A line that is not a
-                // whole number makes int.Parse throw partway through, after the list has already
-                // been cleared.
+                // whole number makes int.Parse throw partway through, before the list is replaced.
                 while (sr.Peek() > 0)
                 {
                     temp = int.Parse(sr.ReadLine());
@@ -548,10 +547,12 @@ namespace ElviTor
                     // against a longer field list loads only the fields that still exist.
                     if (temp >= 0 && temp < fileFormat.Count)
                     {
-                        ListStrForOutPut.Add(fileFormat[temp]);
+                        loaded.Add(fileFormat[temp]);
                     }
                 }
                 sr.Close();
+                ListStrForOutPut.Clear();
+                ListStrForOutPut.AddRange(loaded);
                 listBox_use.Items.Clear();
                 foreach (string str in ListStrForOutPut)
                 {
