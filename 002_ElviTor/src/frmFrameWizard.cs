@@ -311,10 +311,10 @@ namespace ElviTor
                     break;
                 case "ctlRover":
                     {
-                        SwitchControl(ctlSettingSurveyWizard);
-                        Caption = Resources.frmManageProject_ctlSettingSurvey;
+                        SwitchControl(ctlGpsInfo);
+                        Caption = Resources.frmManageProject_ctlProgress;
 
-                        CurrentControl = ctlSettingSurveyWizard;
+                        CurrentControl = ctlGpsInfo;
                     }
                     break;
                 default:
@@ -443,6 +443,7 @@ namespace ElviTor
                 {
                     this.btnPoint.Enabled = true;
                     this.btnPoint.Visible = false;
+                    this.btnNext.Visible = true;
                 }
                 else if (CurrentControl.Name == "ctlConnectSet")
                 {
