@@ -446,11 +446,11 @@ namespace ElviTor
                 ((Receive<ProtocolGps, GpsData>)Document.EnvironmentSet.Gps).nMessageHandle = ((Control)Program.mainForm).Handle.ToInt32();
                 ((Receive<ProtocolGps, GpsData>)Document.Gps).ConnectLastGPS = true;
                 // The wait form is made on its own thread with its own message loop. The close
-                // calls below use waitForm once Open returns, which assumes that thread has
-                // already set it.
+                // calls below use waitForm only after that thread has loaded the form.
                 waitRunner.waitForm = null;
                 new Thread(new ThreadStart(waitRunner.Run)).Start();
                 ((Receive<ProtocolGps, GpsData>)Document.Gps).Open();
+                waitRunner.ready.WaitOne();
                 // Open is called once before this check and once in it, so the result tested comes
                 // from the second call.
                 if (!((Receive<ProtocolGps, GpsData>)Document.Gps).Open())
@@ -984,11 +984,19 @@ namespace ElviTor
         {
             public frmWaitTimer waitForm;
 
+            public ManualResetEvent ready = new ManualResetEvent(false);
+
             public void Run()
             {
                 waitForm = new frmWaitTimer();
                 waitForm.Msg = Resources.ams();
+                waitForm.Load += new EventHandler(OnLoaded);
                 Application.Run(waitForm);
+            }
+
+            private void OnLoaded(object sender, EventArgs e)
+            {
+                ready.Set();
             }
         }
     }
