@@ -100,10 +100,13 @@ namespace ElviTor
                     xyh[1].x, xyh[1].y);
                 double azimuthB = RoadSection.GetAzimuth(xyh[0].x, xyh[0].y,
                     xyh[2].x, xyh[2].y);
-                // Azimuths are in radians. Only their absolute difference is taken, so the order
-                // of the two points does not matter. Example: 0.5 and 0.2 give 0.3 rad, which is
-                // 17.188° and rounds to 17.2.
-                angel = Math.Round(Math.Abs(azimuthA - azimuthB) * 180 / Math.PI, 1);
+                // Azimuths are in radians. Their absolute difference is taken and folded into
+                // 0 to PI, so the order of the two points does not matter. Example: 0.5 and 0.2
+                // give 0.3 rad, which is 17.188° and rounds to 17.2.
+                double diff = Math.Abs(azimuthA - azimuthB);
+                if (diff > Math.PI)
+                    diff = 2 * Math.PI - diff;
+                angel = Math.Round(diff * 180 / Math.PI, 1);
                 // Setting DialogResult closes a modal dialog, so the caller reads Angel only on
                 // OK.
                 DialogResult = DialogResult.OK;
