@@ -518,6 +518,7 @@ namespace ElviTor
             // calls keep the list and the file in step.
             Document.ProjectData.ListStore.Add(point);
             Document.ProjectData.ListStore.AppendFile(point);
+            point = new StorePoint();
             // Disabling here prevents the same result from being appended again.
             button16.Enabled = false;
 
