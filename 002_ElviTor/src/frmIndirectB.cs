@@ -464,13 +464,14 @@ namespace ElviTor
             InitializeComponent();
 
             // All three points exist from the start, so handlers can write fields without null
-            // checks. Later assignments only overwrite their contents.
+            // checks. Later assignments only overwrite the contents of A and B.
             mPointA = new StorePoint();
             mPointB = new StorePoint();
             mPointC = new StorePoint();
 
-            // Setting the index here raises cmbType_Changed while cmbIndex is still 0. That stores
-            // the boxes' current data into A under the StartPoint_1 name before the form is shown.
+            // cmbIndex is set to -1 first, so the cmbType_Changed raised here commits no point
+            // and only clears the boxes before the form is shown.
+            cmbIndex = -1;
             cmbType.SelectedIndex = 0;
             cmbIndex = 0;
 
@@ -502,8 +503,9 @@ namespace ElviTor
         {
             // cmbIndex still holds the previous selection here. The boxes are first written back
             // into the point they were showing, and only then is the new index read. Swapping
-            // these steps would put A's values into B or the reverse.
-            switch (cmbIndex)
+            // these steps would put A's values into B or the reverse. Boxes left empty belong to a
+            // point never entered, which stays uncommitted.
+            switch (txtXD.Text == "" && txtYD.Text == "" && txtB.Text == "" ? -1 : cmbIndex)
             {
                 case 0:
                     mPointA.Xyh.x = txtXD.data;
@@ -686,21 +688,27 @@ namespace ElviTor
         //计算
         private void btnAddB_Click( object sender, EventArgs e )
         {
+            double x, y, h;
+            if (!Double.TryParse( txtXD.Text, out x ) || !Double.TryParse( txtYD.Text, out y ) || !Double.TryParse( txtB.Text, out h ))
+            {
+                MessageBox.Show( Properties.Resources.LaterThanATheSum, Properties.Resources.PointAddParamError );
+                return;
+            }
             switch (cmbType.SelectedIndex)
             {
                 case 0:
                     // The visible point is always re-read from the text boxes, so manual edits
-                    // override any picked source. An empty or non-numeric box makes Double.Parse
-                    // throw.
-                    mPointA.Xyh.x = Double.Parse( txtXD.Text );
-                    mPointA.Xyh.y = Double.Parse( txtYD.Text );
-                    mPointA.Xyh.h = Double.Parse( txtB.Text );
+                    // override any picked source. An empty or non-numeric box stops the
+                    // calculation with a message.
+                    mPointA.Xyh.x = x;
+                    mPointA.Xyh.y = y;
+                    mPointA.Xyh.h = h;
                     mPointA.PointName = Properties.Resources.StartPoint_1;
                     break;
                 case 1:
-                    mPointB.Xyh.x = Double.Parse( txtXD.Text );
-                    mPointB.Xyh.y = Double.Parse( txtYD.Text );
-                    mPointB.Xyh.h = Double.Parse( txtB.Text );
+                    mPointB.Xyh.x = x;
+                    mPointB.Xyh.y = y;
+                    mPointB.Xyh.h = h;
                     mPointB.PointName = Properties.Resources.EndPoint_1;
                     break;
                 default:
@@ -730,11 +738,12 @@ namespace ElviTor
                 // Which of the two mirror-image solutions is returned is decided inside
                 // GetIntersection. The argument order of A and B with their sides fixes that
                 // choice.
+                mPointC = new StorePoint();
                 Intersection.GetIntersection( mPointA.Xyh.x, mPointA.Xyh.y, mPointB.Xyh.x, mPointB.Xyh.y, mSideB, mSideC, ref mPointC.Xyh.x, ref mPointC.Xyh.y );
-                // The height is a weighted mean with weights mSideB on A's height and mSideC on
-                // B's. Example: hA = 100, hB = 110, sides 30 and 10 give (3000 + 1100) / 40 =
-                // 102.5.
-                mPointC.Xyh.h = (mPointA.Xyh.h * mSideB + mPointB.Xyh.h * mSideC) / (mSideB + mSideC);
+                // The height is a weighted mean with weights mSideC on A's height and mSideB on
+                // B's. Example: hA = 100, hB = 110, sides 30 and 10 give (1000 + 3300) / 40 =
+                // 107.5.
+                mPointC.Xyh.h = (mPointA.Xyh.h * mSideC + mPointB.Xyh.h * mSideB) / (mSideB + mSideC);
 
                 // Geodetic coordinates are filled so the stored point carries both forms.
                 Document.xyh2BLH( mPointC.Xyh, ref mPointC.Blh84 );
@@ -763,8 +772,7 @@ namespace ElviTor
                     mPointC.StoreTime[0] =
                         mPointC.StoreTime[1] = Document.GpsMsg.Time.Data.ToString( "yyyy-MM-dd," );
                     // The point is kept in memory and also appended to the project file. Both
-                    // steps hold the same mPointC object, so a later calculation rewrites it in
-                    // place.
+                    // steps hold the same mPointC object; a later calculation uses a new object.
                     Document.ProjectData.ListStore.Add( mPointC );
                     Document.ProjectData.ListStore.AppendFile( mPointC );
                     this.btnSave.Enabled = false;
