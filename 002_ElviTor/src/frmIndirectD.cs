@@ -376,10 +376,10 @@ namespace ElviTor
                 // The plane position of the result is written straight into stPt through ref. This
                 // is the same object that is later saved.
                 Intersection.GetIntersection(tempPt.Xyh.x, tempPt.Xyh.y, tempPt2.Xyh.x, tempPt2.Xyh.y, tri.c, tri.b, ref stPt.Xyh.x, ref stPt.Xyh.y);
-                // The height is a weighted mean of the two known heights, with weights tri.c and
-                // tri.b. For example, with hA = 10, hB = 20, c = 30 and b = 10: (10*30 + 20*10) /
-                // 40 = 12.5. If c + b is 0 the division gives NaN, so both sides must be non-zero.
-                stPt.Xyh.h = (tempPt.Xyh.h * tri.c + tempPt2.Xyh.h * tri.b) / (tri.c + tri.b);
+                // The height is a weighted mean of the two known heights, with weights tri.b and
+                // tri.c. For example, with hA = 10, hB = 20, c = 30 and b = 10: (10*10 + 20*30) /
+                // 40 = 17.5. If c + b is 0 the division gives NaN, so both sides must be non-zero.
+                stPt.Xyh.h = (tempPt.Xyh.h * tri.b + tempPt2.Xyh.h * tri.c) / (tri.c + tri.b);
                 // The geodetic BLH of the result is derived from its plane coordinates. This
                 // happens only after x, y and h are all set.
                 Document.xyh2BLH(stPt.Xyh, ref stPt.Blh84);
@@ -423,6 +423,7 @@ namespace ElviTor
             // file. Keep the two calls together so the list and the file agree.
             Document.ProjectData.ListStore.Add(stPt);
             Document.ProjectData.ListStore.AppendFile(stPt);
+            stPt = new StorePoint();
             // Save is disabled after storing, so the same result cannot be added twice without
             // another calculation.
             btnSave.Enabled = false;
