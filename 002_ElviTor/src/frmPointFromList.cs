@@ -65,7 +65,7 @@ namespace ElviTor
         {
             base.Initialize();
             this.cmbList.EgetData += CmbList_EgetData;
-            // When no caller has set DefatultListSelectIndex since the last Release, the dialog
+            // When no caller has set DefatultListSelectIndex or PointListSelectIndex since the last Release, the dialog
             // opens on set 3, the power-line points.
             if (!DefaultIndexSetted)
             {
@@ -180,6 +180,8 @@ namespace ElviTor
                 }
                 cmbSet.SelectedIndex = value;
                 cmbSet.Enabled = false;
+                _lastSelectIndex = value;
+                DefaultIndexSetted = true;
             }
         }
         /// <summary>
