@@ -632,7 +632,7 @@ namespace ElviTor
                        ref p2.TaskPoints[3].x, ref p2.TaskPoints[3].y,
                        ref p2.SidePole[0].x, ref p2.SidePole[0].y, ref p2.SidePole[1].x, ref p2.SidePole[1].y);
                 }
-                else
+                else if (p3 != null && p2 != null)
                 {
                     CoordinateGeometry.Geometry.GetPoleLegs(0, p2.x, p2.y, p3.x, p3.y, 0, 0
                        , p2.RadianOfPole, p2.RadianOfGround, p2.PoleHeight, p2.LeftWidth, p2.RightWidth,
@@ -711,9 +711,9 @@ namespace ElviTor
                         break;
                     }
                 }
-                // Only the new point is appended to the file, rather than the whole list being
-                // rewritten.
-                Document.ProjectData.ListPowerFrame.AppendFile(p);
+                // The whole list is rewritten so that the file keeps the same order as the
+                // list.
+                Document.ProjectData.ListPowerFrame.SaveFile();
                 SetListSelected(lstTaskDesign.Items.Count - 1);
             }
         }
