@@ -200,10 +200,12 @@ namespace ElviTor
             if (dialogResult == DialogResult.OK)
             {
                 // The path is stored before LoadFile, which reads from FileFullPath. On failure
-                // the path has already been changed, although the view is not rebound.
+                // the previous path is restored and the view is not rebound.
+                var previousFullPath = Document.ProjectData.ListLines.FileFullPath;
                 Document.ProjectData.ListLines.FileFullPath = fileDialogResult.SelectedFileFullPath;
                 if (!Document.ProjectData.ListLines.LoadFile())
                 {
+                    Document.ProjectData.ListLines.FileFullPath = previousFullPath;
                     MessageBox.Show(RNLanguage.OpenDesignPowerLineFileFailed);
                     return;
                 }
