@@ -236,9 +236,8 @@ namespace ElviTor
         {
             if (isDataChanged())
             {
-                // Answering Yes here saves the edits and returns OK, even though the prompt asks
-                // whether to discard.
-                if (MessageBox.Show("操作未完成，确认放弃修改？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
+                // Answering No here saves the edits and returns OK; answering Yes discards them.
+                if (MessageBox.Show("操作未完成，确认放弃修改？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1) == DialogResult.No)
                 {
                     SaveEditData();
                     DialogResult = DialogResult.OK;
@@ -387,17 +386,15 @@ namespace ElviTor
         private void SaveEditData()
         {
             this.m_pt.PointName = txtName.Text;
+            // double.Parse throws on an empty or non-numeric antenna height, so it is read
+            // before Xyh.h is changed.
+            double antHeight = double.Parse(this.txtAntHeight.Text);
             // Undo the old antenna height before applying the new one: h is stored at ground
             // level, so the old height is added back first. Example: h 10.00 with antenna 1.80
             // gives 11.80, and a new antenna of 2.00 then gives 9.80.
             this.m_pt.Xyh.h = this.m_pt.Xyh.h + this.m_pt.AntHeight;
-            // double.Parse throws on an empty or non-numeric antenna height, and that happens
-            // after Xyh.h has already been changed.
-            this.m_pt.AntHeight = double.Parse(this.txtAntHeight.Text);
+            this.m_pt.AntHeight = antHeight;
             this.m_pt.Xyh.h = this.m_pt.Xyh.h - this.m_pt.AntHeight;
-            // BLH is recomputed from the corrected Xyh, so this call must come after the antenna
-            // adjustment.
-            Document.xyh2BLH(m_pt.Xyh, ref this.m_pt.Blh84);
             // For swept points the description box holds the altitude, so this assignment
             // overwrites the antenna-corrected h and Description is left unchanged.
             if (this.m_pt.IsSwepPt){
@@ -407,9 +404,12 @@ namespace ElviTor
             {
                 this.m_pt.Description = this.txtDescribe.Text;
             }
+            // BLH is recomputed from the corrected Xyh, so this call must come after the antenna
+            // adjustment and the altitude assignment.
+            Document.xyh2BLH(m_pt.Xyh, ref this.m_pt.Blh84);
 
-            // The point type is written back only for indices 0, 1 and 4. Indices 5 to 8 write
-            // only Properties, and 2 and 3 write nothing.
+            // The point type is written back for indices 0, 1 and 4, and for index 2 of the
+            // reduced list. Indices 5 to 8 write only Properties, and 3 writes nothing.
             switch (this.comType.SelectedIndex)
             {
                 case 0:
@@ -447,6 +447,11 @@ namespace ElviTor
                     break;
 
                 case 2:
+                    if (this.comType.Enabled)
+                    {
+                        this.m_pt.PointType = PointType.PT_Assist;
+                    }
+                    break;
                 case 3:
                     break;
 
@@ -624,7 +629,7 @@ namespace ElviTor
             this.txtLevel.CaptionText = "";
             this.txtLevel.data = 90D;
             resources.ApplyResources(this.txtLevel, "txtLevel");
-            this.txtLevel.InputType = InputType.InputString;
+            this.txtLevel.InputType = InputType.InputDoubleOrNull;
             this.txtLevel.Name = "txtLevel";
             this.txtLevel.Tag = "";
             // 
