@@ -433,6 +433,7 @@ namespace ElviTor
             txtNorth.data = this.EditPoint.Xyh.x;
             txtEast.data = this.EditPoint.Xyh.y;
             txtHeight.data = this.EditPoint.Xyh.h;
+            txtMileage.data = this.EditPoint.Mileage;
             txtName.Text = this.EditPoint.PointName;
             // Only the boundary type is restored from the point. For any other type, no type
             // option is checked until the user picks one.
