@@ -572,6 +572,7 @@ namespace ElviTor
                     Document.xyh2BLH(pt.Xyh, ref pt.Blh);
                 }
             }
+            Document.ProjectData.ListControl.SaveFile();
             Document.ProjectData.ListPowerPoint.SaveFile();
             //TSP点
             foreach (TSPPoint pt in Document.ProjectData.listStoreTSP)
