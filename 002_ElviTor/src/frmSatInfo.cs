@@ -438,9 +438,9 @@ namespace ElviTor
 			}
 			selectedIndex = -1;
 			// The receiver cutoff drives the sky plot's fixed elevation, the track bar and the
-			// plot's limit line together; the track bar tops out at 30, so a larger cutoff would
-			// be out of its range.
-			ctlSkyPlot.LimitedElevation = (trackBar1.Value = (ctlSkyPlot.Elevation = Document.GpsMsg.GpsInformation.Data.Ecutoff));
+			// plot's limit line together; the track bar tops out at 30, so a larger cutoff is
+			// capped at that maximum for the track bar and the limit line.
+			ctlSkyPlot.LimitedElevation = (trackBar1.Value = Math.Min(trackBar1.Maximum, (ctlSkyPlot.Elevation = Document.GpsMsg.GpsInformation.Data.Ecutoff)));
 			txtElern.Text = Document.GpsMsg.GpsInformation.Data.Ecutoff.ToString();
 			if (Document.Gps.IsConnected)
 			{
