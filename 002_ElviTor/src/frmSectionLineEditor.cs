@@ -74,7 +74,8 @@ namespace ElviTor
                 if (Document.SurveySet.StakingSection.Sections!=null)
                 {
                     //&&只有一条直线
-                    if (Document.SurveySet.StakingSection.Sections[0].KA == 0 &&
+                    if (Document.SurveySet.StakingSection.Sections.Length == 1 &&
+                        Document.SurveySet.StakingSection.Sections[0].KA == 0 &&
                         Document.SurveySet.StakingSection.Sections[0].KA ==
                         Document.SurveySet.StakingSection.Sections[0].KB)
                     {
