@@ -129,6 +129,8 @@ namespace ElviTor
                 comboBox1.SelectedIndex = 0;
                 txtK1.Text = "";
                 txtK2.Text = "";
+                X = null;
+                Y = null;
                 txtPtName.Text = "";               
             }
         }
