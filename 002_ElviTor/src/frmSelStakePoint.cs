@@ -289,8 +289,11 @@ namespace ElviTor
                 // Once a field has been edited by hand, the point is never treated as staked, so
                 // no restake prompt appears for it.
                 if (_initialized == false)
+                {
                     _isStaked = false;
-                else if (_isStaked == false)
+                    ReturnPtIndex = -1;
+                }
+                else
                 {
                     // selectedIndex must still point at the chosen entry here. Every path that
                     // sets _initialized to true also sets selectedIndex.
