@@ -45,6 +45,7 @@ namespace ElviTor
         private System.Windows.Forms.Label lbMeasType;
         private StakePoint _StakePoint;
         private BLH _Blh;
+        private double _OrigX, _OrigY, _OrigH;
         private static frmStakePointEditor _instance;
         protected override void Dispose( bool disposing )
         {
@@ -336,7 +337,7 @@ namespace ElviTor
                 if(rbBlh.Checked) 
                 {
                     // In geodetic mode the fields are compared with _Blh, which is only filled by
-                    // Initialize for the edit caption and not updated by the pick buttons.
+                    // Initialize and not updated by the pick buttons.
                     return this.PointName.Text != _StakePoint.PointName || tbPtB.data != _Blh.B ||
                         tbPtL.data != _Blh.L || tbPtH.data != _Blh.H || tbMg.data != _StakePoint.Milestone;
                 }
@@ -377,14 +378,14 @@ namespace ElviTor
         protected override void Initialize()
         {
             base.Initialize();
-            // _Blh is filled only when editing an existing point; for any other caption it keeps
-            // its previous value, so the geodetic view may show stale numbers.
-            if (this.LabelCaption == Resources.EditCaption + Resources.StakePointCaption)
-            {
-                Document.xyh2BLH(_StakePoint.Xyh, ref _Blh);
-            }
+            // _Blh is filled from the current point on every opening.
+            _OrigX = _StakePoint.Xyh.x;
+            _OrigY = _StakePoint.Xyh.y;
+            _OrigH = _StakePoint.Xyh.h;
+            Document.xyh2BLH(_StakePoint.Xyh, ref _Blh);
             // The fields always open in plane values, matching the designer default where rbXyh is
             // checked.
+            this.rbXyh.Checked = true;
             this.PointName.Text = this.EditPoint.PointName;
             this.tbPtB.data = _StakePoint.Xyh.x;
             this.tbPtL.data = _StakePoint.Xyh.y;
@@ -419,7 +420,7 @@ namespace ElviTor
             enbh.H -= Document.EnvironmentSet.AntCurrent.AntH;
 
             // Converts into the point itself, then removes the project shift; the point's Xyh
-            // therefore changes even if the user later cancels without saving.
+            // changes at once, and Cancel puts back the values it had on opening.
             Document.BLH2XYh(enbh, ref _StakePoint.Xyh);
             _StakePoint.Xyh.x -= Document.ProjectData.truckpt.Dx;
             _StakePoint.Xyh.y -= Document.ProjectData.truckpt.Dy;
@@ -432,10 +433,18 @@ namespace ElviTor
             }
             else
             {
+                Document.xyh2BLH(_StakePoint.Xyh, ref enbh);
                 tbPtB.data = enbh.B;
                 tbPtL.data = enbh.L;
                 tbPtH.data = enbh.H;
             }
+        }
+
+        private void RestoreOriginalXyh()
+        {
+            _StakePoint.Xyh.x = _OrigX;
+            _StakePoint.Xyh.y = _OrigY;
+            _StakePoint.Xyh.h = _OrigH;
         }
 
         private void btnFromList_Click(object b, EventArgs c)
@@ -554,6 +563,7 @@ namespace ElviTor
                         break;
 
                     case DialogResult.No:
+                        RestoreOriginalXyh();
                         this.DialogResult = DialogResult.Cancel;
                         break;
                    
@@ -561,6 +571,7 @@ namespace ElviTor
             }
             else
             {
+                RestoreOriginalXyh();
                 this.DialogResult = DialogResult.Cancel;
             }
         }
