@@ -616,6 +616,9 @@ namespace ElviTor
             // pole of 1.8 and a new pole of 2.0, the height becomes 99.8.
             this.tbItemHig.data += this.txAntAvrHeight.data - Document.EnvironmentSet.AntCurrent.PoleVerticalHeight;
             this.txAntAvrHeight.data = Document.EnvironmentSet.AntCurrent.PoleVerticalHeight;
+            presentPowerPoint.Blh84.H += presentPowerPoint.AntHeight - Document.EnvironmentSet.AntCurrent.AntH;
+            Document.BLH2XYh(presentPowerPoint.Blh84, ref presentPowerPoint.Xyh);
+            presentPowerPoint.AntHeight = Document.EnvironmentSet.AntCurrent.AntH;
 
 
 
