@@ -110,21 +110,27 @@ namespace ElviTor
         
 
         /// <summary>
-        /// All six fields are parsed and stored one by one, so if a later field fails to parse, the
-        /// settings assigned before it stay changed even though the dialog remains open with an
-        /// error.
+        /// All six fields are parsed before any is stored, so if a field fails to parse, no setting
+        /// changes and the dialog remains open with an error.
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
             try
             {
-                Document.SurveySet.RoadProjectionGoal = double.Parse(this.txtProjection.Text);
+                double projection = double.Parse(this.txtProjection.Text);
+                double hrms = double.Parse(this.txtHRMS.Text);
+                double vrms = double.Parse(this.txtVRMS.Text);
+                double stake = double.Parse(this.txtStakeTolerance.Text);
+                double stakeReminder = double.Parse(this.txtStakeReminderTolerance.Text);
+                double crossSection = double.Parse(this.txtCSTolerance.Text);
 
-                Document.SurveySet.HRMSTolerance = double.Parse(this.txtHRMS.Text);
-                Document.SurveySet.VRMSTolerance = double.Parse(this.txtVRMS.Text);
-                Document.SurveySet.StakeTolerance = double.Parse(this.txtStakeTolerance.Text);
-                Document.SurveySet.StakeReminderTolerance = double.Parse(this.txtStakeReminderTolerance.Text);
-                Document.SurveySet.CrossSectionSurveyTolerance = double.Parse(this.txtCSTolerance.Text);
+                Document.SurveySet.RoadProjectionGoal = projection;
+
+                Document.SurveySet.HRMSTolerance = hrms;
+                Document.SurveySet.VRMSTolerance = vrms;
+                Document.SurveySet.StakeTolerance = stake;
+                Document.SurveySet.StakeReminderTolerance = stakeReminder;
+                Document.SurveySet.CrossSectionSurveyTolerance = crossSection;
                 // Combo indices map to GpsPositionType in the same order as the switch in
                 // Initialize; reorder both together with the item list. An index outside 0 to 4
                 // (for example -1, nothing selected) leaves the saved solution type unchanged.
