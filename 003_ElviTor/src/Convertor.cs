@@ -84,10 +84,8 @@ namespace ElviTor
         }
         public void Btox(double B, double L, ref double H, ref double x, ref double y)
         {
-            // Uses a fixed semi-major axis of 6378137.0 and an inverse flattening of 298.2572236,
-            // not the entry for SouceEllips. As a result, changing the project's source ellipsoid
-            // has no effect on this method.
-            Coord.Btox((Coord.ProjectionEnum)PanDatumPar.ProjModel, 6378137.0, 298.2572236, PanDatumPar.PPs, B, L, ref H, ref x, ref y, PanDatumPar.PPs.North, PanDatumPar.PPs.Eath);
+            // Uses the semi-major axis and flattening of the SouceEllips entry, the same as xtoB.
+            Coord.Btox((Coord.ProjectionEnum)PanDatumPar.ProjModel, PanTemPar.pEllipser[PanDatumPar.SouceEllips].A, PanTemPar.pEllipser[PanDatumPar.SouceEllips].F, PanDatumPar.PPs, B, L, ref H, ref x, ref y, PanDatumPar.PPs.North, PanDatumPar.PPs.Eath);
         }
         public void xtoB(double x, double y, ref double B, ref double L)
         {
