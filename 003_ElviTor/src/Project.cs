@@ -259,7 +259,7 @@ namespace ElviTor {
             s.Append("<<ElviTor Survey Project Data Format， 2006-05>>\r\n");
             // 因为历史的原因，存储名称非常独立，并不是项目的一部分，所以要加上具体的地址，否则打开别的项目就出问题了
             s.Append("版本=4\r\n");
-            s.Append(String.Format("工程名={0}\r\n", Document.GetPath(Document.EnvironmentSet.ProjectName) + PosConvert.DatumName));
+            s.Append(String.Format("椭球及坐标系统名称={0}\r\n", Document.GetPath(Document.EnvironmentSet.ProjectName) + PosConvert.DatumName));
             s.Append(string.Format("存储文件名={0}\r\n", ListStore.FileName));
             s.Append(string.Format("控制文件名={0}\r\n", ListControl.FileName));
             s.Append(string.Format("放样文件名={0}\r\n", ListStake.FileName));
