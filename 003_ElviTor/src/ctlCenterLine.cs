@@ -754,8 +754,8 @@ namespace ElviTor
 		}
 
 		/// <summary>
-		/// Returns false only when the user picks Cancel on the save prompt. Yes saves whichever of
-		/// the two lists has rows and then returns true. No returns true and discards the changes.
+		/// Returns false when the user picks Cancel on the save prompt. Yes saves whichever of
+		/// the two lists has rows and returns true only if the save completed. No returns true and discards the changes.
 		/// If there are no rows or nothing has changed, it returns true without asking.
 		/// </summary>
 		public bool CloseCheck()
@@ -769,15 +769,20 @@ namespace ElviTor
 					if (DialogResult.Yes == dr)
 					{
 						EventArgs e = new EventArgs();
+						bool saved = true;
 						if (this.listViewJD.Items.Count > 0)
 						{
 							Control_btnOutputJDdataFile_Click(this, e);
+							saved = this.IsSaved;
 						}
 						if (this.listViewBlock.Items.Count > 0)
 						{
+							this.IsSaved = false;
 							Control_btnOutputBlockFile_Click(this, e);
+							saved = saved && this.IsSaved;
 						}
-						return true;
+						this.IsSaved = saved;
+						return saved;
 					}
 					else if (DialogResult.No == dr)
 					{
@@ -798,9 +803,9 @@ namespace ElviTor
 			this.AddKey(this.Control_btnDeleteBlock, Keys.Delete, new EventHandler(DeleteSelectedItems), Resources.DeleteSelectedItems);
 			this.AddKey(this.Control_btnInsertBlock, Keys.E, new EventHandler(EditItemDatas), Resources.ModifyJDdata);
 			this.AddKey(this.Control_btnEdiltBlock, Keys.I, new EventHandler(ItemDataAdd_Click), Resources.InsertJD);
-			// L and S always act on intersection-point data, whichever panel is showing.
-			this.AddKey(this.Control_btnOutputJDdata, Keys.L, new EventHandler(Control_btnInputJDdataFile_Click), Resources.ReadCenterlineFileForBlock);
-			this.AddKey(this.Control_btn_Help, Keys.S, new EventHandler(Control_btnOutputJDdataFile_Click), Resources.SavePropertiesRightBelow);
+			// L and S act on the data of whichever panel is showing.
+			this.AddKey(this.Control_btnOutputJDdata, Keys.L, new EventHandler(Control_btnInputFile_Click), Resources.ReadCenterlineFileForBlock);
+			this.AddKey(this.Control_btn_Help, Keys.S, new EventHandler(Control_btnSaveFile02_Click), Resources.SavePropertiesRightBelow);
 			this.AddKey(this.Control_btnDesignASection, Keys.V, new EventHandler(ItemFinish_Click), Resources.ViewTheCenterLine);
 		}
 
