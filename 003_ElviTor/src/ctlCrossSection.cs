@@ -557,6 +557,9 @@ namespace ElviTor
                 // applies to the stored point.
                 h = antennaH - Document.EnvironmentSet.AntCurrent.AntH;
                 Document.BLH2XYh(b, l, h, ref x, ref y, ref z);
+                x -= Document.ProjectData.truckpt.Dx;
+                y -= Document.ProjectData.truckpt.Dy;
+                z -= Document.ProjectData.truckpt.Dh;
                 CrossSectionPoint ptCross = new CrossSectionPoint();
                 ptCross.PointName = frmCrossSectionPointInfo.Instance.PointName;
                 ptCross.Station = frmCrossSectionPointInfo.Instance.Station;
@@ -643,15 +646,15 @@ namespace ElviTor
                 CrossSectionPoint ptCross = new CrossSectionPoint();
                 ptCross.PointName = frmCrossSectionPointInfo.Instance.PointName;
                 ptCross.Station = frmCrossSectionPointInfo.Instance.Station;
-                double distance = Geometry.GetPerDistanceByXYAzi(Document.MySet.RoadCrossSectionX, Document.MySet.RoadCrossSectionY, Document.MySet.RoadCrossSectionTangentLineAzimuth, this.currentX, this.currentY);
+                double distance = Geometry.GetPerDistanceByXYAzi(Document.MySet.RoadCrossSectionX, Document.MySet.RoadCrossSectionY, Document.MySet.RoadCrossSectionTangentLineAzimuth, frmAverage.Instance.AverageXYH.x, frmAverage.Instance.AverageXYH.y);
                 ptCross.DistanceOfCenter = distance;
                 if (frmCrossSectionPointInfo.Instance.IsCenterPoint)
                 {
                     ptCross.DistanceOfCenter = 0.0;
                 }
-                ptCross.Blh84.B = this.currentB;
-                ptCross.Blh84.L = this.currentL;
-                ptCross.Blh84.H = this.currentH;
+                ptCross.Blh84.B = frmAverage.Instance.AverageBLH.B;
+                ptCross.Blh84.L = frmAverage.Instance.AverageBLH.L;
+                ptCross.Blh84.H = frmAverage.Instance.AverageBLH.H;
                 Document.BLH2XYh(ptCross.Blh84, ref ptCross.Xyh);
                 ptCross.AntHeight = Document.EnvironmentSet.AntCurrent.AntH;
                 ptCross.Solution = (int) frmAverage.Instance.PositionType;
