@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using System.Globalization;
 using QUADATIA.UI.Controls;
 
 namespace ElviTor
@@ -121,9 +122,10 @@ namespace ElviTor
                     MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                 {
                     Int32 index = listViewData.SelectedIndices[0];
-                    // Deleting does not clear IsSaved, so removing a point alone will not trigger
-                    // the unsaved-changes prompt.
+                    // Deleting clears IsSaved, so removing a point triggers the unsaved-changes
+                    // prompt.
                     listViewData.Items.RemoveAt(index);
+                    IsSaved = false;
                    
 
                 }
@@ -167,7 +169,7 @@ namespace ElviTor
                     // unconditionally.
                     swWrite.WriteLine("S, H, i1, i2, R");
                     for (int i = 0; i < iData; i++)
-                        swWrite.WriteLine(proData[i].S + ", " + proData[i].H + ", " + proData[i].i1 + ", " + proData[i].i2 + ", " + proData[i].R);
+                        swWrite.WriteLine(proData[i].S.ToString(CultureInfo.InvariantCulture) + ", " + proData[i].H.ToString(CultureInfo.InvariantCulture) + ", " + proData[i].i1.ToString(CultureInfo.InvariantCulture) + ", " + proData[i].i2.ToString(CultureInfo.InvariantCulture) + ", " + proData[i].R.ToString(CultureInfo.InvariantCulture));
                     swWrite.Close();
                     MessageBox.Show(Properties.Resources.L_ProfileSaved);
                     // Only a completed write marks the data as saved; cancelling the file dialog
@@ -273,11 +275,11 @@ namespace ElviTor
                         // save writes after each comma. A line with fewer than five fields throws
                         // and aborts the whole load with nothing changed in the list.
                         string[] temp_strings = str.Split(',');
-                        proData[i].S = double.Parse(temp_strings[0]);
-                        proData[i].H = double.Parse(temp_strings[1]);
-                        proData[i].i1 = double.Parse(temp_strings[2]);
-                        proData[i].i2 = double.Parse(temp_strings[3]);
-                        proData[i].R = double.Parse(temp_strings[4]);
+                        proData[i].S = double.Parse(temp_strings[0], CultureInfo.InvariantCulture);
+                        proData[i].H = double.Parse(temp_strings[1], CultureInfo.InvariantCulture);
+                        proData[i].i1 = double.Parse(temp_strings[2], CultureInfo.InvariantCulture);
+                        proData[i].i2 = double.Parse(temp_strings[3], CultureInfo.InvariantCulture);
+                        proData[i].R = double.Parse(temp_strings[4], CultureInfo.InvariantCulture);
 
                     }
                     srRead.Close();
@@ -332,10 +334,10 @@ namespace ElviTor
                 if (DialogResult.Yes == res)
                 {
                     EventArgs e = new EventArgs();
-                    // Returns true even if the user then cancels the file dialog, so the close
-                    // goes ahead without the data having been saved.
+                    // Returns true only if the save completed; cancelling the file dialog keeps
+                    // the data open.
                     btnSave_Click(this, e);
-                    return true;
+                    return IsSaved;
 
                 }
                 else if (DialogResult.No == res)
