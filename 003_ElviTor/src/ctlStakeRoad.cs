@@ -866,6 +866,7 @@ namespace ElviTor
                     Document.SurveySet.StakingPointRoad.Milestone = Document.SurveySet.RoadStakePtSamplingStation;
                     Document.SurveySet.StakingPointRoad.Xyh.x = stakeX;
                     Document.SurveySet.StakingPointRoad.Xyh.y = stakeY;
+                    Document.SurveySet.StakingPointRoad.Xyh.h = 0.0;
                     if (Document.SurveySet.RoadStakePtSamplingOffset == 0.0)
                     {
                         if ((Document.SurveySet.RoadProfile.ProfData != null) && (Document.SurveySet.RoadProfile.ProfData.Length > 0))
@@ -1555,6 +1556,13 @@ namespace ElviTor
                 Document.SurveySet.RoadStakePtSamplingStation = Document.SurveySet.RoadAlignment.Sections[0].L0;
                 frmStakeSamplePoint.Instance.oldStation = Document.SurveySet.RoadStakePtSamplingStation;
                 Document.MySet.RoadCrossSectionSurveyStation = Document.SurveySet.RoadAlignment.Sections[0].L0;
+                this.MapCE.BeginDraw();
+            }
+            else if (Document.SurveySet.RoadAlignment.Sections != null)
+            {
+                this.MapCE.PaintMapCE += new DrawObjectHandler(Document.SurveySet.RoadAlignment.Draw);
+                this.MapCE.PaintMapCE -= new DrawObjectHandler(this.Draw);
+                this.MapCE.PaintMapCE += new DrawObjectHandler(this.Draw);
                 this.MapCE.BeginDraw();
             }
             this.IsWorking = true;
