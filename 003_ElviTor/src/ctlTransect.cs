@@ -212,11 +212,12 @@ namespace ElviTor
                     F.WriteLine(Content);
 
                     Content = "";
-                    // The right line uses B[B.Length - 1], so this step relies on the right list
-                    // holding at least one point; only the left count is checked above.
+                    // The right line writes B[B.Length - 1] only when the right list holds a point;
+                    // an empty right list gives an empty line, which loads back as no points.
                     for (int I = 0; I < B.Length - 1; I++)
                         Content += B[I].distance.ToString() + "," + B[I].slope.ToString() + ":";
-                    Content += B[B.Length - 1].distance.ToString() + "," + B[B.Length - 1].slope.ToString();
+                    if (B.Length > 0)
+                        Content += B[B.Length - 1].distance.ToString() + "," + B[B.Length - 1].slope.ToString();
                     F.WriteLine(Content);
                     F.Close();
                     MessageBox.Show(Properties.Resources.SaveSucess);
@@ -337,8 +338,8 @@ namespace ElviTor
 
         public bool CloseCheck()
         {
-            // Only a non-empty left list with unsaved edits prompts. Yes saves and then allows
-            // closing, No discards, and Cancel returns false so the caller keeps the control open.
+            // Only a non-empty left list with unsaved edits prompts. Yes saves and allows closing
+            // only if the save finished, No discards, and Cancel returns false so the caller keeps the control open.
             if (this.LstL.Items.Count > 0 && this.IsSaved == false)
             {
                 DialogResult Ret = MessageBox.Show(Properties.Resources.YetSave, Properties.Resources.ObmeVik_ElviTor, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
@@ -346,7 +347,7 @@ namespace ElviTor
                 {
                     EventArgs e = new EventArgs();
                     TransectSaveTo(this, e);
-                    return true;
+                    return this.IsSaved;
                 }
                 else if (DialogResult.No == Ret)
                     return true;
