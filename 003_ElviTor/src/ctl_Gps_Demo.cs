@@ -59,14 +59,14 @@ namespace ElviTor
                 {
                     dbe_Location.data = DemoMessage.Blh.B;
                     dbe_Longitude.data = DemoMessage.Blh.L;
-                    dbe_Latitude.data = DemoMessage.Blh.H;
+                    dbe_Latitude.data = DemoMessage.Blh.H - Document.EnvironmentSet.AntCurrent.AntH;
                 }
             }
             else
             {
                 dbe_Location.data = DemoMessage.Blh.B;
                 dbe_Longitude.data = DemoMessage.Blh.L;
-                dbe_Latitude.data = DemoMessage.Blh.H;
+                dbe_Latitude.data = DemoMessage.Blh.H - Document.EnvironmentSet.AntCurrent.AntH;
             }
 
         }
@@ -163,8 +163,8 @@ namespace ElviTor
                     if (brd_Point.Text != ElviTor.Properties.Resources.sIGWVp7RKa())
                     {
                         brd_Point.Text = ElviTor.Properties.Resources.sIGWVp7RKa();
-                        lab_Location.Text = "东坐标";
-                        lab_Longitude.Text = "北坐标";
+                        lab_Location.Text = "经度";
+                        lab_Longitude.Text = "纬度";
                         lab_Latitude.Text = "高程：";
                         dbe_Location.InputType = QUADATIA.UI.InputType.NormalDouble;
                         dbe_Longitude.InputType = QUADATIA.UI.InputType.DMSAngle;
