@@ -126,7 +126,7 @@ namespace ElviTor
 			}
 			else
 			{
-				this.rbBLH.Checked = false;
+				this.rbXYH.Checked = true;
 			}
 			this.cbStorePtLib.Checked = base.Document.SurveySet.IsPrintStorePtLib;
 			this.cbControlPtLib.Checked = base.Document.SurveySet.IsPrintControlPtLib;
