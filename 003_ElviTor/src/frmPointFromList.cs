@@ -462,9 +462,9 @@ namespace  ElviTor
                             if (ls.Count > 0)
                             {
                                 this.cmbDatas.SelectedIndex = 0;
-                                // When the first point has a null name it is still returned here,
-                                // while the list shows a different first name.
-                                this.ReturnPt = Document.ProjectData.ListStore[0] as HDPoint;
+                                // The first point with a name is returned, matching the first
+                                // listed item.
+                                this.ReturnPt = Document.ProjectData.ListStore[GetListIndex(k => Document.ProjectData.ListStore[k].PointName, Document.ProjectData.ListStore.Count, 0)] as HDPoint;
                                 this.btnOK.Enabled = true;
                             }
 
@@ -603,10 +603,8 @@ namespace  ElviTor
         {
             int selectIndex = this.cmbDatas.SelectedIndex;
          
-            // When a file was loaded, the index into cmbDatas is used directly on the loaded list.
-            // Names that are null are skipped when the list is filled, so after any skip the
-            // display index and the list index no longer match, and the wrong point (or an
-            // out-of-range index) can result.
+            // When a file was loaded, the index into cmbDatas is mapped onto the loaded list,
+            // skipping null names in the same way as when the list is filled.
             if (this.m_bIsFromFile)
             {
                 switch (this.m_iSelectFileType)
@@ -617,13 +615,13 @@ namespace  ElviTor
                     case 1: //如果选择的是基准站文件
                         // Points from a loaded file are cloned, so editing the returned point
                         // never changes the dialog's own list, which is cleared on the next load.
-                        this.m_ptReturnPt = (this.listStore[selectIndex] as HDPoint).Clone() as HDPoint;
+                        this.m_ptReturnPt = (this.listStore[GetListIndex(k => this.listStore[k].PointName, this.listStore.Count, selectIndex)] as HDPoint).Clone() as HDPoint;
                         break;
                     case 2:  //如果选择的是已知点文件
-                        this.m_ptReturnPt = (this.listControl[selectIndex] as HDPoint).Clone() as HDPoint;
+                        this.m_ptReturnPt = (this.listControl[GetListIndex(k => this.listControl[k].PointName, this.listControl.Count, selectIndex)] as HDPoint).Clone() as HDPoint;
                         break;
                     case 3:  //如果选择的是放样点文件
-                        this.m_ptReturnPt = (this.listStake[selectIndex] as HDPoint).Clone() as HDPoint;
+                        this.m_ptReturnPt = (this.listStake[GetListIndex(k => this.listStake[k].PointName, this.listStake.Count, selectIndex)] as HDPoint).Clone() as HDPoint;
                         break;
                 }
             }
@@ -636,16 +634,16 @@ namespace  ElviTor
                 switch (index)
                 {
                     case 0:   //如果选择的是基准站文件
-                        this.m_ptReturnPt = Document.ProjectData.ListStore[selectIndex];
+                        this.m_ptReturnPt = Document.ProjectData.ListStore[GetListIndex(k => Document.ProjectData.ListStore[k].PointName, Document.ProjectData.ListStore.Count, selectIndex)];
                         break;
                     case 1:  //如果选择的是已知点文件
-                        this.m_ptReturnPt = Document.ProjectData.ListControl[selectIndex];
+                        this.m_ptReturnPt = Document.ProjectData.ListControl[GetListIndex(k => Document.ProjectData.ListControl[k].PointName, Document.ProjectData.ListControl.Count, selectIndex)];
                         break;
                     case 2:  //如果选择的是放样点文件
-                        this.m_ptReturnPt = Document.ProjectData.ListStake[selectIndex];
+                        this.m_ptReturnPt = Document.ProjectData.ListStake[GetListIndex(k => Document.ProjectData.ListStake[k].PointName, Document.ProjectData.ListStake.Count, selectIndex)];
                         break;
                     case 3:  //如果选择的是界址点文件
-                        this.m_ptReturnPt = Document.ProjectData.ListCrossSection[selectIndex];
+                        this.m_ptReturnPt = Document.ProjectData.ListCrossSection[GetListIndex(k => Document.ProjectData.ListCrossSection[k].PointName, Document.ProjectData.ListCrossSection.Count, selectIndex)];
                         break;
                 }
             }
@@ -764,9 +762,10 @@ namespace  ElviTor
                         if (!this.listStore.LoadFile())
                         {
                             MessageBox.Show(Properties.Resources.LoadFailed);
-                            // A failed load returns before cmbPointList is disabled, yet
-                            // IsFromFile is already true and the old items stay in cmbDatas. The
-                            // next selection then reads from a cleared list.
+                            // A failed load leaves file mode and refills cmbDatas from the
+                            // project data before returning.
+                            this.IsFromFile = false;
+                            cmbPointList_SelectedIndexChanged(cmbPointList, EventArgs.Empty);
                             return;
                         }
                         else
@@ -806,6 +805,8 @@ namespace  ElviTor
                             if (!this.listControl.LoadFile())
                             {
                                 MessageBox.Show(Properties.Resources.LoadFailed);
+                                this.IsFromFile = false;
+                                cmbPointList_SelectedIndexChanged(cmbPointList, EventArgs.Empty);
                                 return;
                             }
                             else
@@ -844,6 +845,8 @@ namespace  ElviTor
                             if (!this.listStake.LoadFile())
                             {
                                 MessageBox.Show(Properties.Resources.LoadFailed);
+                                this.IsFromFile = false;
+                                cmbPointList_SelectedIndexChanged(cmbPointList, EventArgs.Empty);
                                 return;
                             }
                             else
@@ -894,6 +897,19 @@ namespace  ElviTor
         private void btnCancel_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.Cancel;
+        }
+
+        /// <summary>
+        /// 将显示序号映射为列表序号（跳过空点名）
+        /// </summary>
+        private static int GetListIndex(Func<int, string> nameAt, int count, int displayIndex)
+        {
+            for (int i = 0; i < count; i++)
+            {
+                if (nameAt(i) != null && displayIndex-- == 0)
+                    return i;
+            }
+            return -1;
         }
 
 
