@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using System.Linq;
 using ElviTor.Properties;
 using QUADATIA.UI.Controls;
 using RoadAlgorithm;
@@ -203,8 +204,8 @@ namespace ElviTor
                 }
                 else if(fd.SelectedFilterIndex == 0)
                 {
-                    // This branch skips MakeJDData and does not check the result of
-                    // MakeSectionData before it uses Sections[0].
+                    // This branch skips MakeJDData and checks that MakeSectionData produced
+                    // sections before it uses Sections[0].
                     if (Document.SurveySet.RoadAlignment.LoadFileSec(fd.SelectedFileFullPath))
                     {
                         MessageBox.Show(Resources.strCADreadFinishedprogram);
@@ -212,6 +213,11 @@ namespace ElviTor
                         // Sections must exist before InitSectionBoundBox and the Sections[0]
                         // lookups below.
                         Document.SurveySet.RoadAlignment.MakeSectionData();
+                        if (Document.SurveySet.RoadAlignment.Sections == null || !Document.SurveySet.RoadAlignment.Sections.Any())
+                        {
+                            MessageBox.Show(Resources.strAlignmentInfoErr);
+                            return;
+                        }
 
                         //boundbox
                         Document.SurveySet.RoadAlignment.InitSectionBoundBox();
