@@ -96,6 +96,10 @@ namespace ElviTor
         {
             if (rbRatio.Checked)
             {
+                // The box still holds percent text here, so keep what was typed before rebuilding it.
+                double typed;
+                if (double.TryParse(txtSlope.Text, out typed))
+                    Grade = typed / 100;
                 // A zero grade has no finite 1:n form, so fixed text is shown instead of dividing
                 // by zero.
                 if (Grade != 0)
