@@ -50,9 +50,9 @@ namespace ElviTor
 		{
 			base.Height = 30;
 			this.lblMessage.Text = this.Msg;
-			// The timer is created disabled (due and period -1); nothing here starts it, so
-			// closing relies on a caller invoking CloseSelf.
-			this.timer = new System.Threading.Timer(new TimerCallback(this.CloseSelf), null, -1, -1);
+			// The timer fires once after Sec (in milliseconds) and calls CloseSelf; with no Sec
+			// set it stays disabled, so closing relies on a caller invoking CloseSelf.
+			this.timer = new System.Threading.Timer(new TimerCallback(this.CloseSelf), null, this.Sec > 0 ? this.Sec : -1, -1);
 		}
 
 		/// <summary>
