@@ -354,6 +354,7 @@ namespace ElviTor
             // stay in step.
             Document.ProjectData.ListStore.Add(candidate);
             Document.ProjectData.ListStore.AppendFile(candidate);
+            this.candidate = this.candidate.Clone() as StorePoint;
             // The current position is marked as used, so it will not count as new data elsewhere.
             Document.GpsMsg.Position.GetNew = false;
             this.btnStore.Enabled = false;//防止重复保存
