@@ -192,6 +192,7 @@ namespace ElviTor
                 Svs = this.Svs,
                 Pdop = this.Pdop,
                 DH = this.DH,
+                DistanceOfCenter = this.DistanceOfCenter,
                 Station = this.Station,
                 xyhToStation = this.xyhToStation
             };
