@@ -1387,20 +1387,26 @@ namespace ElviTor
             if ((this.listViewBlock.Items.Count > 0 ||this.listViewJD.Items.Count>0) && !this.IsSaved)
             {
                 System.Windows.Forms.DialogResult dialogResult = System.Windows.Forms.MessageBox.Show( ElviTor.Properties.Resources.wy(), ElviTor.Properties.Resources.k57PIegAxk(), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
-                // Yes saves each table that has rows, and each save asks for its own file. Yes or
-                // No lets the caller go on, and Cancel returns false to stop it.
+                // Yes saves each table that has rows, and each save asks for its own file. Yes lets
+                // the caller go on only when every save went through, No lets it go on, and Cancel
+                // returns false to stop it.
                 if (DialogResult.Yes == dialogResult)
                 {
                     EventArgs e = new EventArgs();
+                    bool saved = true;
                     if (this.listViewJD.Items.Count > 0)
                     {
                         SaveJD(this, e);
+                        saved = this.IsSaved;
                     }
                     if (this.listViewBlock.Items.Count > 0)
                     {
+                        this.IsSaved = false;
                         SaveBlock(this, e);
+                        saved = saved && this.IsSaved;
                     }
-                    return true;
+                    this.IsSaved = saved;
+                    return saved;
                 }
                 else if (DialogResult.No == dialogResult)
                 {
@@ -1428,10 +1434,9 @@ namespace ElviTor
             base.AddKey(btnDelete, Keys.Delete, new System.EventHandler(this.btnDelete_Click), ElviTor.Properties.Resources.mLHtNhJJJ1());
             base.AddKey(btnEdit, Keys.E, new System.EventHandler(this.btnEdit_Click), ElviTor.Properties.Resources.nyoRWrOO2Y());
             base.AddKey(btnInsert, Keys.I, new System.EventHandler(this.btnInsert_Click), ElviTor.Properties.Resources.o3iRYkCTwI());
-            // The Open and Save shortcuts call the intersection handlers directly, whichever mode
-            // is shown.
-            base.AddKey(btnOpen, Keys.L, new System.EventHandler(this.OpenJD), ElviTor.Properties.Resources.jI7R2in8Ol());
-            base.AddKey(btnSave, Keys.S, new System.EventHandler(this.SaveJD), ElviTor.Properties.Resources.ULtRIb0pwR());
+            // The Open and Save shortcuts also go through the mode-dispatching handlers.
+            base.AddKey(btnOpen, Keys.L, new System.EventHandler(this.btnOpen_Click), ElviTor.Properties.Resources.jI7R2in8Ol());
+            base.AddKey(btnSave, Keys.S, new System.EventHandler(this.btnSave_Click), ElviTor.Properties.Resources.ULtRIb0pwR());
             base.AddKey(btnCalculate, Keys.V, new System.EventHandler(this.btnCalculate_Click), ElviTor.Properties.Resources.r1ARNaqi6F());
             base.AddKey(btnApply, Keys.L, new System.EventHandler(this.btnApply_Click));
             base.AddKey(this.listViewJD, Keys.X, new System.EventHandler(this.AddXuJiaoDian), "虚交点");
