@@ -413,8 +413,8 @@ namespace ElviTor
 		}
 
 		/// <summary>
-		/// Returns false only when the user cancels. Yes writes the rows through the file-save
-		/// path, and No discards them. In both cases the caller may go on.
+		/// Returns false only when the user cancels, here or in the file dialog. Yes writes the rows
+		/// through the file-save path, and No discards them. Otherwise the caller may go on.
 		/// </summary>
 		public bool CloseCheck()
 		{
@@ -426,7 +426,7 @@ namespace ElviTor
 				{
 					EventArgs e = new EventArgs();
 					this.BtnWriteProf_Click(this, e);
-					result = true;
+					result = this.IsSaved;
 				}
 				else if (System.Windows.Forms.DialogResult.No == dialogResult)
 				{
