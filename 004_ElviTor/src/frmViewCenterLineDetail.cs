@@ -904,7 +904,7 @@ namespace ElviTor
                         // The degree, minute and second fields are written one after another with
                         // nothing between them, followed by the six-digit fraction and a closing
                         // double quote.
-                        sb.Append(string.Format("{0}{1}{2}{3}.{4}\"{5}", Sign, Bdegrees, Bminutes, Bseconds, B0Seconds, strSign));
+                        sb.Append(string.Format("{0}{1}{2:00}{3:00}.{4:000000}\"{5}", Sign, Bdegrees, Bminutes, Bseconds, B0Seconds, strSign));
                         return sb.ToString();
                     }
                 default:
