@@ -351,9 +351,13 @@ namespace ElviTor
                 switch (result)
                 {
                     case DialogResult.Yes:
-                        // Saving may still be abandoned inside the file dialog, and the caller
-                        // goes ahead anyway.
+                        // Saving may still be abandoned inside the file dialog, in which case the
+                        // caller does not go ahead.
                         this.SaveWorkAreaFile(this.IbtnSaveToFile, new EventArgs());
+                        if (!File.Exists(Document.SurveySet.WorkingArea.FileFullPath))
+                        {
+                            return false;
+                        }
                         break;
                     case DialogResult.No:
                         break;
