@@ -159,7 +159,7 @@ namespace QUADATIA.CommunicationLibrary
         public static bool SendCommand(ICommunication comm, string send, string ack, int sendtime, int waitackms, CommTransStatus cts)
         {
             System.Text.StringBuilder str;
-            double startwait;
+            int startwait;
 
 
             try
@@ -318,14 +318,19 @@ namespace QUADATIA.CommunicationLibrary
             // Powers the module before opening. If the open fails it is powered off again.
             BTSerial.OpenBT();
 
-            Open_IC(comm, cts);
+            bool ic_flag = Open_IC(comm, cts);
 
-            if (comm.IsOpen == false)
+            if (ic_flag == false || comm.IsOpen == false)
             {
+                if (comm.IsOpen)
+                {
+                    comm.Close();
+                }
                 BTSerial.CloseBT();
+                return false;
             }
 
-            return comm.IsOpen;
+            return true;
         }
         //关闭蓝牙ic模块
         public static bool Close_Q5()
