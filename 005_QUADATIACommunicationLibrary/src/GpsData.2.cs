@@ -112,11 +112,10 @@ namespace QUADATIA.CommunicationLibrary
         {
             GpsPoint point=new GpsPoint();
             point.Blh84=Blh84;
-            // Copies through the getters, so a scaled WAAS value is stored in the clone as raw;
-            // with scaling on, the clone's RMS gets scaled again when read.
-            point.XRms = XRms;
-            point.YRms = YRms;
-            point.HRms = HRms;
+            // Copies the stored values, so the clone applies any WAAS scaling once when read.
+            point._xRms = _xRms;
+            point._yRms = _yRms;
+            point._hRms = _hRms;
             point.log = log;
             point.PositionType = PositionType;
             point.ReferenceStationID = ReferenceStationID;
