@@ -393,16 +393,23 @@ namespace QUADATIA.CommunicationLibrary
             try
             {
                 _serialPort.Open();
-                // The handler is attached only after a successful open; a reopen adds it again, so
-                // events arrive more than once.
+                // The handler is attached only after a successful open; any earlier attachment is
+                // removed first, so events arrive once.
+                _serialPort.DataReceived -= new System.IO.Ports.SerialDataReceivedEventHandler(_serialPort_DataReceived);
                 _serialPort.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(_serialPort_DataReceived);
             }
             catch (Exception)
             {
-                // A failed open replaces the port object, losing every setting except name and
-                // baud.
+                // A failed open replaces the port object and carries the earlier settings over.
+                System.IO.Ports.SerialPort old = _serialPort;
                 _serialPort = new System.IO.Ports.SerialPort();
                 DeviceSetting = bak;
+                _serialPort.RtsEnable = old.RtsEnable;
+                _serialPort.ReceivedBytesThreshold = old.ReceivedBytesThreshold;
+                _serialPort.ReadTimeout = old.ReadTimeout;
+                _serialPort.WriteTimeout = old.WriteTimeout;
+                _serialPort.NewLine = old.NewLine;
+                _serialPort.ReadBufferSize = old.ReadBufferSize;
             }
             return _serialPort.IsOpen;
         }
