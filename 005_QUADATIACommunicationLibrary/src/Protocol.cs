@@ -456,12 +456,11 @@ namespace QUADATIA.CommunicationLibrary
                         {
                             for (int k = 0; k < ack.Count; k++)
                             {
-                                // This break leaves the ack loop for this offset, so later acks
-                                // are skipped here even if they are shorter. The order of acks of
-                                // mixed lengths therefore matters.
+                                // An ack longer than the bytes left from this offset is skipped
+                                // here, and later acks are still tested at this offset.
                                 if ((buff.Count - j) < ack[k].Length)
                                 {
-                                    break;
+                                    continue;
                                 }
                                 bool findok = true;
                                 // A zero-length ack skips this loop, keeps findok true and matches
