@@ -524,7 +524,7 @@ namespace QUADATIA.CommunicationLibrary
 						case 0:
 						case 1:
 						case 2:
-							positionType = GpsPositionType.RTK;
+							positionType = GpsPositionType.None;
 							break;
 						case 3:
 							positionType = GpsPositionType.DGPS;
