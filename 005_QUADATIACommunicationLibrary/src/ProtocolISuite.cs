@@ -252,7 +252,7 @@ namespace QUADATIA.CommunicationLibrary
                         Msg.Position.Data.Blh84.L *= -1;
                     }
                 }
-                Msg.Position.Data.Blh84.H = str[9] == string.Empty ? 0 : double.Parse(str[9]);
+                Msg.Position.Data.Blh84.H = str[9] == string.Empty ? 0 : double.Parse(str[9], System.Globalization.CultureInfo.InvariantCulture);
                 // Fix-quality digits are mapped to this library's position types, and several
                 // digits map to the same type. Any other value gives Unkonw.
                 switch (str[6])
