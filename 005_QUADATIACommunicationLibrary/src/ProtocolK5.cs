@@ -156,9 +156,9 @@ namespace QUADATIA.CommunicationLibrary
                             // 复制Buffer中的一个命令
                             data = new byte[i - start];
                             buf.CopyTo(start, data, 0, i - start);
-                            // Removes everything up to the carriage return, including any skipped
-                            // bytes before the dollar sign.
-                            buf.RemoveRange(0, i);
+                            // Removes this sentence from the dollar sign up to the carriage return,
+                            // keeping any bytes before the dollar sign for the base class.
+                            buf.RemoveRange(start, i - start);
 
                             subpart = 0;
                             // Set to -1 so the loop increment restarts the scan at index 0.
@@ -218,19 +218,19 @@ namespace QUADATIA.CommunicationLibrary
         /// </summary>
         public override void Analyze()
         {
-            // Only data[1] is parsed, which is the text after the asterisk. An empty field gives
-            // 0.
+            // Only data[1] is parsed, which is the first field after the sentence type. An empty
+            // field gives 0.
             if (HdtData != null)
             {
                 string dataString = System.Text.Encoding.ASCII.GetString(HdtData, 0, HdtData.Length);
-                string[] data = dataString.Split(new char[] { '*' });
+                string[] data = dataString.Split(new char[] { ',' });
                 Msg.AziDegree.Data = data[1] == string.Empty ? 0 : double.Parse(data[1]);
                 Msg.AziDegree.GetNew = true;
             }
             if (RotData != null)
             {
                 string dataString = System.Text.Encoding.ASCII.GetString(RotData, 0, RotData.Length);
-                string[] data = dataString.Split(new char[] { '*' });
+                string[] data = dataString.Split(new char[] { ',' });
                 Msg.Rot.Data = data[1] == string.Empty ? 0 : double.Parse(data[1]);
                 Msg.Rot.GetNew = true;
             }
