@@ -369,7 +369,7 @@ namespace QUADATIA.CommunicationLibrary
                     // A single item instance is reused for every Add. Whether the lists then share
                     // values depends on whether SatVisItem is a struct or a class.
                     SatVisItem item = new SatVisItem();
-                    while (index <= this.NovMsgBuffer[2].Length)
+                    while (index < this.NovMsgBuffer[2].Length)
                     {
                         item.Prn = BitConverter.ToUInt16(this.NovMsgBuffer[2], index);
                         item.Elevation = BitConverter.ToDouble(this.NovMsgBuffer[2], index + 8);
