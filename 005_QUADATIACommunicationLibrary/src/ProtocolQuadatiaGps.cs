@@ -165,8 +165,8 @@ namespace QUADATIA.CommunicationLibrary
         bool V800_SetRunMode()
         {
             // When a work mode and data link pair has no case here, the byte stays 0, which is the
-            // GPRS base code. For example, a base with InnerUHF sends 0, even though reading back
-            // code 7 means UHF base.
+            // GPRS base code. A base with InnerUHF sends 7, matching the code read back for UHF
+            // base.
             byte[] paras = new byte[1];
             switch (Setting.WorkMode)
             {
@@ -175,6 +175,8 @@ namespace QUADATIA.CommunicationLibrary
                         paras[0] = 0;
                     else if (Setting.DateLink == DataLinKMode.OuterDataLink)
                         paras[0] = 1;
+                    else if (Setting.DateLink == DataLinKMode.InnerUHF)
+                        paras[0] = 7;
                     break;
                 case WorkMode.RoverStation:
                     if (Setting.DateLink == DataLinKMode.GPRS)
@@ -730,17 +732,17 @@ namespace QUADATIA.CommunicationLibrary
                 byte[] bytes = new byte[2];
                 bytes[0] = ackBuffer[20];
                 bytes[1] = ackBuffer[19];
-                BitConverter.ToUInt16(bytes, date);
+                date = BitConverter.ToUInt16(bytes, 0);
                 bytes[0] = ackBuffer[22];
                 bytes[1] = ackBuffer[21];
-                BitConverter.ToUInt16(bytes, time);
+                time = BitConverter.ToUInt16(bytes, 0);
                 record_seconds = ackBuffer[26] + ackBuffer[25] * 255u + ackBuffer[24] * 255u * 255u + ackBuffer[23] * 255u * 255u * 255u;
 
                 // The day/month/year bit fields follow the FAT layout. The seconds value is the
                 // 5-bit field doubled.
                 int day = date & 31;
                 int month = (date & 480) >> 5;
-                int year = (date & 14336) >> 9;
+                int year = (date & 65024) >> 9;
                 int second = (time & 31) * 2;
                 int minute = (time & 2016) >> 5;
                 int hour = (time & 63488) >> 11;
@@ -757,10 +759,9 @@ namespace QUADATIA.CommunicationLibrary
                 if (hour < 0 || hour > 23)
                     hour = 0;
                 year += 1980;
-                // A fixed 8-hour offset is added to the hour. An hour of 16..23 then gives 24..31,
-                // which makes the DateTime constructor throw.
-                hour += 8;
-                create_time = new DateTime(year, month, day, hour, minute, second);
+                // A fixed 8-hour offset is added to the time, so an hour of 16..23 moves to the
+                // next day.
+                create_time = new DateTime(year, month, day, hour, minute, second).AddHours(8);
                 return true;
             }
             return false;
