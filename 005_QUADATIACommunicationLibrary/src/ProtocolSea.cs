@@ -83,9 +83,13 @@ namespace QUADATIA.CommunicationLibrary
                             getit = false;
                     };
                     // A frame needs more than L_ALL bytes because L_ALL + 1 bytes are consumed
-                    // below. A failed head match also breaks here without removing the byte, so
-                    // the same bytes are tested again on the next call.
-                    if (!getit || buf.Count <= SP.L_ALL)
+                    // below. A failed head match drops the candidate byte and scanning goes on.
+                    if (!getit)
+                    {
+                        buf.RemoveAt(0);
+                        continue;
+                    }
+                    if (buf.Count <= SP.L_ALL)
                         break;
                     // Field offsets S1 and S2 are byte positions from the frame start, so the
                     // whole buffer is decoded as ASCII, one char per byte.
