@@ -125,7 +125,8 @@ namespace QUADATIA.CommunicationLibrary
                 CKSum %= 256;
                 if (CKSum != buf[i + n + 4])
                 {
-                    break;
+                    i++;
+                    continue;
                 }
                 byte[] message = new byte[n - 3];
                 buf.CopyTo(i + 7, message, 0, n - 3);
@@ -144,6 +145,7 @@ namespace QUADATIA.CommunicationLibrary
                         msgPageID = page;
                         msgPageCurIndex = current;
                         msgPageCount = total;
+                        m_bz40h_All.Clear();
                         m_bz40h_All.AddRange(message);
                         if (msgPageCurIndex == msgPageCount)
                         {
@@ -349,9 +351,13 @@ namespace QUADATIA.CommunicationLibrary
                 switch (ggas[6])
                 {
                     case "0":
-                    case "1":
-                    case "2":
                         Msg.Position.Data.PositionType = GpsPositionType.NoFix;
+                        break;
+                    case "1":
+                        Msg.Position.Data.PositionType = GpsPositionType.SinglePoint;
+                        break;
+                    case "2":
+                        Msg.Position.Data.PositionType = GpsPositionType.DGPS;
                         break;
                     case "3":
                         Msg.Position.Data.PositionType = GpsPositionType.Ppp;
@@ -1159,6 +1165,8 @@ namespace QUADATIA.CommunicationLibrary
                     break;
             }
             Pos.port = Port;
+            Precision.port = Port;
+            Time.port = Port;
             MessageList.Add(Pos);
             MessageList.Add(Precision);
             MessageList.Add(Time);
