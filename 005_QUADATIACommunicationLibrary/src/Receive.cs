@@ -170,6 +170,8 @@ namespace QUADATIA.CommunicationLibrary
             {
                 return;
             }
+            try
+            {
             // The buffer is cleared once it holds more than 3500 of its 4096 bytes, which throws
             // away a partial frame rather than letting it grow.
             if (_bzBuffer.Count > 3500)
@@ -188,7 +190,11 @@ namespace QUADATIA.CommunicationLibrary
                 Thread.Sleep(30);
             }
             Win32API.PostMessage(nMessageHandle, 0x500, 0, 0);
-            bufferLock.Set();
+            }
+            finally
+            {
+                bufferLock.Set();
+            }
         }
 
         /// <summary>
@@ -203,9 +209,15 @@ namespace QUADATIA.CommunicationLibrary
             }
             if (bufferLock.WaitOne(500, false))
             {
-                _mainProtocol.SearchOne(_bzBuffer);
-                _mainProtocol.Analyze();
-                bufferLock.Set();
+                try
+                {
+                    _mainProtocol.SearchOne(_bzBuffer);
+                    _mainProtocol.Analyze();
+                }
+                finally
+                {
+                    bufferLock.Set();
+                }
             }
         }
 
@@ -456,6 +468,18 @@ namespace QUADATIA.CommunicationLibrary
             catch (Exception exp)
             {
                 MessageBox.Show(exp.Message);
+                m_comm.DataReceived -= DataReceivedCallBack;
+                m_comm.DataReceived -= DataReceivedCallBack_Paket;
+                try
+                {
+                    if (m_comm.IsOpen)
+                    {
+                        m_comm.Close();
+                    }
+                }
+                catch (Exception)
+                {
+                }
                 // After an exception the link object is replaced with a new serial port instance,
                 // so earlier references to Comm point to the old one.
                 m_comm = CommLibGlobal.CreateSerialPortInstance();
