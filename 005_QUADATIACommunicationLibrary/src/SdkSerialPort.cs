@@ -92,6 +92,7 @@ namespace QUADATIA.CommunicationLibrary
                 m_serial.Open();
             // The handler is attached only after Open returns without throwing. A failed open
             // leaves the event unsubscribed.
+            m_serial.DataReceived -= new Port.CommEvent(m_serial_DataReceived);
             m_serial.DataReceived += new Port.CommEvent(m_serial_DataReceived);
             }
             catch 
@@ -107,7 +108,9 @@ namespace QUADATIA.CommunicationLibrary
         void m_serial_DataReceived()
         {
             // The received event is raised with 0 as its argument every time.
-            this.DataReceived(this, 0);
+            DataReceiveEventHandler handler = this.DataReceived;
+            if (handler != null)
+                handler(this, 0);
         }
 
         /// <summary>
