@@ -124,8 +124,9 @@ namespace QUADATIA.CommunicationLibrary
             try
             {
                 serialPort.Open();
-                // The handler is attached only after a successful Open, so each successful call
-                // adds one more subscription.
+                // The handler is attached only after a successful Open, and any earlier
+                // subscription is removed first so only one stays attached.
+                serialPort.DataReceived-=new MySerialPort.SerialDataReceivedEventHandler(serialPort_DataReceived);
                 serialPort.DataReceived+=new MySerialPort.SerialDataReceivedEventHandler(serialPort_DataReceived);
             }
             catch
