@@ -307,7 +307,7 @@ namespace QUADATIA.CommunicationLibrary
         {
             // The lookbehind anchors the key at the start of the line or just after a ';', so
             // "s1=" is not found inside "ps1=".
-            Regex re = new Regex("(?<=^|;)" + string_pattern + "[.*]");
+            Regex re = new Regex("(?<=(?:^|;)" + string_pattern + ")[^;]*");
             if (re.IsMatch(string_LZframe))
             {
                 return re.Match(string_LZframe).Value;
@@ -382,12 +382,12 @@ namespace QUADATIA.CommunicationLibrary
         public Object Clone()
         {
             // The arrays are copied so the clone does not share buffers with this instance.
-            byte[] head = new byte[byte_head.Length];
-            byte[] end = new byte[byte_end.Length];
-            byte[] mark = new byte[byte_mark.Length];
-            Array.Copy(byte_head, head, byte_head.Length);
-            Array.Copy(byte_end, end, byte_end.Length);
-            Array.Copy(byte_mark, mark, byte_mark.Length);
+            byte[] head = byte_head == null ? null : new byte[byte_head.Length];
+            byte[] end = byte_end == null ? null : new byte[byte_end.Length];
+            byte[] mark = byte_mark == null ? null : new byte[byte_mark.Length];
+            if (byte_head != null) Array.Copy(byte_head, head, byte_head.Length);
+            if (byte_end != null) Array.Copy(byte_end, end, byte_end.Length);
+            if (byte_mark != null) Array.Copy(byte_mark, mark, byte_mark.Length);
 
             return new SeaProtocol(strName, head, end, mark, S1, L1, S2, L2, ErrorIndex, (char)ErrorCode, DeepPar);
         }
