@@ -372,9 +372,9 @@ namespace QUADATIA.CommunicationLibrary
         public int GetImageIndexBySatInfo(satellite sat)
         {
 
-            // A non-zero Status is used as the index as it stands. Status 0 falls back to choosing
+            // A non-zero Status is doubled to give the colour's circle index. Status 0 falls back to choosing
             // a colour from SNR.
-            int cnt = (int)sat.Status;//range among 0~3
+            int cnt = (int)sat.Status * 2;//range among 0~3
             if (cnt == 0)
             {
                 // This is integer arithmetic. SNR 60 gives (39/10)=3, so 0 (green). SNR 45 gives 2
