@@ -40,7 +40,7 @@ namespace QUADATIA.CommunicationLibrary
             // changes colour.
             Label[] items = new Label[] { this.label11, this.label9, this.label7, this.label5, this.label8, this.label6, this.label4, this.label3, this.label2, this.label1 };
             this.labels.AddRange(items);
-            this.Running = true;
+            this.m_running = true;
         }
 
         protected override void Dispose(bool disposing)
@@ -56,6 +56,10 @@ namespace QUADATIA.CommunicationLibrary
         {
             base.Height = 0x33;
             base.Width = 0xe5;
+            if (this.m_running)
+            {
+                this.Running = true;
+            }
         }
 
         private void InitializeComponent()
