@@ -54,6 +54,7 @@ namespace QUADATIA.UI
 				m_strDotm=strFlag+nD.ToString(Resources.Get("String_Format_Int3"))+":"+
 					nM.ToString(Resources.Get("String_Format_Int2"))+":"+
 					dS.ToString(Resources.Get("String_Format_Double6"));
+				m_dbAngle=m_dbRadian*180/Math.PI;
 
 				if(m_objTextbox!=null) m_objTextbox.Text=m_strDotm;
 			}
@@ -76,8 +77,8 @@ namespace QUADATIA.UI
 				if(m_dbAngle<0)
 				{
 					strFlag=Resources.Get("String_Label_Negative");
-					// After this, m_dbAngle holds the magnitude, so the getter returns a
-					// non-negative value even when the text shows a negative sign.
+					// Until the text is built, m_dbAngle holds the magnitude; the signed
+					// value is stored afterwards.
 					m_dbAngle=Math.Abs(m_dbAngle);
 				}
 				else
@@ -91,6 +92,8 @@ namespace QUADATIA.UI
 				m_strDotm=strFlag+nD.ToString(Resources.Get("String_Format_Int3"))+":"+
 					nM.ToString(Resources.Get("String_Format_Int2"))+":"+
 					dS.ToString(Resources.Get("String_Format_Double6"));
+				m_dbAngle=value;
+				m_dbRadian=m_dbAngle/180*Math.PI;
 
 				if(m_objTextbox!=null) m_objTextbox.Text=m_strDotm;
 			}
@@ -392,12 +395,12 @@ namespace QUADATIA.UI
 
 			double nD,nM,dS;
 			// The value is taken from the box on every key release; text without exactly three
-			// fields reads as zero.
-			if(strDMSValue.Length==3)
+			// numeric fields reads as zero.
+			if(strDMSValue.Length==3 &&
+				double.TryParse(strDMSValue[0],out nD) &&
+				double.TryParse(strDMSValue[1],out nM) &&
+				double.TryParse(strDMSValue[2],out dS))
 			{
-				nD=double.Parse(strDMSValue[0]);
-				nM=double.Parse(strDMSValue[1]);
-				dS=double.Parse(strDMSValue[2]);
 			}
 			else
 			{
