@@ -219,7 +219,7 @@ namespace QUADATIA.UI.Controls
 				{
 					using(Pen pen=new Pen(Color.Gray))
 					{
-						e.Graphics.DrawRectangle(pen,0,0,this.Width,this.Height);
+						e.Graphics.DrawRectangle(pen,0,0,this.Width-1,this.Height-1);
 					}
 				}
 				else
