@@ -360,6 +360,7 @@ namespace QUADATIA.UI.Controls
             {
                 _items.Clear();
                 _items.AddRange(value);
+                _selectrowindexlist.Clear();
 
                 // When the rows fit in the view, or there are none, the thumb size becomes 0,
                 // which the setter raises to its 10-pixel minimum.
@@ -367,6 +368,8 @@ namespace QUADATIA.UI.Controls
                 else
                     scrollbarvScollheight = _viewHeight * (_viewHeight + _head_height - 2 * _scrollweith) /
                         (value.Length * _heigth_line);
+                CalculateBlock();
+                this.Invalidate();
             }
         }
         List<CustomListViewItem> _rows
@@ -670,9 +673,8 @@ namespace QUADATIA.UI.Controls
                 IsShowScrollbar = _tmpFlashScrolllbar;
                 CalculateTitle();
             }
-            // The off-screen bitmap only grows. After a shrink, the larger bitmap is kept and only
-            // its top-left part is shown.
-            if (_memorybmp.Width < this.Width || _memorybmp.Height < this.Height)
+            // The off-screen bitmap is rebuilt whenever its size differs from the control's.
+            if (_memorybmp.Width != this.Width || _memorybmp.Height != this.Height)
             {
                 _memorybmp.Dispose(); myg.Dispose();
                 _memorybmp = new Bitmap(this.Width, this.Height);
@@ -871,9 +873,9 @@ namespace QUADATIA.UI.Controls
                             }
                             else
                             {
-                                // Scrolls up by one row unless the view is already at the bottom
+                                // Scrolls up by one row unless the view is already at the top
                                 // of the content.
-                                if (-_offset_y != _visual_height - PViewHeight - _starty)//滚动到最底端不再滚动 dir panel
+                                if (_offset_y < _starty)//滚动到最底端不再滚动 dir panel
                                     _offset_y += _heigth_line;
                                 if (_offset_y > _starty)/*panel顶端的坐标对应的就是起始行，那么起始行不可能超过panel的顶端*/
                                     _offset_y = _starty;
@@ -2191,6 +2193,7 @@ namespace QUADATIA.UI.Controls
         public void RemoveAt(int index)
         {
             _items.RemoveAt(index);
+            _selectrowindexlist.RemoveAll(delegate(int r) { return r >= _items.Count; });
             _ItemYvalue.RemoveAt(_ItemYvalue.Count - 1);
             CalculateBlock();
             this.Invalidate();
