@@ -242,9 +242,9 @@ using System.Drawing;
             g.DrawLine(coordPen, deltaX * 9, 9 * deltaY, deltaX * 9, 9 * deltaY - 5);
             //scale
             QUADATIA.Coordinate.PointD org = QUADATIA.Coordinate.ViewTransform.ScreenToData(_srcMat, 0, 0);
-            // The scale label shows the data distance covered by 40 screen pixels, measured along
+            // The scale label shows the data distance covered by one grid column, measured along
             // X from the origin.
-            QUADATIA.Coordinate.PointD pt = QUADATIA.Coordinate.ViewTransform.ScreenToData(_srcMat, 40, 0);
+            QUADATIA.Coordinate.PointD pt = QUADATIA.Coordinate.ViewTransform.ScreenToData(_srcMat, deltaX, 0);
             double val = Math.Sqrt(Math.Pow(org.x - pt.x, 2) + Math.Pow(org.y - pt.y, 2));
             g.DrawString(val.ToString(QUADATIA.UI.Properties.Resources.MeterDig), this.Font, brush, deltaX * 8, 9 * deltaY + 2);
 
@@ -364,7 +364,7 @@ using System.Drawing;
                 elemts[2] += intervals[index2];
             }
             elemts[3] = intervals[secMaxIndex] + elemts[2] - 1;
-            elemts[2] += 1;
+            elemts[2] = Math.Min(elemts[2] + 1, elemts[3]);
             //平均值
             double average = (pace == 0) ? 0 : (val[elemts[0]] + val[elemts[1]] + val[elemts[2]] + val[elemts[3]]) / 4;//约等于
             //画柱状统计图
