@@ -198,7 +198,10 @@ namespace QUADATIA.UI
             if (!CheckValid(_hostTextbox.Text))
             {
                 _hostTextbox.Text = "0";
+                _hostTextbox.SelectAll();
             }
+            _strText = _hostTextbox.Text;
+            number = System.Int32.Parse(_strText);
         }
 
         /// <summary>
