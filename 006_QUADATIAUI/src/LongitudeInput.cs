@@ -461,7 +461,7 @@ namespace QUADATIA.UI
             // The hemisphere letter is dropped and the rest is split on ':'. Only exactly three
             // fields are parsed, and any other count resets the value to zero. double.Parse uses
             // the current culture's decimal separator.
-            arrData = m_strText.Substring(0, m_strText.Length - 1).Split(':');
+            arrData = m_strText.Length > 0 ? m_strText.Substring(0, m_strText.Length - 1).Split(':') : new string[0];
             double dblDeg, dblMin, dblSec;
             if (arrData.Length == 3)
             {
