@@ -257,7 +257,7 @@ namespace PagedCombobox
                 {
                     Item.Selected = true;
                     Item.Focused = true;
-                    this.listView1.EnsureVisible(i);
+                    this.listView1.EnsureVisible(i - startPosition);
                 }
             }
             this._IsTextChangedAuto = false;
