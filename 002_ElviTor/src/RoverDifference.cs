@@ -102,9 +102,13 @@ namespace ElviTor
                 default:
                     break;
             }
-            // int.Parse throws on empty or non-numeric text, so both combo boxes must hold whole
-            // numbers when this runs.
-            Document.EnvironmentSet.OemRoverSet.ecutoff = int.Parse(this.cbCutoff.Text);
+            // Empty or non-numeric cut-off text keeps the stored cut-off. int.Parse throws on
+            // empty or non-numeric interval text, so that box must hold a whole number.
+            int cutOff;
+            if (int.TryParse(this.cbCutoff.Text, out cutOff))
+            {
+                Document.EnvironmentSet.OemRoverSet.ecutoff = cutOff;
+            }
             Document.EnvironmentSet.OemRoverSet.IsUsingGlonass = this.checkGlonass.Checked;
             Document.EnvironmentSet.OemRoverSet.GgaNeed = this.checkGga.Checked;
             // The interval is saved even while GGA output is off and its box is disabled.
