@@ -113,8 +113,12 @@ namespace ElviTor
                     Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.CMR; break;
             }
 
-            // Throws FormatException if the cutoff text is empty or not a whole number.
-            Document.EnvironmentSet.OemRoverSet.ecutoff = int.Parse(this.txtEcutoff.Text);
+            // Empty or non-numeric cutoff text keeps the stored cutoff.
+            int cutOff;
+            if (int.TryParse(this.txtEcutoff.Text, out cutOff))
+            {
+                Document.EnvironmentSet.OemRoverSet.ecutoff = cutOff;
+            }
             Document.EnvironmentSet.OemRoverSet.IsUsingGlonass = this.chkEnableGlnOut.Checked;
             Document.EnvironmentSet.OemRoverSet.GgaNeed = this.chkRTKT.Checked;
             // The interval is parsed even when position output is unchecked, so an invalid entry
