@@ -123,6 +123,33 @@ namespace ElviTor.Tests
             Assert.InRange(t, before, DateTime.Now);
         }
 
+        /// <summary>
+        /// Job 33, averaged point by the window method: under ten samples it takes the plain
+        /// average (x 1 and 3 give 2); ten equal samples average to that value.
+        /// </summary>
+        [Fact]
+        public void AverageWindow_FewSamplesGiveThePlainAverage_EqualSamplesTheirValue()
+        {
+            _ = startup.Value;
+            AveragePointCollection few = new AveragePointCollection();
+            few.Add(new AveragePoint(1, 10, 5, 0.5, 1.9, 20, 0.01, 0.01, 0.01, QUADATIA.GpsPositionType.FixPoint, DateTime.Now));
+            few.Add(new AveragePoint(3, 20, 7, 0.5, 1.9, 22, 0.01, 0.01, 0.01, QUADATIA.GpsPositionType.FixPoint, DateTime.Now));
+            few.Calculate(AverageMethod.AvaerageWindow);
+            Assert.Equal(2.0, few.AverageXYH.x, 9);
+            Assert.Equal(15.0, few.AverageXYH.y, 9);
+            Assert.Equal(21.0, few.AverageBLH.H, 9);
+            Assert.Equal(1.0, few.DeltaX, 9);
+
+            AveragePointCollection equal = new AveragePointCollection();
+            for (int i = 0; i < 10; i++)
+            {
+                equal.Add(new AveragePoint(3375000.5, 530000.25, 20.5, 0.5, 1.9, 30, 0.01, 0.01, 0.01, QUADATIA.GpsPositionType.FixPoint, DateTime.Now));
+            }
+            equal.Calculate(AverageMethod.AvaerageWindow);
+            Assert.Equal(3375000.5, equal.AverageXYH.x, 6);
+            Assert.Equal(20.5, equal.AverageXYH.h, 6);
+        }
+
         /// <summary>Job 43: Exit asks over the main window: Y shuts, N cancels.</summary>
         [Fact]
         public void ExitConfirm_YShuts_NCancels()
