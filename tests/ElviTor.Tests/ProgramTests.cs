@@ -172,6 +172,24 @@ namespace ElviTor.Tests
             }
         }
 
+        /// <summary>Job 43: a close cancelled in the confirmation keeps the main window open, its status readout still ticking.</summary>
+        [Fact]
+        public void ExitConfirm_Cancelled_KeepsTheMainWindowAndItsStatusTimer()
+        {
+            _ = startup.Value;
+            FieldInfo field = typeof(Document).Assembly.GetType("ElviTor.Program").GetField("mainForm", BindingFlags.Public | BindingFlags.Static);
+            if (field.GetValue(null) == null)
+            {
+                field.SetValue(null, new MainForm());
+            }
+            MainForm main = (MainForm)field.GetValue(null);
+            System.ComponentModel.CancelEventArgs close = new System.ComponentModel.CancelEventArgs();
+            List<string> boxes = Boxes.Run(() => typeof(MainForm).GetMethod("MainForm_Closing", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { main, close }));
+            Assert.True(boxes.Count == 1 && boxes[0].Contains("frmCloseConfirm"), "boxes: " + string.Join(" | ", boxes));
+            Assert.True(close.Cancel);
+            Assert.True(((System.Windows.Forms.Timer)typeof(MainForm).GetField("timerStatus", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main)).Enabled);
+        }
+
         /// <summary>Job 44: Esc's nine-patch menu jumps to the tile of the digit pressed; Esc keeps the tile.</summary>
         [Fact]
         public void NinePatchMenu_DigitJumps_EscapeStays()
