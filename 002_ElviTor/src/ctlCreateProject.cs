@@ -216,8 +216,8 @@ namespace ElviTor
                     MessageBox.Show(Resources.NameInvalid());
                     return false;
                 }
-                string fullPrjName = Document.EnvironmentSet.ProjectRoot + "\\" + tbDatumBss.Text + ".mdb";
-                if (File.Exists(fullPrjName) && tbDatumBss.Text != (Document.EnvironmentSet.prjNameWizard))
+                string fullPrjName = Document.EnvironmentSet.ProjectRoot + "\\Project" + tbDatumBss.Text;
+                if (Directory.Exists(fullPrjName) && tbDatumBss.Text != (Document.EnvironmentSet.prjNameWizard))
                 {
                     MessageBox.Show(string.Format(Resources.NameExists(), tbDatumBss.Text));
                     return false;
