@@ -446,7 +446,8 @@ namespace ElviTor
                 txtX5.data = blh.H;
                 LocalPoint.blh = blh;
 
-                this.Coord2Ctrl(this.dst, false);
+                this.Coord2Ctrl(0, false);
+                this.Coord2Ctrls(this.dst, false);
             }
             else
             {
