@@ -1105,6 +1105,7 @@ namespace ElviTor
             if (frmPointFromGraph.Instance.ShowDialog(this) == DialogResult.OK)
             {
                 Document.SurveySet.IsStakePointDefined = true;
+                selectedStakePointIndex = -1;
                 Document.SurveySet.StakingPointPoint.PointName =
                     frmPointFromGraph.Instance.SelectPt.PointName;
                 Document.SurveySet.StakingPointPoint.Xyh.x =
