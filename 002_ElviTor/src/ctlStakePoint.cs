@@ -352,7 +352,7 @@ namespace ElviTor
                 }
                 else if (Document.SurveySet.IsStakeReminderOn)
                 {
-                    CurrentPlus = new Pen(Color.Green);
+                    CurrentPlus.Color = Color.Green;
                     g.DrawEllipse(CurrentPlus, screenXStake - 20, screenYStake - 20, 40, 40);
                     g.DrawEllipse(CurrentPlus, screenXStake - 30, screenYStake - 30, 60, 60);
                     g.DrawEllipse(CurrentPlus, screenXStake - 40, screenYStake - 40, 80, 80);
