@@ -1200,10 +1200,10 @@ namespace ElviTor
             if (Document.SurveySet.dxf.fPath != null && Document.SurveySet.IsEnableDXFbg)
             {
                 //dxf数据范围
-                Xmin = System.Math.Min(Xmin, Document.SurveySet.dxf.header.EXTMIN.x);
-                Xmax = System.Math.Max(Xmax, Document.SurveySet.dxf.header.EXTMAX.x);
-                Ymin = System.Math.Min(Ymin, Document.SurveySet.dxf.header.EXTMIN.y);
-                Ymax = System.Math.Max(Ymax, Document.SurveySet.dxf.header.EXTMAX.y);
+                Xmin = hasRange ? System.Math.Min(Xmin, Document.SurveySet.dxf.header.EXTMIN.x) : Document.SurveySet.dxf.header.EXTMIN.x;
+                Xmax = hasRange ? System.Math.Max(Xmax, Document.SurveySet.dxf.header.EXTMAX.x) : Document.SurveySet.dxf.header.EXTMAX.x;
+                Ymin = hasRange ? System.Math.Min(Ymin, Document.SurveySet.dxf.header.EXTMIN.y) : Document.SurveySet.dxf.header.EXTMIN.y;
+                Ymax = hasRange ? System.Math.Max(Ymax, Document.SurveySet.dxf.header.EXTMAX.y) : Document.SurveySet.dxf.header.EXTMAX.y;
             }
 
             UCMap.AutoAdjustView(Xmin, Xmax, Ymin, Ymax);
