@@ -157,8 +157,15 @@ namespace ElviTor
                 }
                 else
                 {
-                    // On cancel the edited object is swapped for the saved copy, so changes the
-                    // dialog made before cancelling are dropped from CloneList.
+                    // On cancel the edited object is swapped for the saved copy in CloneList and
+                    // in the project list, so neither keeps changes the dialog made before
+                    // cancelling and both still hold the same object.
+                    int libIndex = Document.ProjectData.ListPowerPoint.IndexOf(this.CloneList[index]);
+                    if (libIndex > -1)
+                    {
+                        Document.ProjectData.ListPowerPoint.RemoveAt(libIndex);
+                        Document.ProjectData.ListPowerPoint.Insert(libIndex, pclone);
+                    }
                     this.CloneList.RemoveAt(index);
                     this.CloneList.Insert(index, pclone);
                 }
@@ -184,6 +191,12 @@ namespace ElviTor
                 }
                 else
                 {
+                    int libIndex = Document.ProjectData.ListPowerPoint.IndexOf(this.CloneList[index]);
+                    if (libIndex > -1)
+                    {
+                        Document.ProjectData.ListPowerPoint.RemoveAt(libIndex);
+                        Document.ProjectData.ListPowerPoint.Insert(libIndex, pclone);
+                    }
                     this.CloneList.RemoveAt(index);
                     this.CloneList.Insert(index, pclone);
                 }
