@@ -232,22 +232,28 @@ namespace ElviTor
             // Points are gathered first and removed afterwards, because removing by position
             // inside the loop would shift the indexes still to be read.
             List<PowerPoint> delete = new List<PowerPoint>();
+            List<int> rows = new List<int>();
             for (int j = 0; j < this.listviewPoints.SelectRowIndexList.Count; j++)
             {
                 // Each selected row is mapped through the same reversed-order rule to its point in
                 // CloneList.
                 index = this.listviewPoints.LvItemCount - 1 - this.listviewPoints.SelectRowIndexList[j];
                 delete.Add(this.CloneList[index]);
+                rows.Add(this.listviewPoints.SelectRowIndexList[j]);
             }
             foreach (PowerPoint select in delete)
             {
                 Document.ProjectData.ListPowerPoint.Remove(select);
+                this.CloneList.Remove(select);
             }
 
-            // After the loop, index holds the position of the last selected row, and the view and
-            // CloneList both drop a contiguous block of the selection's size from there.
-            listviewPoints.RemoveRange(this.listviewPoints.SelectRowIndex, listviewPoints.SelectRowIndexList.Count);
-            this.CloneList.RemoveRange(index, listviewPoints.SelectRowIndexList.Count);
+            // Each selected row is removed on its own, from the highest row down, so earlier
+            // removals do not shift rows still to be removed.
+            rows.Sort();
+            for (int j = rows.Count - 1; j > -1; j--)
+            {
+                listviewPoints.RemoveAt(rows[j]);
+            }
             // The selection moves one row up after a delete, or is cleared when nothing is left
             // before the removed position.
             if (index - 1 > -1)
