@@ -142,7 +142,7 @@ namespace ElviTor
                 // Inserting at index + 1 puts the new point after the selected one in collection
                 // order, which is above it in the reversed list, so the list insert uses the
                 // selected row itself.
-                Document.ProjectData.ListControl.Insert(index + 1, fCon.EditPoint);
+                Document.ProjectData.ListControl.Insert(Document.ProjectData.ListControl.IndexOf(zControls[index]) + 1, fCon.EditPoint);
                 zControls.Insert(index + 1, fCon.EditPoint);
 
                 // The list inserts at the current row, so the new point appears at that row and
