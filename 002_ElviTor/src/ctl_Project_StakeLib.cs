@@ -405,7 +405,7 @@ namespace ElviTor
                 // Inserting at ptId + 1 puts the new point just after the selected one in library
                 // order. Because the view is reversed, it appears directly above the selected row,
                 // so the view insert uses the unchanged SelectRowIndex.
-                Document.ProjectData.ListStake.Insert(ptId + 1, frmStakePointEditor.Instance.EditPoint);
+                Document.ProjectData.ListStake.Insert(Document.ProjectData.ListStake.IndexOf(readPtList[ptId]) + 1, frmStakePointEditor.Instance.EditPoint);
                 readPtList.Insert(ptId + 1, frmStakePointEditor.Instance.EditPoint);
 
                 this.pointNListView.Insert(this.pointNListView.SelectRowIndex, newItem(frmStakePointEditor.Instance.EditPoint));
