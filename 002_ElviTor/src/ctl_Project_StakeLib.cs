@@ -466,25 +466,30 @@ namespace ElviTor
             // index computed against the unchanged collection; removing inside the loop would
             // shift the indices of later rows.
             List<StakePoint> removePoints = new List<StakePoint>();
+            List<int> rows = new List<int>();
 
             // 第一步标记删除
             for (int i = 0; i < this.pointNListView.SelectRowIndexList.Count; i++)
             {
                 ptId = this.pointNListView.LvItemCount - 1 - this.pointNListView.SelectRowIndexList[i];
-                removePoints.Add(Document.ProjectData.ListStake[ptId]);
+                removePoints.Add(readPtList[ptId]);
+                rows.Add(this.pointNListView.SelectRowIndexList[i]);
             }
 
             // 开始删除
             foreach (var rmpt in removePoints)
             {
                 Document.ProjectData.ListStake.Remove(rmpt);
+                this.readPtList.Remove(rmpt);
             }
 
-            this.pointNListView.RemoveRange(this.pointNListView.SelectRowIndex, this.pointNListView.SelectRowIndexList.Count);
-            // ptId still holds the index computed for the last row in SelectRowIndexList. The
-            // range removed from readPtList starts there and covers as many entries as rows were
-            // selected.
-            this.readPtList.RemoveRange(ptId, this.pointNListView.SelectRowIndexList.Count);
+            // Each selected row is removed on its own, from the highest row down, so earlier
+            // removals do not shift rows still to be removed.
+            rows.Sort();
+            for (int i = rows.Count - 1; i > -1; i--)
+            {
+                this.pointNListView.RemoveAt(rows[i]);
+            }
 
             // After deletion the selection moves up one row. When the removed range started at
             // index 0, nothing is left to select above it, so the selection is cleared.
