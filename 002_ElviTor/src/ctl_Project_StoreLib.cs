@@ -466,17 +466,25 @@ namespace ElviTor
             // The points are collected first and removed from the store afterwards, because the
             // indexes are worked out from the current list contents.
             List<StorePoint> records = new List<StorePoint>();
+            List<int> rows = new List<int>();
             for(int i=0; i<listviewPoints.SelectRowIndexList.Count; i++)
             {
                 nIndex = page_start + listviewPoints.LvItemCount - 1 - listviewPoints.SelectRowIndexList[i];
                 records.Add(MyPoints[nIndex]);
+                rows.Add(listviewPoints.SelectRowIndexList[i]);
             }
             foreach (StorePoint pt in records)
             {
                 Document.ProjectData.ListStore.Remove(pt);
+                MyPoints.Remove(pt);
             }
-            listviewPoints.RemoveRange(listviewPoints.SelectRowIndex, listviewPoints.SelectRowIndexList.Count);
-            MyPoints.RemoveRange(nIndex, listviewPoints.SelectRowIndexList.Count);
+            // Each selected row is removed on its own, from the highest row down, so earlier
+            // removals do not shift rows still to be removed.
+            rows.Sort();
+            for (int i = rows.Count - 1; i > -1; i--)
+            {
+                listviewPoints.RemoveAt(rows[i]);
+            }
             tpage.Min = 1;
             // The page box keeps a maximum of at least 1, even when the last point has been
             // deleted.
