@@ -176,6 +176,19 @@ namespace ElviTor.Tests
                 Document.BLH2XYh(30.55 * D, 114.35 * D, 40, ref px, ref py, ref ph);
                 Assert.True(Math.Abs(px - e[0]) < 1e-3 && Math.Abs(py - e[1]) < 1e-3 && Math.Abs(ph - e[2]) < 1e-3,
                     string.Format("off by {0:F4} {1:F4} {2:F4}", px - e[0], py - e[1], ph - e[2]));
+                // Calculating again with only two points checked refuses, and the applied parameters stay in use.
+                forms = RunAccepting<frmCal7Result>(() =>
+                {
+                    ctl_Setting_CalcSurveyParam page = new ctl_Setting_CalcSurveyParam();
+                    ((ComboBox)Field(page, "cmbMethod")).SelectedIndex = 0;
+                    ListView rows = (ListView)Field(page, "lvPoints");
+                    for (int i = 0; i < rows.Items.Count; i++) rows.Items[i].Checked = i < 2;
+                    Call(page, "btnCalculate_Click");
+                }, shown);
+                Assert.Equal(new[] { "MessageBoxForm" }, forms);
+                Assert.Equal(1, c.PanDatumPar.ConvertModel);
+                Document.BLH2XYh(30.55 * D, 114.35 * D, 40, ref px, ref py, ref ph);
+                Assert.True(Math.Abs(px - e[0]) < 1e-3 && Math.Abs(py - e[1]) < 1e-3, string.Format("off by {0:F4} {1:F4}", px - e[0], py - e[1]));
             }
             finally
             {
