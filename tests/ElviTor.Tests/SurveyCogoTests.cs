@@ -127,7 +127,7 @@ namespace ElviTor.Tests
 
         /// <summary>
         /// Job 35, frmIndirectB (distance intersection): A (0,0,100), B (10,0,110), 6 m from A and 8 m
-        /// from B meet at (3.6, -4.8), left of A→B; height (100·6 + 110·8) / 14 = 105.7143.
+        /// from B meet at (3.6, -4.8), left of A→B; height leans to the nearer A: (100·8 + 110·6) / 14 = 104.2857.
         /// </summary>
         [Fact]
         public void IndirectB_DistanceIntersectionOf6And8OnA10mBase()
@@ -152,7 +152,7 @@ namespace ElviTor.Tests
                 got = new[] { Field<QUADATIATextBox>(f, "txtXC").Text, Field<QUADATIATextBox>(f, "txtYC").Text, Field<QUADATIATextBox>(f, "txtPjH").Text };
                 f.Dispose();
             }));
-            Assert.Equal(new[] { "3.6000", "-4.8000", "105.7143" }, got);
+            Assert.Equal(new[] { "3.6000", "-4.8000", "104.2857" }, got);
         }
 
         /// <summary>
