@@ -264,14 +264,14 @@ namespace ElviTor
                 // end of the file, and indices outside the point list are ignored.
                 sr.ReadLine();
                 int index = 0;
-                m_listStrForOutPut.Clear();
+                List<string> loaded = new List<string>();
                 // Peek returns -1 at end of stream, which ends the loop.
                 while (sr.Peek() > 0)
                 {
                     index = int.Parse(sr.ReadLine());
                     if (index >= 0 && index < m_ptList.Count)
                     {
-                        m_listStrForOutPut.Add(m_ptList[index]);
+                        loaded.Add(m_ptList[index]);
                     }
                 }
                 sr.Close();
@@ -308,6 +308,8 @@ namespace ElviTor
                 // m_SplitterType if the value was not 1 to 4.
                 Document.EnvironmentSet.SplitterIndex = int.Parse(strMySplit);
 
+                m_listStrForOutPut.Clear();
+                m_listStrForOutPut.AddRange(loaded);
                 lst_PtNamesOutPut.Items.Clear();
                 foreach (string item in m_listStrForOutPut)
                 {
