@@ -650,6 +650,7 @@ namespace ElviTor
                     // the two stay matched.
                     Document.ProjectData.ListStore.Add(this.stpP);
                     Document.ProjectData.ListStore.AppendFile(this.stpP);
+                    this.stpP = new StorePoint();
                     // Disabling blocks a second save of the same result until the next
                     // calculation.
                     this.btnSave.Enabled = false;
