@@ -401,7 +401,7 @@ namespace ElviTor
         }
 
         /// <summary>
-        /// This exposes the computed point. The same object is changed by later calculations.
+        /// This exposes the computed point. A stored point is not changed by later calculations.
         /// </summary>
         public StorePoint StpP
         {
@@ -666,11 +666,11 @@ namespace ElviTor
                 double d1 = Geometry.Distance(m_spPt1.Xyh.x, m_spPt1.Xyh.y, m_spPtEx.Xyh.x, m_spPtEx.Xyh.y);
                 double d2 = Geometry.Distance(m_spPt2.Xyh.x, m_spPt2.Xyh.y, m_spPtEx.Xyh.x, m_spPtEx.Xyh.y);
                 // The height is a distance-weighted mix of the two known heights. Each height is
-                // weighted by its own distance to the new point, so the farther point gets the
-                // larger weight. Example: h1 = 10, h2 = 20, d1 = 30, d2 = 10 gives (300 + 200) /
-                // 40 = 12.5. Because m_distance is checked to be positive, d1 is never zero and
-                // the divisor cannot be zero.
-                m_spPtEx.Xyh.h = (m_spPt1.Xyh.h * d1 + m_spPt2.Xyh.h * d2) / (d1 + d2);
+                // weighted by the other point's distance to the new point, so the nearer point
+                // gets the larger weight. Example: h1 = 10, h2 = 20, d1 = 30, d2 = 10 gives (100 +
+                // 600) / 40 = 17.5. Because m_distance is checked to be positive, d1 is never zero
+                // and the divisor cannot be zero.
+                m_spPtEx.Xyh.h = (m_spPt1.Xyh.h * d2 + m_spPt2.Xyh.h * d1) / (d1 + d2);
 
                 // Blh84 is derived from the computed plane coordinates so the stored point carries
                 // both forms. Save is enabled only after a calculation succeeds.
@@ -711,6 +711,7 @@ namespace ElviTor
             // calculation.
             Document.ProjectData.ListStore.Add(m_spPtEx);
             Document.ProjectData.ListStore.AppendFile(m_spPtEx);
+            m_spPtEx = new StorePoint();
             btnSave.Enabled = false;
         }
 
