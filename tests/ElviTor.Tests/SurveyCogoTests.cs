@@ -156,6 +156,72 @@ namespace ElviTor.Tests
         }
 
         /// <summary>
+        /// Job 35, frmIndirectB on the same base: with only B and the sides typed, Calculate refuses
+        /// (A is not taken at the origin); once A is typed the result is (3.6, -4.8), and a second
+        /// calculation with sides 6 and 6 leaves that first result as it was.
+        /// </summary>
+        [Fact]
+        public void IndirectB_RefusesWithoutAAndASecondCalculationKeepsTheFirstResult()
+        {
+            _ = startup.Value;
+            string shown = null, withoutA = null;
+            StorePoint first = null;
+            List<string> boxes = Boxes.Run(() =>
+            {
+                frmIndirectB f = new frmIndirectB();
+                Action<string, string, string> put = (x, y, h) =>
+                {
+                    Field<QUADATIATextBox>(f, "txtXD").Text = x;
+                    Field<QUADATIATextBox>(f, "txtYD").Text = y;
+                    Field<QUADATIATextBox>(f, "txtB").Text = h;
+                };
+                Field<ComboBox>(f, "cmbType").SelectedIndex = 1;
+                put("10", "0", "110");
+                Field<QUADATIATextBox>(f, "txtPjL").data = 6;
+                Field<QUADATIATextBox>(f, "txtZhKoord").data = 8;
+                shown = Field<QUADATIATextBox>(f, "txtXC").Text;
+                Click(f, "btnAddB_Click");
+                withoutA = Field<QUADATIATextBox>(f, "txtXC").Text;
+                Field<ComboBox>(f, "cmbType").SelectedIndex = 0;
+                put("0", "0", "100");
+                Click(f, "btnAddB_Click");
+                first = f.StpP;
+                Field<QUADATIATextBox>(f, "txtZhKoord").data = 6;
+                Click(f, "btnAddB_Click");
+                f.Dispose();
+            });
+            Assert.Single(boxes);
+            Assert.Equal(shown, withoutA);
+            Assert.Equal(3.6, first.Xyh.x, 6);
+            Assert.Equal(-4.8, first.Xyh.y, 6);
+            Assert.Equal(104.2857, first.Xyh.h, 4);
+        }
+
+        /// <summary>
+        /// frmGetAngle at (100, 100) with the two points (110, 101) and (110, 99), either side of north:
+        /// the angle between them is 2·atan(0.1) = 11.4°, not the reflex 348.6°.
+        /// </summary>
+        [Fact]
+        public void GetAngle_PointsEitherSideOfNorth_GiveTheSmallAngle()
+        {
+            _ = startup.Value;
+            double angle = 0;
+            Assert.Empty(Boxes.Run(() =>
+            {
+                frmGetAngle f = new frmGetAngle(new XYH(100, 100, 0));
+                XYH[] xyh = Field<XYH[]>(f, "xyh");
+                xyh[1] = new XYH(110, 101, 0);
+                xyh[2] = new XYH(110, 99, 0);
+                f.GetType().GetField("handrodSelected", Any).SetValue(f, true);
+                f.GetType().GetField("firstSelected", Any).SetValue(f, true);
+                Click(f, "quadatiaButton1_Click");
+                angle = f.Angel;
+                f.Dispose();
+            }));
+            Assert.Equal(11.4, angle);
+        }
+
+        /// <summary>
         /// Job 36, ctlStakePoint with the simulator on: a target 3 m north, 4 m west and 1 m below the
         /// position gives "north 3", "west 4", height difference 1 and distance 5.
         /// </summary>
