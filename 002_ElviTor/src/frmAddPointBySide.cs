@@ -177,12 +177,16 @@ namespace ElviTor
         private void btnOK_Click(object sender, EventArgs e)
         {
             #region # 如果文本框的值为空，那么就提示请检查输入!#
-            // Only blank text is rejected here. The angle box and the point names are not checked,
-            // and text that does not parse still passes and later becomes 0.
+            // Blank text, or text that does not parse as a number, is rejected here. The angle box
+            // and the point names are not checked.
             if (txtQDX.Text == "" || txtQDY.Text == "" || txtQDH.Text == "" ||
                         txtZDX.Text == "" || txtZDY.Text == "" || txtZDH.Text == ""
                          || txtCKDX.Text == "" || txtCKDY.Text == "" || txtCKDH.Text == ""
                         || txtDistance.Text == "" || txtDeltaH.Text == ""
+                        || !IsNumber(txtQDX.Text) || !IsNumber(txtQDY.Text) || !IsNumber(txtQDH.Text)
+                        || !IsNumber(txtZDX.Text) || !IsNumber(txtZDY.Text) || !IsNumber(txtZDH.Text)
+                        || !IsNumber(txtCKDX.Text) || !IsNumber(txtCKDY.Text) || !IsNumber(txtCKDH.Text)
+                        || !IsNumber(txtDistance.Text) || !IsNumber(txtDeltaH.Text)
                         )
             {
                 MessageBox.Show("请检查输入!");
@@ -266,6 +270,12 @@ namespace ElviTor
                 return 0;
             }
 
+        }
+
+        private static bool IsNumber(string str)
+        {
+            double value;
+            return double.TryParse(str, out value);
         }
         #endregion 
 
