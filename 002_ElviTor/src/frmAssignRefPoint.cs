@@ -78,11 +78,11 @@ namespace ElviTor
         #region Response
         private void Ok(Object sender, EventArgs e)
         {
-            // Only the three coordinate boxes must be non-empty; the name may be blank. The check
-            // is on the raw text, so a value that fails to parse still passes here and becomes 0.
+            // Only the three coordinate boxes must hold numbers; the name may be blank.
             if (m_tbLongOrigin.Text == "" ||
                 m_tbLat.Text == "" ||
-                m_tbHighOrigin.Text == "")
+                m_tbHighOrigin.Text == "" ||
+                !IsNumber(m_tbLongOrigin.Text) || !IsNumber(m_tbLat.Text) || !IsNumber(m_tbHighOrigin.Text))
             {
                 System.Windows.Forms.MessageBox.Show(u.aph(33204));
                 return;
@@ -120,6 +120,11 @@ namespace ElviTor
             {
                 return 0;
             }
+        }
+        private static bool IsNumber(string str)
+        {
+            double value;
+            return double.TryParse(str, out value);
         }
         /// <summary>
         /// 从图上拾取
