@@ -54,13 +54,11 @@ namespace ElviTor
         {
             // Both boxes must be filled. Txt_PegName holds the distance from the current point and
             // Txt_Inputlicheng holds the new point's name.
-            if (this.Txt_PegName.Text == ""||this.Txt_Inputlicheng .Text =="")
+            if (this.Txt_PegName.Text == ""||this.Txt_Inputlicheng .Text ==""||!IsNumber(this.Txt_PegName.Text))
             {
                 MessageBox.Show ("输入不能为空");
                 return;
             }
-            // Text that cannot be parsed becomes a distance of 0, which places the new point on
-            // top of the current one.
             double inputPeg = MyDoubleParser(this.Txt_PegName.Text);
             string name = this.Txt_Inputlicheng.Text; //点名
             double x1 = Document.ProjectData.ListPowerFrame[Index].x;
@@ -106,6 +104,11 @@ namespace ElviTor
                 return double.Parse(str);
             }
             catch { return 0; }
+        }
+        private static bool IsNumber(string str)
+        {
+            double value;
+            return double.TryParse(str, out value);
         }
         //回车键代表OK，Esc键代表Cancel
         protected override void RegistAccelerator()
