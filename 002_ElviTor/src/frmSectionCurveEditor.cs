@@ -112,6 +112,8 @@ namespace ElviTor
                 txt_LS.Text = "";
                 cmb_Direct.SelectedIndex = 0;
                 txt_K1.Text = "";
+                X = null;
+                Y = null;
                 txt_StartPoint.Text = "";
             }
         }
