@@ -445,6 +445,9 @@ namespace ElviTor
             // lines matters.
             nbFrm_H.data += (nbAntH.data - Document.EnvironmentSet.AntCurrent.PoleVerticalHeight);
             nbAntH.data = Document.EnvironmentSet.AntCurrent.PoleVerticalHeight;
+            presentPoint.Blh84.H = presentPoint.Blh84.H + (presentPoint.AntHeight - Document.EnvironmentSet.AntCurrent.AntH);
+            Document.BLH2XYh(presentPoint.Blh84, ref presentPoint.Xyh);
+            presentPoint.AntHeight = Document.EnvironmentSet.AntCurrent.AntH;
             return;
         }
         private void antennaSettingOk_Click(object sender, EventArgs e)
