@@ -508,8 +508,8 @@ namespace ElviTor
         }
 
         /// <summary>
-        /// Recomputes coordinates in place from the stored geodetic values and then saves the store
-        /// file.
+        /// Recomputes coordinates in place from the stored geodetic values and then saves the control
+        /// and store files.
         /// </summary>
         public static void UpdatePointLib()
         {
@@ -526,8 +526,7 @@ namespace ElviTor
             foreach (ControlPoint point in Document.ProjectData.ListControl)
             {
                 // TrueType 0 treats BLH as the source and rebuilds XYh; any other value goes the
-                // other way. Control points get no truckpt offset and their list is not saved
-                // here.
+                // other way. Control points get no truckpt offset.
                 if (point.TrueType == 0)
                 {
                     Document.BLH2XYh(point.Blh, ref point.Xyh);
@@ -537,6 +536,7 @@ namespace ElviTor
                     Document.xyh2BLH(point.Xyh, ref point.Blh);
                 }
             }
+            Document.ProjectData.ListControl.SaveFile();
             Document.ProjectData.ListStore.SaveFile();
         }
         #endregion
