@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Threading;
 using System.Windows.Forms;
 using CoordinateGeometry;
 using QUADATIA.UI.Controls;
@@ -137,6 +138,88 @@ namespace ElviTor.Tests
             Assert.Equal(new double[] { 1100, 1990, 1100, 2010, 1090, 2000, 1110, 2000 }, pit.Select(v => Math.Round(v, 6)));
             Geometry.GetPegLegs(2, 1, 1000, 2000, 1100, 2000, 0, 0, 10, 6, 0, 0, ref pit[0], ref pit[1], ref pit[2], ref pit[3], ref pit[4], ref pit[5], ref pit[6], ref pit[7]);
             Assert.Equal(new double[] { 1100, 1990, 1100, 2010, 1094, 2000, 1106, 2000 }, pit.Select(v => Math.Round(v, 6)));
+        }
+
+        /// <summary>Answers the next message box Yes; watches every 2 ms so the answer comes before Boxes (a 200 ms poll) closes it.</summary>
+        static void SayYes()
+        {
+            Thread w = new Thread(() =>
+            {
+                for (int i = 0; i < 10000; i++, Thread.Sleep(2))
+                {
+                    Form f;
+                    try { f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Name == "MessageBoxForm"); }
+                    catch (InvalidOperationException) { continue; }
+                    if (f == null) continue;
+                    f.BeginInvoke(new MethodInvoker(() => f.DialogResult = DialogResult.Yes));
+                    return;
+                }
+            });
+            w.IsBackground = true;
+            w.Start();
+        }
+
+        /// <summary>
+        /// Job 39: deleting the first of three poles whose last is a split tower (flagged) recomputes the
+        /// remaining pole with no neighbour and removes the row; deleting the middle one likewise.
+        /// </summary>
+        [Fact]
+        public void PowerFrameTable_DeleteBesideAFlaggedTower_RemovesTheRow()
+        {
+            _ = startup.Value;
+            foreach (int row in new[] { 0, 1 })
+            {
+                List<string> names = null;
+                Boxes.Run(() =>
+                {
+                    PowerFramePointCollection list = Document.ProjectData.ListPowerFrame;
+                    list.Clear();
+                    double[][] xy = { new[] { 3000000.0, 500000.0 }, new[] { 3000300.0, 500400.0 }, new[] { 3000300.0, 500600.0 } };
+                    for (int i = 0; i < 3; i++)
+                        list.Add(new PowerFramePoint { Name = "T" + (i + 1), x = xy[i][0], y = xy[i][1], IsTow = false, flag = i == 2 });
+                    try
+                    {
+                        frmPowerFrameTable f = new frmPowerFrameTable();
+                        f.Show();
+                        ListView lv = (ListView)Member(f, "lstTaskDesign");
+                        lv.SelectedIndices.Clear();
+                        lv.Items[row].Selected = true;
+                        SayYes();
+                        Invoke(f, "imageButton4_Click", f, EventArgs.Empty);
+                        names = list.Select(p => p.Name).ToList();
+                        f.Close();
+                    }
+                    finally
+                    {
+                        list.Clear();
+                        list.SaveFile();
+                    }
+                });
+                Assert.Equal(row == 0 ? new[] { "T2", "T3" } : new[] { "T1", "T3" }, names);
+            }
+        }
+
+        /// <summary>Job 38: in the power-point editor, Cancel with an edit and Yes to "discard changes?" leaves the point as it was.</summary>
+        [Fact]
+        public void PowerPointEditor_CancelAndDiscard_KeepsThePoint()
+        {
+            _ = startup.Value;
+            PowerPoint pt = new PowerPoint { PointName = "J1", PointType = PointType.PT_J, Description = "old", AntHeight = 1.8 };
+            pt.Xyh.x = 3000000; pt.Xyh.y = 500000; pt.Xyh.h = 10;
+            DialogResult result = DialogResult.None;
+            Boxes.Run(() =>
+            {
+                frmPowerPointEditor f = new frmPowerPointEditor(pt);
+                f.Show();
+                ((Control)Member(f, "txtDescribe")).Text = "new";
+                SayYes();
+                Invoke(f, "btCancel_Click", f, EventArgs.Empty);
+                result = f.DialogResult;
+                f.Close();
+            });
+            Assert.Equal(DialogResult.Cancel, result);
+            Assert.Equal("old", pt.Description);
+            Assert.Equal(10.0, pt.Xyh.h, 9);
         }
 
         static object Member(object o, string name)
