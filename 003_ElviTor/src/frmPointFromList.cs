@@ -502,7 +502,7 @@ namespace  ElviTor
                             if (ls.Count > 0)
                             {
                                 this.cmbDatas.SelectedIndex = 0;
-                                this.ReturnPt = Document.ProjectData.ListControl[0];
+                                this.ReturnPt = Document.ProjectData.ListControl[GetListIndex(k => Document.ProjectData.ListControl[k].PointName, Document.ProjectData.ListControl.Count, 0)];
                                 this.btnOK.Enabled = true;
                             }
                             m_bHasData = true;
@@ -537,7 +537,7 @@ namespace  ElviTor
                             if (ls.Count > 0)
                             {
                                 this.cmbDatas.SelectedIndex = 0;
-                                this.ReturnPt = Document.ProjectData.ListStake[0];
+                                this.ReturnPt = Document.ProjectData.ListStake[GetListIndex(k => Document.ProjectData.ListStake[k].PointName, Document.ProjectData.ListStake.Count, 0)];
                                 this.btnOK.Enabled = true;
                             }
                             m_bHasData = true;
@@ -571,7 +571,7 @@ namespace  ElviTor
                             if (ls.Count > 0)
                             {
                                 this.cmbDatas.SelectedIndex = 0;
-                                this.ReturnPt = Document.ProjectData.ListCrossSection[0];
+                                this.ReturnPt = Document.ProjectData.ListCrossSection[GetListIndex(k => Document.ProjectData.ListCrossSection[k].PointName, Document.ProjectData.ListCrossSection.Count, 0)];
                                 this.btnOK.Enabled = true;
                             }
                             m_bHasData = true;
@@ -787,7 +787,7 @@ namespace  ElviTor
                                 // Unlike the project branches, this selects item 0 without
                                 // checking that any name survived the null filter.
                                 this.cmbDatas.SelectedIndex = 0;
-                                this.ReturnPt = listStore[0].Clone() as HDPoint;
+                                this.ReturnPt = listStore[GetListIndex(k => listStore[k].PointName, listStore.Count, 0)].Clone() as HDPoint;
                                 this.btnOK.Enabled = true;
                                 m_bHasData = true;
                             }
@@ -826,7 +826,7 @@ namespace  ElviTor
 
                                     this.cmbDatas.SetItems(ls);
                                     this.cmbDatas.SelectedIndex = 0;
-                                    this.ReturnPt = this.listControl[0].Clone() as HDPoint;
+                                    this.ReturnPt = this.listControl[GetListIndex(k => this.listControl[k].PointName, this.listControl.Count, 0)].Clone() as HDPoint;
                                     this.btnOK.Enabled = true;
                                     m_bHasData = true;
                                 }
@@ -865,7 +865,7 @@ namespace  ElviTor
                                     }
                                     this.cmbDatas.SetItems(ls);
                                     this.cmbDatas.SelectedIndex = 0;
-                                    this.ReturnPt = this.listStake[0].Clone() as HDPoint;
+                                    this.ReturnPt = this.listStake[GetListIndex(k => this.listStake[k].PointName, this.listStake.Count, 0)].Clone() as HDPoint;
                                     this.btnOK.Enabled = true;
                                     m_bHasData = true;
                                 }
