@@ -3,6 +3,7 @@ using RoadAlgorithm;
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using QUADATIA.UI.Controls;
@@ -190,9 +191,9 @@ namespace ElviTor
 					int num = count - 1;
 					for (int j = 0; j <= num; j++)
 					{
-						// Numbers are written with the current culture's ToString and read back
-						// with double.Parse, so a file round-trips on the same machine settings.
-						streamWriter.WriteLine(array[j].S.ToString() + "," + array[j].H.ToString() + "," + array[j].i1.ToString() + "," + array[j].i2.ToString() + "," + array[j].R.ToString());
+						// Numbers are written and read back with the invariant culture, so the
+						// commas only ever separate the fields.
+						streamWriter.WriteLine(array[j].S.ToString(CultureInfo.InvariantCulture) + "," + array[j].H.ToString(CultureInfo.InvariantCulture) + "," + array[j].i1.ToString(CultureInfo.InvariantCulture) + "," + array[j].i2.ToString(CultureInfo.InvariantCulture) + "," + array[j].R.ToString(CultureInfo.InvariantCulture));
 					}
 					streamWriter.Close();
 					MessageBox.Show(Resources.保存路基平纵断面控制点成功);
@@ -253,7 +254,7 @@ namespace ElviTor
 						int num = count - 1;
 						for (int j = 0; j <= num; j++)
 						{
-							streamWriter.WriteLine(array[j].S.ToString() + "," + array[j].H.ToString() + "," + array[j].i1.ToString() + "," + array[j].i2.ToString() + "," + array[j].R.ToString());
+							streamWriter.WriteLine(array[j].S.ToString(CultureInfo.InvariantCulture) + "," + array[j].H.ToString(CultureInfo.InvariantCulture) + "," + array[j].i1.ToString(CultureInfo.InvariantCulture) + "," + array[j].i2.ToString(CultureInfo.InvariantCulture) + "," + array[j].R.ToString(CultureInfo.InvariantCulture));
 						}
 						streamWriter.Close();
 						this.IsSaved = true;
@@ -362,11 +363,11 @@ namespace ElviTor
 						{
 							','
 						});
-						array[i].S = double.Parse(fields[0]);
-						array[i].H = double.Parse(fields[1]);
-						array[i].i1 = double.Parse(fields[2]);
-						array[i].i2 = double.Parse(fields[3]);
-						array[i].R = double.Parse(fields[4]);
+						array[i].S = double.Parse(fields[0], CultureInfo.InvariantCulture);
+						array[i].H = double.Parse(fields[1], CultureInfo.InvariantCulture);
+						array[i].i1 = double.Parse(fields[2], CultureInfo.InvariantCulture);
+						array[i].i2 = double.Parse(fields[3], CultureInfo.InvariantCulture);
+						array[i].R = double.Parse(fields[4], CultureInfo.InvariantCulture);
 					}
 					streamReader.Close();
 					// The list is cleared only after the whole file parsed, so a failed read
