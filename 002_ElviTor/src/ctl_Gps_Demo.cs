@@ -43,7 +43,7 @@ namespace ElviTor
             tbxSpeed.data = DemoMessage.Speed;
             tbxLat.data = DemoMessage.Blh.B;
             tbxLon.data = DemoMessage.Blh.L;
-            tbxH.data = DemoMessage.Blh.H;
+            tbxH.data = DemoMessage.Blh.H - Document.EnvironmentSet.AntCurrent.AntH;
         }
 
         private void ChangeDirMode(object sender, EventArgs e)
