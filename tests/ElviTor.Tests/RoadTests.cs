@@ -93,5 +93,31 @@ namespace ElviTor.Tests
             Assert.True(p.GetHeightAtL(60, ref h));
             Assert.Equal(101.0775, h, 1e-9);
         }
+
+        [Fact]
+        public void CrossSectionPoint_CloneKeepsTheOffsetFromTheCentreLine()
+        {
+            CrossSectionPoint p = new CrossSectionPoint { PointName = "K1", Station = 120, DistanceOfCenter = -3.5 };
+            CrossSectionPoint c = (CrossSectionPoint)p.Clone();
+            Assert.Equal(-3.5, c.DistanceOfCenter);
+            Assert.Equal(120, c.Station);
+            Assert.Equal(0, c.CompareTo(p));
+        }
+
+        [Fact]
+        public void Convertor_GridAndBackOnTheSourceEllipsoid()
+        {
+            // Source ellipsoid Beijing54 (entry 1), central meridian 114°: 30.5N 114.3E to grid
+            // and back gives the same point, as Btox and xtoB use the same ellipsoid.
+            const double D = Math.PI / 180;
+            Convertor c = new Convertor();
+            c.PanDatumPar.SouceEllips = 1;
+            c.PanDatumPar.PPs.Lo = 114 * D;
+            double h = 0, x = 0, y = 0, b = 0, l = 0;
+            c.Btox(30.5 * D, 114.3 * D, ref h, ref x, ref y);
+            c.xtoB(x, y, ref b, ref l);
+            Assert.True(Math.Abs(b - 30.5 * D) * 6.4e6 < 1e-3, "latitude off by " + (b - 30.5 * D) * 6.4e6 + " m");
+            Assert.True(Math.Abs(l - 114.3 * D) * 6.4e6 < 1e-3, "longitude off by " + (l - 114.3 * D) * 6.4e6 + " m");
+        }
     }
 }
