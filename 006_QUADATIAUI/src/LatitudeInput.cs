@@ -432,7 +432,7 @@ namespace QUADATIA.UI
             mStrLat = mHostTextbox.Text;
             //获取度分秒
             string[] temp = new string[3];
-            temp = mStrLat.Substring(0, mStrLat.Length - 1).Split(':');
+            temp = mStrLat.Length > 0 ? mStrLat.Substring(0, mStrLat.Length - 1).Split(':') : new string[0];
             Double du;
             Double fen;
             Double miao;
