@@ -221,16 +221,14 @@ namespace QUADATIA.CommunicationLibrary
                 _comm.DiscardInBuffer();
                 WriteLine(command);
 
-                double systick = Environment.TickCount;
+                int systick = Environment.TickCount;
 
                 // Elapsed time is measured from the write, so each try waits up to TimeOut ms.
-                // TickCount is an int held in a double here, so when TickCount wraps the
-                // difference goes hugely negative and the loop would not end on time.
                 while (Environment.TickCount - systick < TimeOut&&
                       Running&&ackFindIndex==-1
                     )
                 {
-                    double st1 = Environment.TickCount;
+                    int st1 = Environment.TickCount;
                     // Polls every 10 ms for at most about 50 ms, so the outer loop keeps
                     // rechecking Running and the timeout even when the port stays silent.
                     while (_comm.BytesToRead <= 0 && (Environment.TickCount - st1) < 50)
@@ -301,11 +299,11 @@ namespace QUADATIA.CommunicationLibrary
                 _comm.DiscardInBuffer();
                 WriteLine(command);
 
-                double systick = Environment.TickCount;
+                int systick = Environment.TickCount;
 
                 while (Environment.TickCount - systick < TimeOut && Running)
                 {
-                    double st1 = Environment.TickCount;
+                    int st1 = Environment.TickCount;
                     while (_comm.BytesToRead <= 0 && (Environment.TickCount - st1) < 50)
                     {
                         Thread.Sleep(10);
@@ -428,12 +426,12 @@ namespace QUADATIA.CommunicationLibrary
                 _comm.DiscardInBuffer();
                 Write(command, 0, command.Length);
 
-                double systick = Environment.TickCount;
+                int systick = Environment.TickCount;
 
                 while (Environment.TickCount - systick < TimeOut
                     && Running && ackFindIndex == -1)
                 {
-                    double st1 = Environment.TickCount;
+                    int st1 = Environment.TickCount;
                     while (_comm.BytesToRead <= 0 &&
                         (Environment.TickCount - st1) < 50 && ackFindIndex == -1)
                     {
