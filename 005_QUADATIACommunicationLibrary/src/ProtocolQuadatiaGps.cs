@@ -1273,9 +1273,7 @@ namespace QUADATIA.CommunicationLibrary
             
             Running = true;
             List<byte> searchBuf =new List<byte>(4096);
-            // Environment.TickCount wraps after about 24.9 days. Near the wrap, the elapsed
-            // difference goes negative and the loop runs past its budget.
-            double dStartTimes = Environment.TickCount;
+            int dStartTimes = Environment.TickCount;
 
             //循环发送命令
             while (Running && ((Environment.TickCount - dStartTimes) < cmdMaxMillisecond || cmdMaxMillisecond == -1))
@@ -1286,7 +1284,7 @@ namespace QUADATIA.CommunicationLibrary
                 Write(command, 0, command.Length);
 
                 //等待ack
-                double dStartTimes2 = Environment.TickCount;
+                int dStartTimes2 = Environment.TickCount;
                 searchBuf.Clear();
                 while (Running && ((Environment.TickCount - dStartTimes2) < ackMillisecond || ackMillisecond == -1))
                 {
