@@ -714,7 +714,7 @@ namespace QUADATIA.CommunicationLibrary
                 // The start time is taken after each send, so every attempt gets its own full
                 // waitackms window. sbRx is kept across attempts, so an ack that comes late from
                 // an earlier send still counts.
-                double nowTick = Environment.TickCount;
+                int nowTick = Environment.TickCount;
                 //	wait ack
                 while (Environment.TickCount - nowTick < waitackms)
                 {
