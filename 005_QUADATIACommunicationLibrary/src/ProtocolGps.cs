@@ -494,7 +494,7 @@ namespace QUADATIA.CommunicationLibrary
 						this.Msg.Position.Data.Blh84.L = this.Msg.Position.Data.Blh84.L * -1.0;
 					}
 				}
-				this.Msg.Position.Data.Blh84.H = ((gga[9] == string.Empty) ? 0.0 : double.Parse(gga[9]));
+				this.Msg.Position.Data.Blh84.H = ((gga[9] == string.Empty) ? 0.0 : double.Parse(gga[9], System.Globalization.CultureInfo.InvariantCulture));
 				string a = gga[6];
 				GpsPositionType positionType = GpsPositionType.None;
 				if (a != null)
