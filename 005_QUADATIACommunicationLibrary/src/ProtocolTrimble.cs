@@ -347,7 +347,7 @@ namespace QUADATIA.CommunicationLibrary
                         Msg.Position.Data.Blh84.L *= -1;
                     }
                 }
-                Msg.Position.Data.Blh84.H = ggas[9] == string.Empty ? 0 : double.Parse(ggas[9]);
+                Msg.Position.Data.Blh84.H = ggas[9] == string.Empty ? 0 : double.Parse(ggas[9], System.Globalization.CultureInfo.InvariantCulture);
                 switch (ggas[6])
                 {
                     case "0":
