@@ -2209,6 +2209,7 @@ namespace QUADATIA.UI.Controls
         public void Remove(CustomListViewItem item)
         {
             _items.Remove(item);
+            _selectrowindexlist.RemoveAll(delegate(int r) { return r >= _items.Count; });
             _ItemYvalue.RemoveAt(_ItemYvalue.Count - 1);
             CalculateBlock();
             this.Invalidate();
