@@ -96,6 +96,38 @@ namespace ElviTor.Tests
         }
 
         [Fact]
+        public void K5_HeadingAndRateOfTurnComeFromTheFirstField()
+        {
+            ProtocolK5 p = new ProtocolK5((ICommunication)null);
+            List<byte> buf = new List<byte>();
+            foreach (string body in new string[] { "GPHDT,123.4,T", "GPROT,-2.5,A" })
+            {
+                byte x = 0;
+                foreach (char c in body) x ^= (byte)c;
+                buf.AddRange(System.Text.Encoding.ASCII.GetBytes("$" + body + "*" + x.ToString("X2") + "\r\n"));
+            }
+            p.SearchOne(buf);
+            p.Analyze();
+            Assert.True(p.Msg.AziDegree.GetNew);
+            Assert.Equal(123.4, p.Msg.AziDegree.Data, 1e-9);
+            Assert.Equal(-2.5, p.Msg.Rot.Data, 1e-9);
+        }
+
+        [Fact]
+        public void SeaProtocol_ReadsBackTheLineItWritesToProtocolIni()
+        {
+            SeaProtocol sp = new SeaProtocol("DESO", "DA", "\r\n", "DA*m", 3, 6, -1, 0, 10, 'E', 0.01);
+            SeaProtocol r = new SeaProtocol();
+            Assert.True(SeaProtocol.TryParse(sp.ToString().TrimEnd('\r', '\n'), ref r));
+            Assert.Equal("DESO", r.Name);
+            Assert.Equal(0.01, r.DeepPar, 1e-9);
+            Assert.Equal(3, r.S1); Assert.Equal(6, r.L1); Assert.Equal(-1, r.S2); Assert.Equal(10, r.ErrorIndex);
+            Assert.Equal((byte)'E', r.ErrorCode);
+            Assert.Equal(System.Text.Encoding.ASCII.GetBytes("DA"), r.Head);
+            Assert.Equal(System.Text.Encoding.ASCII.GetBytes("\r\n"), r.End);
+        }
+
+        [Fact]
         public void GpsData_PositionGoesStaleAfter5s_SatellitesAfter30s_TimeNever()
         {
             GpsData d = new GpsData();
