@@ -115,6 +115,27 @@ namespace ElviTor.Tests
         }
 
         [Fact]
+        public void DatumReader_ReadsEllipsoidAxisAndFlattening_WhereTheDecimalSeparatorIsAComma()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "elvitor-ellip-" + Guid.NewGuid().ToString("N") + ".dat");
+            File.WriteAllText(file, "Name,Name,a,1/f,\r\nWGS84,WGS84,6378137,298.257223563,\r\n");
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                QUADATIAEllipser[] e = DatumReader.ReadEllipses(file);
+                Assert.Equal(1, e.Length);
+                Assert.Equal(6378137, e[0].A);
+                Assert.Equal(298.257223563, e[0].F, 1e-9);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void DatumReader_ReadsAFileDataTextOutWrote_FromTheProjectLibrary_AndCopiesItToTheGeoLibrary()
         {
             string root = Path.Combine(Path.GetTempPath(), "elvitor-datum-" + Guid.NewGuid().ToString("N"));
