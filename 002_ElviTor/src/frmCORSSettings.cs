@@ -316,7 +316,7 @@ namespace ElviTor
                 {
                     Document.EnvironmentSet.Gps.Comm.WriteLine(ElviTor.Properties.Resources.MN(""));
                     //直到延时结束或者停止指令被输入
-                    double start = System.Environment.TickCount;
+                    int start = System.Environment.TickCount;
                     while (System.Environment.TickCount - start < 1000)
                     {
                         try
