@@ -1,6 +1,5 @@
 namespace ElviTor
 {
-    using axRrmUj1GYVJTb1xvD;
     using ElviTor.Properties;
     using rUHBvwwu75Tn9nAqTc;
     using System;
@@ -19,7 +18,7 @@ namespace ElviTor
     /// This map page is for staking towers. It draws project points and the live position, shows
     /// offsets to a reference point or leg, and handles measuring, peg edits and point storage.
     /// </summary>
-    public class ctlPowerStake : UserControlEx, xbEV1ChNpjUugUMFTl
+    public class ctlPowerStake : UserControlEx, IRoadStakeView
     {
         private IContainer components;
         private Label lblLatitudeOrX;

@@ -18,7 +18,7 @@ namespace ElviTor
     /// against the selected tower, leg or reference point. Everything that is drawn is read from
     /// the shared Document state on each paint.
     /// </summary>
-    public class ctlTowerSurvey : UserControlEx, axRrmUj1GYVJTb1xvD.xbEV1ChNpjUugUMFTl
+    public class ctlTowerSurvey : UserControlEx, IRoadStakeView
     {
         private IContainer components = null;
         private Label lblCoordX;

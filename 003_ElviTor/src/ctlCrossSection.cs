@@ -12,14 +12,13 @@ namespace ElviTor
     using QUADATIA.CommunicationLibrary;
     using QUADATIA.Data;
     using QUADATIA.UI.Controls;
-    using QZPq0orAoT1lSNU5Vt;
 
     /// <summary>
     /// Cross-section survey screen. It tracks the live receiver position, draws it over the
     /// alignment and stored points, and records cross-section points. Their offsets are measured
     /// against the section set through SetSectionStation.
     /// </summary>
-    public class ctlCrossSection : UserControlEx, f1upVpW77erDJj9GEp
+    public class ctlCrossSection : UserControlEx, IRoadStakeView
     {
         private double currentB;
         private double currentL;
