@@ -9,7 +9,7 @@ namespace ElviTor
 		public System.Windows.Forms.ComboBox cbBaseType;
 		private System.Windows.Forms.CheckBox checkUsingGlonass;
 		private System.Windows.Forms.ComboBox comboCutOff;
-		private System.Windows.Forms.Label label20u3ue;
+		private System.Windows.Forms.Label lblCutoff;
 		public ctlBaseDifference()
 		{
 			InitializeComponent();
@@ -108,7 +108,7 @@ namespace ElviTor
 			this.cbBaseType = new System.Windows.Forms.ComboBox();
 			this.checkUsingGlonass = new System.Windows.Forms.CheckBox();
 			this.comboCutOff = new System.Windows.Forms.ComboBox();
-			this.label20u3ue = new System.Windows.Forms.Label();
+			this.lblCutoff = new System.Windows.Forms.Label();
 			this.SuspendLayout();
 			// 
 			// cbRefType
@@ -161,10 +161,10 @@ namespace ElviTor
 			resources.ApplyResources(this.comboCutOff, "comboCutOff");
 			this.comboCutOff.Name = "comboCutOff";
 			// 
-			// label20u3ue
+			// lblCutoff
 			// 
-			resources.ApplyResources(this.label20u3ue, "label20u3ue");
-			this.label20u3ue.Name = "label20u3ue";
+			resources.ApplyResources(this.lblCutoff, "lblCutoff");
+			this.lblCutoff.Name = "lblCutoff";
 			// 
 			// ctlBaseDifference
 			// 
@@ -172,7 +172,7 @@ namespace ElviTor
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
 			this.Controls.Add(this.cbBaseType);
 			this.Controls.Add(this.comboCutOff);
-			this.Controls.Add(this.label20u3ue);
+			this.Controls.Add(this.lblCutoff);
 			this.Controls.Add(this.checkUsingGlonass);
 			this.Controls.Add(this.cbRefType);
 			this.Controls.Add(this.label5);

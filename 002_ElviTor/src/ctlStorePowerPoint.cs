@@ -709,7 +709,7 @@ namespace ElviTor
             this.components = new System.ComponentModel.Container();
 
             //构造组件资源类型
-            System.ComponentModel.ComponentResourceManager MGSEuP1c = new System.ComponentModel.ComponentResourceManager(typeof(ctlStorePowerPoint));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ctlStorePowerPoint));
 
             this.lblCoordH = new System.Windows.Forms.Label();
             this.lblCoordX = new System.Windows.Forms.Label();
@@ -752,28 +752,28 @@ namespace ElviTor
             this.panelEx1.SuspendLayout();
             this.SuspendLayout();
             
-            MGSEuP1c.ApplyResources(this.lblCoordH, "label3");
+            resources.ApplyResources(this.lblCoordH, "label3");
             this.lblCoordH.Name = "label3";
             
-            MGSEuP1c.ApplyResources(this.lblCoordX, "ERWsK6Mtr");
+            resources.ApplyResources(this.lblCoordX, "ERWsK6Mtr");
             this.lblCoordX.Name = "ERWsK6Mtr";
             
-            MGSEuP1c.ApplyResources(this.lblCoordY, "creDUwP2O");
+            resources.ApplyResources(this.lblCoordY, "creDUwP2O");
             this.lblCoordY.Name = "creDUwP2O";
 
             this.mapCE1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            MGSEuP1c.ApplyResources(this.mapCE1, "T8E6SppZ4");
+            resources.ApplyResources(this.mapCE1, "T8E6SppZ4");
             this.mapCE1.Name = "T8E6SppZ4";
             this.mapCE1.ScaleIndex = 28;
             this.mapCE1.Click += new System.EventHandler(this.mapCE1_Click);
             
-            MGSEuP1c.ApplyResources(this.lblYRms, "bMBLNC5lZ");
+            resources.ApplyResources(this.lblYRms, "bMBLNC5lZ");
             this.lblYRms.Name = "bMBLNC5lZ";
             
-            MGSEuP1c.ApplyResources(this.lblXRms, "td");
+            resources.ApplyResources(this.lblXRms, "td");
             this.lblXRms.Name = "td";
             
-            MGSEuP1c.ApplyResources(this.lblHRms, "cVcRP4uIo");
+            resources.ApplyResources(this.lblHRms, "cVcRP4uIo");
             this.lblHRms.Name = "cVcRP4uIo";
 
             this.panelEx3.BoardColor = System.Drawing.Color.Black;
@@ -784,16 +784,16 @@ namespace ElviTor
             this.panelEx3.Controls.Add(this.lblCoordH);
             this.panelEx3.Controls.Add(this.lblXRms);
             this.panelEx3.Controls.Add(this.lblHRms);
-            MGSEuP1c.ApplyResources(this.panelEx3, "panelEx3");
+            resources.ApplyResources(this.panelEx3, "panelEx3");
             this.panelEx3.Name = "panelEx3";
 
             this.panelEx2.BoardColor = System.Drawing.Color.Black;
             this.panelEx2.BoardLine = true;
             this.panelEx2.Controls.Add(this.tbxInfo);
-            MGSEuP1c.ApplyResources(this.panelEx2, "panelEx2");
+            resources.ApplyResources(this.panelEx2, "panelEx2");
             this.panelEx2.Name = "panelEx2";
 
-            MGSEuP1c.ApplyResources(this.tbxInfo, "cUIBEWe6d0");
+            resources.ApplyResources(this.tbxInfo, "cUIBEWe6d0");
             this.tbxInfo.Name = "cUIBEWe6d0";
             this.tbxInfo.ReadOnly = true;
 
@@ -805,33 +805,33 @@ namespace ElviTor
             this.panelEx1.Controls.Add(this.Label51);
             this.panelEx1.Controls.Add(this.Label52);
             this.panelEx1.Controls.Add(this.Label50);
-            MGSEuP1c.ApplyResources(this.panelEx1, "panelEx1");
+            resources.ApplyResources(this.panelEx1, "panelEx1");
             this.panelEx1.Name = "panelEx1";
 
-            MGSEuP1c.ApplyResources(this.Label51x, "Label51x");
+            resources.ApplyResources(this.Label51x, "Label51x");
             this.Label51x.Name = "Label51x";
 
-            MGSEuP1c.ApplyResources(this.Label49, "Label49");
+            resources.ApplyResources(this.Label49, "Label49");
             this.Label49.Name = "Label49";
 
-            MGSEuP1c.ApplyResources(this.Label52x, "Label52x");
+            resources.ApplyResources(this.Label52x, "Label52x");
             this.Label52x.Name = "Label52x";
 
-            MGSEuP1c.ApplyResources(this.Label51, "Label51");
+            resources.ApplyResources(this.Label51, "Label51");
             this.Label51.Name = "Label51";
 
-            MGSEuP1c.ApplyResources(this.Label52, "Label52");
+            resources.ApplyResources(this.Label52, "Label52");
             this.Label52.Name = "Label52";
 
-            MGSEuP1c.ApplyResources(this.Label50, "Label50");
+            resources.ApplyResources(this.Label50, "Label50");
             this.Label50.Name = "Label50";
 
-            MGSEuP1c.ApplyResources(this.comboBoxEx2, "comboBoxEx2");
+            resources.ApplyResources(this.comboBoxEx2, "comboBoxEx2");
             this.comboBoxEx2.Name = "comboBoxEx2";
             this.comboBoxEx2.SelectedIndexChanged += new System.EventHandler(this.comboBoxEx2_SelectedIndexChanged);
 
             this.quadatiaButton9.AsSwitch = false;
-            this.quadatiaButton9.ButtonBackground = ((System.Drawing.Image)(MGSEuP1c.GetObject("quadatiaButton9.ButtonBackground")));
+            this.quadatiaButton9.ButtonBackground = ((System.Drawing.Image)(resources.GetObject("quadatiaButton9.ButtonBackground")));
             this.quadatiaButton9.ButtonBorder = true;
             this.quadatiaButton9.ButtonBorderColor = System.Drawing.Color.Black;
             this.quadatiaButton9.ButtonBorderPressedColor = System.Drawing.Color.Black;
@@ -841,12 +841,12 @@ namespace ElviTor
             this.quadatiaButton9.Checked = false;
             this.quadatiaButton9.DialogResult = System.Windows.Forms.DialogResult.None;
             this.quadatiaButton9.FlatApperance = false;
-            MGSEuP1c.ApplyResources(this.quadatiaButton9, "quadatiaButton9");
+            resources.ApplyResources(this.quadatiaButton9, "quadatiaButton9");
             this.quadatiaButton9.Name = "quadatiaButton9";
             this.quadatiaButton9.Click += new System.EventHandler(this.btnZoomIn_Click);
 
             this.quadatiaButton10.AsSwitch = false;
-            this.quadatiaButton10.ButtonBackground = ((System.Drawing.Image)(MGSEuP1c.GetObject("quadatiaButton10.ButtonBackground")));
+            this.quadatiaButton10.ButtonBackground = ((System.Drawing.Image)(resources.GetObject("quadatiaButton10.ButtonBackground")));
             this.quadatiaButton10.ButtonBorder = true;
             this.quadatiaButton10.ButtonBorderColor = System.Drawing.Color.Black;
             this.quadatiaButton10.ButtonBorderPressedColor = System.Drawing.Color.Black;
@@ -856,12 +856,12 @@ namespace ElviTor
             this.quadatiaButton10.Checked = false;
             this.quadatiaButton10.DialogResult = System.Windows.Forms.DialogResult.None;
             this.quadatiaButton10.FlatApperance = false;
-            MGSEuP1c.ApplyResources(this.quadatiaButton10, "quadatiaButton10");
+            resources.ApplyResources(this.quadatiaButton10, "quadatiaButton10");
             this.quadatiaButton10.Name = "quadatiaButton10";
             this.quadatiaButton10.Click += new System.EventHandler(this.btnZoomOut_Click);
 
             this.quadatiaButton11.AsSwitch = false;
-            this.quadatiaButton11.ButtonBackground = ((System.Drawing.Image)(MGSEuP1c.GetObject("quadatiaButton11.ButtonBackground")));
+            this.quadatiaButton11.ButtonBackground = ((System.Drawing.Image)(resources.GetObject("quadatiaButton11.ButtonBackground")));
             this.quadatiaButton11.ButtonBorder = true;
             this.quadatiaButton11.ButtonBorderColor = System.Drawing.Color.Black;
             this.quadatiaButton11.ButtonBorderPressedColor = System.Drawing.Color.Black;
@@ -871,12 +871,12 @@ namespace ElviTor
             this.quadatiaButton11.Checked = false;
             this.quadatiaButton11.DialogResult = System.Windows.Forms.DialogResult.None;
             this.quadatiaButton11.FlatApperance = false;
-            MGSEuP1c.ApplyResources(this.quadatiaButton11, "quadatiaButton11");
+            resources.ApplyResources(this.quadatiaButton11, "quadatiaButton11");
             this.quadatiaButton11.Name = "quadatiaButton11";
             this.quadatiaButton11.Click += new System.EventHandler(this.btnCenterCurrent_Click);
 
             this.quadatiaButton14.AsSwitch = false;
-            this.quadatiaButton14.ButtonBackground = ((System.Drawing.Image)(MGSEuP1c.GetObject("quadatiaButton14.ButtonBackground")));
+            this.quadatiaButton14.ButtonBackground = ((System.Drawing.Image)(resources.GetObject("quadatiaButton14.ButtonBackground")));
             this.quadatiaButton14.ButtonBorder = true;
             this.quadatiaButton14.ButtonBorderColor = System.Drawing.Color.Black;
             this.quadatiaButton14.ButtonBorderPressedColor = System.Drawing.Color.Black;
@@ -886,12 +886,12 @@ namespace ElviTor
             this.quadatiaButton14.Checked = false;
             this.quadatiaButton14.DialogResult = System.Windows.Forms.DialogResult.None;
             this.quadatiaButton14.FlatApperance = false;
-            MGSEuP1c.ApplyResources(this.quadatiaButton14, "quadatiaButton14");
+            resources.ApplyResources(this.quadatiaButton14, "quadatiaButton14");
             this.quadatiaButton14.Name = "quadatiaButton14";
             this.quadatiaButton14.Click += new System.EventHandler(this.btnViewAll_Click);
 
             this.quadatiaButton18.AsSwitch = false;
-            this.quadatiaButton18.ButtonBackground = ((System.Drawing.Image)(MGSEuP1c.GetObject("quadatiaButton18.ButtonBackground")));
+            this.quadatiaButton18.ButtonBackground = ((System.Drawing.Image)(resources.GetObject("quadatiaButton18.ButtonBackground")));
             this.quadatiaButton18.ButtonBorder = true;
             this.quadatiaButton18.ButtonBorderColor = System.Drawing.Color.Black;
             this.quadatiaButton18.ButtonBorderPressedColor = System.Drawing.Color.Black;
@@ -901,12 +901,12 @@ namespace ElviTor
             this.quadatiaButton18.Checked = false;
             this.quadatiaButton18.DialogResult = System.Windows.Forms.DialogResult.None;
             this.quadatiaButton18.FlatApperance = false;
-            MGSEuP1c.ApplyResources(this.quadatiaButton18, "quadatiaButton18");
+            resources.ApplyResources(this.quadatiaButton18, "quadatiaButton18");
             this.quadatiaButton18.Name = "quadatiaButton18";
             this.quadatiaButton18.Click += new System.EventHandler(this.btnLineTable_Click);
 
             this.quadatiaButton39.AsSwitch = false;
-            this.quadatiaButton39.ButtonBackground = ((System.Drawing.Image)(MGSEuP1c.GetObject("quadatiaButton39.ButtonBackground")));
+            this.quadatiaButton39.ButtonBackground = ((System.Drawing.Image)(resources.GetObject("quadatiaButton39.ButtonBackground")));
             this.quadatiaButton39.ButtonBorder = true;
             this.quadatiaButton39.ButtonBorderColor = System.Drawing.Color.Black;
             this.quadatiaButton39.ButtonBorderPressedColor = System.Drawing.Color.Black;
@@ -916,12 +916,12 @@ namespace ElviTor
             this.quadatiaButton39.Checked = false;
             this.quadatiaButton39.DialogResult = System.Windows.Forms.DialogResult.None;
             this.quadatiaButton39.FlatApperance = false;
-            MGSEuP1c.ApplyResources(this.quadatiaButton39, "quadatiaButton39");
+            resources.ApplyResources(this.quadatiaButton39, "quadatiaButton39");
             this.quadatiaButton39.Name = "quadatiaButton39";
             this.quadatiaButton39.Click += new System.EventHandler(this.btnConfig_Click);
 
             this.quadatiaButton12.AsSwitch = false;
-            this.quadatiaButton12.ButtonBackground = ((System.Drawing.Image)(MGSEuP1c.GetObject("quadatiaButton12.ButtonBackground")));
+            this.quadatiaButton12.ButtonBackground = ((System.Drawing.Image)(resources.GetObject("quadatiaButton12.ButtonBackground")));
             this.quadatiaButton12.ButtonBorder = true;
             this.quadatiaButton12.ButtonBorderColor = System.Drawing.Color.Black;
             this.quadatiaButton12.ButtonBorderPressedColor = System.Drawing.Color.Black;
@@ -931,12 +931,12 @@ namespace ElviTor
             this.quadatiaButton12.Checked = false;
             this.quadatiaButton12.DialogResult = System.Windows.Forms.DialogResult.None;
             this.quadatiaButton12.FlatApperance = false;
-            MGSEuP1c.ApplyResources(this.quadatiaButton12, "quadatiaButton12");
+            resources.ApplyResources(this.quadatiaButton12, "quadatiaButton12");
             this.quadatiaButton12.Name = "quadatiaButton12";
             this.quadatiaButton12.Click += new System.EventHandler(this.btnAddPointOnLine_Click);
 
             this.quadatiaButton53.AsSwitch = false;
-            this.quadatiaButton53.ButtonBackground = ((System.Drawing.Image)(MGSEuP1c.GetObject("quadatiaButton52.ButtonBackground")));
+            this.quadatiaButton53.ButtonBackground = ((System.Drawing.Image)(resources.GetObject("quadatiaButton52.ButtonBackground")));
             this.quadatiaButton53.ButtonBorder = true;
             this.quadatiaButton53.ButtonBorderColor = System.Drawing.Color.Black;
             this.quadatiaButton53.ButtonBorderPressedColor = System.Drawing.Color.Black;
@@ -946,12 +946,12 @@ namespace ElviTor
             this.quadatiaButton53.Checked = false;
             this.quadatiaButton53.DialogResult = System.Windows.Forms.DialogResult.None;
             this.quadatiaButton53.FlatApperance = false;
-            MGSEuP1c.ApplyResources(this.quadatiaButton53, "quadatiaButton53");
+            resources.ApplyResources(this.quadatiaButton53, "quadatiaButton53");
             this.quadatiaButton53.Name = "quadatiaButton53";
             this.quadatiaButton53.Click += new System.EventHandler(this.btnRecord_Click);
 
             this.quadatiaButton52.AsSwitch = false;
-            this.quadatiaButton52.ButtonBackground = ((System.Drawing.Image)(MGSEuP1c.GetObject("quadatiaButton51.ButtonBackground")));
+            this.quadatiaButton52.ButtonBackground = ((System.Drawing.Image)(resources.GetObject("quadatiaButton51.ButtonBackground")));
             this.quadatiaButton52.ButtonBorder = true;
             this.quadatiaButton52.ButtonBorderColor = System.Drawing.Color.Black;
             this.quadatiaButton52.ButtonBorderPressedColor = System.Drawing.Color.Black;
@@ -961,7 +961,7 @@ namespace ElviTor
             this.quadatiaButton52.Checked = false;
             this.quadatiaButton52.DialogResult = System.Windows.Forms.DialogResult.None;
             this.quadatiaButton52.FlatApperance = false;
-            MGSEuP1c.ApplyResources(this.quadatiaButton52, "quadatiaButton52");
+            resources.ApplyResources(this.quadatiaButton52, "quadatiaButton52");
             this.quadatiaButton52.Name = "quadatiaButton52";
             this.quadatiaButton52.Click += new System.EventHandler(this.btnAddPointBySide_Click);
 
@@ -973,10 +973,10 @@ namespace ElviTor
             this.goText.DrawFocusLine = false;
             this.goText.ImageAlign = QUADATIA.UI.Controls.ImageButton.Align.Center;
             this.goText.ImageDisabled = null;
-            this.goText.ImageEnabled = ((System.Drawing.Bitmap)(MGSEuP1c.GetObject("goText.ImageEnabled")));
+            this.goText.ImageEnabled = ((System.Drawing.Bitmap)(resources.GetObject("goText.ImageEnabled")));
             this.goText.ImageSize = new System.Drawing.Size(0, 0);
             this.goText.IsCheckButton = true;
-            MGSEuP1c.ApplyResources(this.goText, "goText");
+            resources.ApplyResources(this.goText, "goText");
             this.goText.MoveText = true;
             this.goText.Name = "goText";
             this.goText.PressedColorForSingleBorder = System.Drawing.Color.LightCyan;
@@ -992,10 +992,10 @@ namespace ElviTor
             this.goMap.DrawFocusLine = false;
             this.goMap.ImageAlign = QUADATIA.UI.Controls.ImageButton.Align.Center;
             this.goMap.ImageDisabled = null;
-            this.goMap.ImageEnabled = ((System.Drawing.Bitmap)(MGSEuP1c.GetObject("goMap.ImageEnabled")));
+            this.goMap.ImageEnabled = ((System.Drawing.Bitmap)(resources.GetObject("goMap.ImageEnabled")));
             this.goMap.ImageSize = new System.Drawing.Size(0, 0);
             this.goMap.IsCheckButton = true;
-            MGSEuP1c.ApplyResources(this.goMap, "goMap");
+            resources.ApplyResources(this.goMap, "goMap");
             this.goMap.MoveText = true;
             this.goMap.Name = "goMap";
             this.goMap.PressedColorForSingleBorder = System.Drawing.Color.LightCyan;
@@ -1011,10 +1011,10 @@ namespace ElviTor
             this.goProjection.DrawFocusLine = false;
             this.goProjection.ImageAlign = QUADATIA.UI.Controls.ImageButton.Align.Center;
             this.goProjection.ImageDisabled = null;
-            this.goProjection.ImageEnabled = ((System.Drawing.Bitmap)(MGSEuP1c.GetObject("goProjection.ImageEnabled")));
+            this.goProjection.ImageEnabled = ((System.Drawing.Bitmap)(resources.GetObject("goProjection.ImageEnabled")));
             this.goProjection.ImageSize = new System.Drawing.Size(0, 0);
             this.goProjection.IsCheckButton = true;
-            MGSEuP1c.ApplyResources(this.goProjection, "goProjection");
+            resources.ApplyResources(this.goProjection, "goProjection");
             this.goProjection.MoveText = true;
             this.goProjection.Name = "goProjection";
             this.goProjection.PressedColorForSingleBorder = System.Drawing.Color.LightCyan;
@@ -1031,10 +1031,10 @@ namespace ElviTor
             this.PowerPointType1.DrawFocusLine = false;
             this.PowerPointType1.ImageAlign = QUADATIA.UI.Controls.ImageButton.Align.Center;
             this.PowerPointType1.ImageDisabled = null;
-            this.PowerPointType1.ImageEnabled = ((System.Drawing.Bitmap)(MGSEuP1c.GetObject("PowerPointType1.ImageEnabled")));
+            this.PowerPointType1.ImageEnabled = ((System.Drawing.Bitmap)(resources.GetObject("PowerPointType1.ImageEnabled")));
             this.PowerPointType1.ImageSize = new System.Drawing.Size(0, 0);
             this.PowerPointType1.IsCheckButton = true;
-            MGSEuP1c.ApplyResources(this.PowerPointType1, "PowerPointType1");
+            resources.ApplyResources(this.PowerPointType1, "PowerPointType1");
             this.PowerPointType1.MoveText = true;
             this.PowerPointType1.Name = "PowerPointType1";
             this.PowerPointType1.PressedColorForSingleBorder = System.Drawing.Color.Yellow;
@@ -1052,10 +1052,10 @@ namespace ElviTor
             this.PowerPointType2.DrawFocusLine = false;
             this.PowerPointType2.ImageAlign = QUADATIA.UI.Controls.ImageButton.Align.Center;
             this.PowerPointType2.ImageDisabled = null;
-            this.PowerPointType2.ImageEnabled = ((System.Drawing.Bitmap)(MGSEuP1c.GetObject("PowerPointType2.ImageEnabled")));
+            this.PowerPointType2.ImageEnabled = ((System.Drawing.Bitmap)(resources.GetObject("PowerPointType2.ImageEnabled")));
             this.PowerPointType2.ImageSize = new System.Drawing.Size(0, 0);
             this.PowerPointType2.IsCheckButton = true;
-            MGSEuP1c.ApplyResources(this.PowerPointType2, "PowerPointType2");
+            resources.ApplyResources(this.PowerPointType2, "PowerPointType2");
             this.PowerPointType2.MoveText = true;
             this.PowerPointType2.Name = "PowerPointType2";
             this.PowerPointType2.PressedColorForSingleBorder = System.Drawing.Color.Yellow;
@@ -1073,10 +1073,10 @@ namespace ElviTor
             this.PowerPointType3.DrawFocusLine = false;
             this.PowerPointType3.ImageAlign = QUADATIA.UI.Controls.ImageButton.Align.Center;
             this.PowerPointType3.ImageDisabled = null;
-            this.PowerPointType3.ImageEnabled = ((System.Drawing.Bitmap)(MGSEuP1c.GetObject("PowerPointType3.ImageEnabled")));
+            this.PowerPointType3.ImageEnabled = ((System.Drawing.Bitmap)(resources.GetObject("PowerPointType3.ImageEnabled")));
             this.PowerPointType3.ImageSize = new System.Drawing.Size(0, 0);
             this.PowerPointType3.IsCheckButton = true;
-            MGSEuP1c.ApplyResources(this.PowerPointType3, "PowerPointType3");
+            resources.ApplyResources(this.PowerPointType3, "PowerPointType3");
             this.PowerPointType3.MoveText = true;
             this.PowerPointType3.Name = "PowerPointType3";
             this.PowerPointType3.PressedColorForSingleBorder = System.Drawing.Color.Yellow;
@@ -1094,10 +1094,10 @@ namespace ElviTor
             this.PowerPointType4.DrawFocusLine = false;
             this.PowerPointType4.ImageAlign = QUADATIA.UI.Controls.ImageButton.Align.Center;
             this.PowerPointType4.ImageDisabled = null;
-            this.PowerPointType4.ImageEnabled = ((System.Drawing.Bitmap)(MGSEuP1c.GetObject("PowerPointType4.ImageEnabled")));
+            this.PowerPointType4.ImageEnabled = ((System.Drawing.Bitmap)(resources.GetObject("PowerPointType4.ImageEnabled")));
             this.PowerPointType4.ImageSize = new System.Drawing.Size(0, 0);
             this.PowerPointType4.IsCheckButton = true;
-            MGSEuP1c.ApplyResources(this.PowerPointType4, "PowerPointType4");
+            resources.ApplyResources(this.PowerPointType4, "PowerPointType4");
             this.PowerPointType4.MoveText = true;
             this.PowerPointType4.Name = "PowerPointType4";
             this.PowerPointType4.PressedColorForSingleBorder = System.Drawing.Color.Yellow;
@@ -1115,10 +1115,10 @@ namespace ElviTor
             this.workmethod.DrawFocusLine = false;
             this.workmethod.ImageAlign = QUADATIA.UI.Controls.ImageButton.Align.Center;
             this.workmethod.ImageDisabled = null;
-            this.workmethod.ImageEnabled = ((System.Drawing.Bitmap)(MGSEuP1c.GetObject("workmethod.ImageEnabled")));
+            this.workmethod.ImageEnabled = ((System.Drawing.Bitmap)(resources.GetObject("workmethod.ImageEnabled")));
             this.workmethod.ImageSize = new System.Drawing.Size(0, 0);
             this.workmethod.IsCheckButton = true;
-            MGSEuP1c.ApplyResources(this.workmethod, "workmethod");
+            resources.ApplyResources(this.workmethod, "workmethod");
             this.workmethod.MoveText = true;
             this.workmethod.Name = "workmethod";
             this.workmethod.PressedColorForSingleBorder = System.Drawing.Color.Yellow;
@@ -1128,7 +1128,7 @@ namespace ElviTor
             this.workmethod.Click += new System.EventHandler(this.workmethod_Click);
 
             this.quadatiaButton40.AsSwitch = false;
-            this.quadatiaButton40.ButtonBackground = ((System.Drawing.Image)(MGSEuP1c.GetObject("quadatiaButton40.ButtonBackground")));
+            this.quadatiaButton40.ButtonBackground = ((System.Drawing.Image)(resources.GetObject("quadatiaButton40.ButtonBackground")));
             this.quadatiaButton40.ButtonBorder = true;
             this.quadatiaButton40.ButtonBorderColor = System.Drawing.Color.Black;
             this.quadatiaButton40.ButtonBorderPressedColor = System.Drawing.Color.Black;
@@ -1138,7 +1138,7 @@ namespace ElviTor
             this.quadatiaButton40.Checked = false;
             this.quadatiaButton40.DialogResult = System.Windows.Forms.DialogResult.None;
             this.quadatiaButton40.FlatApperance = false;
-            MGSEuP1c.ApplyResources(this.quadatiaButton40, "quadatiaButton40");
+            resources.ApplyResources(this.quadatiaButton40, "quadatiaButton40");
             this.quadatiaButton40.Name = "quadatiaButton40";
             this.quadatiaButton40.Click += new System.EventHandler(this.btnRefPoint_Click);
             
@@ -1168,7 +1168,7 @@ namespace ElviTor
             this.Controls.Add(this.panelEx3);
             this.Controls.Add(this.mapCE1);
             this.Name = "ctlStorePowerPoint";
-            MGSEuP1c.ApplyResources(this, "$this");
+            resources.ApplyResources(this, "$this");
             this.panelEx3.ResumeLayout(false);
             this.panelEx2.ResumeLayout(false);
             this.panelEx1.ResumeLayout(false);

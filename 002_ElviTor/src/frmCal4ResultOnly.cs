@@ -31,7 +31,7 @@ namespace ElviTor
         private QUADATIATextBox txtTh;
         private TextBox txtDelColor;
         private Label lbllDelCoord;
-        private Label labll3llTHC;
+        private Label lblPlaneResidual;
         private QUADATIATextBox txtVres;
 
         #endregion
@@ -141,7 +141,7 @@ namespace ElviTor
             this.txtTh = new QUADATIA.UI.Controls.QUADATIATextBox();
             this.txtDelColor = new System.Windows.Forms.TextBox();
             this.lbllDelCoord = new System.Windows.Forms.Label();
-            this.labll3llTHC = new System.Windows.Forms.Label();
+            this.lblPlaneResidual = new System.Windows.Forms.Label();
             this.txtVres = new QUADATIA.UI.Controls.QUADATIATextBox();
             this.SuspendLayout();
             // 
@@ -252,10 +252,10 @@ namespace ElviTor
             resources.ApplyResources(this.lbllDelCoord, "lbllDelCoord");
             this.lbllDelCoord.Name = "lbllDelCoord";
             // 
-            // labll3llTHC
+            // lblPlaneResidual
             // 
-            resources.ApplyResources(this.labll3llTHC, "labll3llTHC");
-            this.labll3llTHC.Name = "labll3llTHC";
+            resources.ApplyResources(this.lblPlaneResidual, "lblPlaneResidual");
+            this.lblPlaneResidual.Name = "lblPlaneResidual";
             // 
             // txtVres
             // 
@@ -274,7 +274,7 @@ namespace ElviTor
             resources.ApplyResources(this, "$this");
             this.ControlBox = false;
             this.Controls.Add(this.txtVres);
-            this.Controls.Add(this.labll3llTHC);
+            this.Controls.Add(this.lblPlaneResidual);
             this.Controls.Add(this.txtDelColor);
             this.Controls.Add(this.lbllDelCoord);
             this.Controls.Add(this.txtTy);

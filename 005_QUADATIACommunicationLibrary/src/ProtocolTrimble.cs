@@ -43,13 +43,13 @@ namespace QUADATIA.CommunicationLibrary
             TrimbleData data = Msg as TrimbleData;
             if (data.m_bl_IsBase)
             {
-                if (data.owSBngFw8.B == 0
-                    || data.owSBngFw8.L == 0
-                    || data.owSBngFw8.H == 0)
+                if (data.BasePosition.B == 0
+                    || data.BasePosition.L == 0
+                    || data.BasePosition.H == 0)
                 {
-                    data.owSBngFw8 = point.Blh84;
+                    data.BasePosition = point.Blh84;
                 }
-                point.Blh84 = data.owSBngFw8;
+                point.Blh84 = data.BasePosition;
                 point.PositionType = GpsPositionType.SinglePoint;
             }
             if(point.PositionType == GpsPositionType.SinglePoint)
@@ -739,7 +739,7 @@ namespace QUADATIA.CommunicationLibrary
             byte[] ret = Trimble.GetAppFileCommand(ret1);
             Write(ret, 0, ret.Length);
             (Msg as TrimbleData).m_bl_IsBase = true;
-            (Msg as TrimbleData).owSBngFw8 = baseProperty.BLH84;
+            (Msg as TrimbleData).BasePosition = baseProperty.BLH84;
 
             return true;
         }

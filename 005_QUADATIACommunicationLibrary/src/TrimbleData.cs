@@ -10,7 +10,7 @@ namespace QUADATIA.CommunicationLibrary
         public bool m_bl_IsBase = false;
         internal BLH m_pos_H;
         /// <summary>基站模式下固定的基站位置（m_pos_H）</summary>
-        public BLH owSBngFw8 { get { return m_pos_H; } set { m_pos_H = value; } }
+        public BLH BasePosition { get { return m_pos_H; } set { m_pos_H = value; } }
         public TrimbleData()
         {
             // This receiver keeps its own RMS by default. Position turns the GST copy on only for
