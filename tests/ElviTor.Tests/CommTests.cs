@@ -7,7 +7,7 @@ using Xunit;
 
 namespace ElviTor.Tests
 {
-    /// <summary>Jobs 13 and 15: the binary OEM log parser of the default receiver (V8, NovAtel-style) and data freshness.</summary>
+    /// <summary>The binary OEM log parser of the default receiver (V8, NovAtel-style) and data freshness.</summary>
     public class CommTests
     {
         const double D = Math.PI / 180.0;

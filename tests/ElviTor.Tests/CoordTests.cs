@@ -7,7 +7,7 @@ using Xunit;
 
 namespace ElviTor.Tests
 {
-    /// <summary>Jobs 23, 24 and 28: conversions, parameter solutions and datum files.</summary>
+    /// <summary>Conversions, parameter solutions and datum files.</summary>
     public class CoordTests
     {
         const double D = Math.PI / 180.0;

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace ElviTor.Tests
 {
-    /// <summary>Jobs 4-6 (point libraries), number entry, map drawing and keys (job 44 and every page).</summary>
+    /// <summary>Point libraries, number entry, map drawing and keys (the nine-patch menu and every page).</summary>
     public class DataUiTests
     {
         [Fact]

@@ -12,7 +12,7 @@ using Xunit;
 namespace ElviTor.Tests
 {
     /// <summary>
-    /// Jobs 38 and 39 on a line of three poles A(3000000, 500000) - B(3000300, 500400) - C(3000300, 500600):
+    /// On a line of three poles A(3000000, 500000) - B(3000300, 500400) - C(3000300, 500600):
     /// spans 500 and 200 m, azimuths 53°07'48" and 90°, so the line turns right at B by 36°52'12"
     /// (interior angle 143°07'48").
     /// </summary>
@@ -30,7 +30,7 @@ namespace ElviTor.Tests
             else ((QUADATIATextBox)box).data = (double)value;
         }
 
-        /// <summary>Job 38: a segment typed in frmPowerLineEditor is kept on Enter (its OK button); spans, chainage, turn and bisector.</summary>
+        /// <summary>A segment typed in frmPowerLineEditor is kept on Enter (its OK button); spans, chainage, turn and bisector.</summary>
         [Fact]
         public void PowerLine_TypedSegmentsGiveSpansChainageTurnAndBisector()
         {
@@ -89,7 +89,7 @@ namespace ElviTor.Tests
             Assert.Contains("frmStorePowerPointDH", boxes[0]);
         }
 
-        /// <summary>Job 39: the tower table gives the middle tower its corner; the reference line gives chainage and offset of a position.</summary>
+        /// <summary>The tower table gives the middle tower its corner; the reference line gives chainage and offset of a position.</summary>
         [Fact]
         public void PowerFrameTable_ThreeTowers_CornerAtMiddleAndOffsetsFromPosition()
         {
@@ -160,7 +160,7 @@ namespace ElviTor.Tests
         }
 
         /// <summary>
-        /// Job 39: deleting the first of three poles whose last is a split tower (flagged) recomputes the
+        /// Deleting the first of three poles whose last is a split tower (flagged) recomputes the
         /// remaining pole with no neighbour and removes the row; deleting the middle one likewise.
         /// </summary>
         [Fact]
@@ -199,7 +199,7 @@ namespace ElviTor.Tests
             }
         }
 
-        /// <summary>Job 38: in the power-point editor, Cancel with an edit and Yes to "discard changes?" leaves the point as it was.</summary>
+        /// <summary>In the power-point editor, Cancel with an edit and Yes to "discard changes?" leaves the point as it was.</summary>
         [Fact]
         public void PowerPointEditor_CancelAndDiscard_KeepsThePoint()
         {
@@ -233,7 +233,7 @@ namespace ElviTor.Tests
         }
 
         /// <summary>
-        /// Job 39, ctlTowerSurvey's Store with pole height 1.8 m set and 1.5 m typed in the store editor:
+        /// ctlTowerSurvey's Store with pole height 1.8 m set and 1.5 m typed in the store editor:
         /// the point is 0.3 m higher than shown, and so is its stored height difference to the reference line.
         /// </summary>
         [Fact]

@@ -57,7 +57,7 @@ namespace ElviTor.Tests
         }
     }
 
-    /// <summary>Jobs 13-22: the GPS tile, through the program's own protocol classes and pages.</summary>
+    /// <summary>The GPS tile, through the program's own protocol classes and pages.</summary>
     public class GpsTests
     {
         const double D = Math.PI / 180.0;
@@ -91,7 +91,7 @@ namespace ElviTor.Tests
             finally { Document.EnvironmentSet.Gps = old; }
         }
 
-        /// <summary>Job 22: the demo set to heading 45° at 1.5 m/s moves the program's position north-east, one step a second.</summary>
+        /// <summary>The demo set to heading 45° at 1.5 m/s moves the program's position north-east, one step a second.</summary>
         [Fact]
         public void Demo_UserHeading45Speed1p5_MovesThePositionNorthEast()
         {
@@ -124,7 +124,7 @@ namespace ElviTor.Tests
             Assert.Equal(Math.Round(steps), steps, 6);
         }
 
-        /// <summary>Job 15: the status page lists the satellites the receiver data carries, sorted by PRN.</summary>
+        /// <summary>The status page lists the satellites the receiver data carries, sorted by PRN.</summary>
         [Fact]
         public void Status_ListsTheSatellitesOfTheReceiverData()
         {
@@ -145,7 +145,7 @@ namespace ElviTor.Tests
             Assert.Equal(new[] { "5 57 307 45 40", "14 65 31 48 43" }, rows);
         }
 
-        /// <summary>Job 16: a base set to RTK with RTCM 3 fixes the typed position and starts the RTCM 3 messages; CMR starts CMR.</summary>
+        /// <summary>A base set to RTK with RTCM 3 fixes the typed position and starts the RTCM 3 messages; CMR starts CMR.</summary>
         [Fact]
         public void BaseSetup_RtcmV3AndCmr_SendTheFixAndTheFormatsMessages()
         {
@@ -181,7 +181,7 @@ namespace ElviTor.Tests
             }
         }
 
-        /// <summary>Job 17: a rover for RTCM 2.3 at 38400 baud with GGA every 5 s.</summary>
+        /// <summary>A rover for RTCM 2.3 at 38400 baud with GGA every 5 s.</summary>
         [Fact]
         public void RoverSetup_Rtcm23_SetsTheSourceThePortAndGga()
         {
@@ -236,7 +236,7 @@ namespace ElviTor.Tests
             Assert.Equal(rovers, roverBack);
         }
 
-        /// <summary>Job 17 under zh-CN, the program's own culture: a server added and saved is listed when the editor opens again.</summary>
+        /// <summary>Under zh-CN, the program's own culture, a server added and saved is listed when the editor opens again.</summary>
         [Fact]
         public void ServerList_UnderZhCN_KeepsTheAddedServer()
         {
@@ -275,7 +275,7 @@ namespace ElviTor.Tests
             }
         }
 
-        /// <summary>Job 18: the remote-base page sends the typed base (plus antenna height) with its first format, RTCM 3.2.</summary>
+        /// <summary>The remote-base page sends the typed base (plus antenna height) with its first format, RTCM 3.2.</summary>
         [Fact]
         public void RemoteBase_PageSendsTheBasePositionAndRtcmV3()
         {
@@ -303,7 +303,7 @@ namespace ElviTor.Tests
         }
 
         /// <summary>
-        /// Job 19: automatic setup asks the receiver to change mode; a receiver that doesn't
+        /// Automatic setup asks the receiver to change mode; a receiver that doesn't
         /// answer leaves the mode as it was and the page says so.
         /// </summary>
         [Fact]
@@ -333,7 +333,7 @@ namespace ElviTor.Tests
             Assert.NotEmpty(comm.Sent);
         }
 
-        /// <summary>Job 20: starting a static record sends the station name padded to 8 and the antenna height in mm.</summary>
+        /// <summary>Starting a static record sends the station name padded to 8 and the antenna height in mm.</summary>
         [Fact]
         public void StaticStart_SendsNamePaddedTo8AndAntennaHeightInMm()
         {
@@ -357,7 +357,7 @@ namespace ElviTor.Tests
             Assert.Contains("0D-0A", tail);
         }
 
-        /// <summary>Job 21: the console page sends the typed command, with CR LF when asked, to the receiver's link.</summary>
+        /// <summary>The console page sends the typed command, with CR LF when asked, to the receiver's link.</summary>
         [Fact]
         public void Console_SendsTheTypedCommandToTheReceiver()
         {
@@ -376,7 +376,7 @@ namespace ElviTor.Tests
         }
 
         /// <summary>
-        /// Jobs 13 and 14: a receiver that doesn't answer the registration request (as the
+        /// A receiver that doesn't answer the registration request (as the
         /// stand-in) leaves the receiver unregistered, and the licence check on the first receiver
         /// time says it has run out.
         /// </summary>
@@ -403,7 +403,7 @@ namespace ElviTor.Tests
         }
 
         /// <summary>
-        /// Job 13: the receiver stand-in (stubs/receiver) on a pseudo-terminal: the port opens as
+        /// The receiver stand-in (stubs/receiver) on a pseudo-terminal: the port opens as
         /// the connection dialog opens it, the default board's link test passes, and a position
         /// log it is asked for arrives at the stand-in's start point. The detection dialog's later
         /// steps (hidden-string headers) are not run. Needs python3 and socat (as the stand-in).

@@ -60,7 +60,7 @@ namespace ElviTor.Tests
         }
     }
 
-    /// <summary>Start-up and jobs 1, 2 and 33: Document (Main's first step), projects and stored points.</summary>
+    /// <summary>Start-up, projects and stored points, through Document (Main's first step).</summary>
     public class ProgramTests
     {
         static readonly Lazy<List<string>> startup = new Lazy<List<string>>(
@@ -124,7 +124,7 @@ namespace ElviTor.Tests
         }
 
         /// <summary>
-        /// Job 33, averaged point by the window method: under ten samples it takes the plain
+        /// Averaged point by the window method: under ten samples it takes the plain
         /// average (x 1 and 3 give 2); ten equal samples average to that value.
         /// </summary>
         [Fact]
@@ -150,7 +150,7 @@ namespace ElviTor.Tests
             Assert.Equal(20.5, equal.AverageXYH.h, 6);
         }
 
-        /// <summary>Job 43: Exit asks over the main window: Y shuts, N cancels.</summary>
+        /// <summary>Exit asks over the main window: Y shuts, N cancels.</summary>
         [Fact]
         public void ExitConfirm_YShuts_NCancels()
         {
@@ -172,7 +172,7 @@ namespace ElviTor.Tests
             }
         }
 
-        /// <summary>Job 43: a close cancelled in the confirmation keeps the main window open, its status readout still ticking.</summary>
+        /// <summary>A close cancelled in the confirmation keeps the main window open, its status readout still ticking.</summary>
         [Fact]
         public void ExitConfirm_Cancelled_KeepsTheMainWindowAndItsStatusTimer()
         {
@@ -190,7 +190,7 @@ namespace ElviTor.Tests
             Assert.True(((System.Windows.Forms.Timer)typeof(MainForm).GetField("timerStatus", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main)).Enabled);
         }
 
-        /// <summary>Job 44: Esc's nine-patch menu jumps to the tile of the digit pressed; Esc keeps the tile.</summary>
+        /// <summary>Esc's nine-patch menu jumps to the tile of the digit pressed; Esc keeps the tile.</summary>
         [Fact]
         public void NinePatchMenu_DigitJumps_EscapeStays()
         {

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace ElviTor.Tests
 {
-    /// <summary>Project tile, jobs 3, 4, 7, 8, 11 and 12: editors, import, export, delete archive, recompute, cross-section table.</summary>
+    /// <summary>Project tile: editors, import, export, delete archive, recompute, cross-section table.</summary>
     public class ProjectTileTests
     {
         static readonly BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
@@ -159,7 +159,7 @@ namespace ElviTor.Tests
             finally { Directory.Delete(root, true); }
         }
 
-        /// <summary>Job 12: the cross-section table opens a table the program saved (three points).</summary>
+        /// <summary>The cross-section table opens a table the program saved (three points).</summary>
         [Fact]
         public void CrossSectionTable_OpenFile_ReadsBackTheSavedPoints()
         {
@@ -244,7 +244,7 @@ namespace ElviTor.Tests
         }
 
         /// <summary>
-        /// Jobs 4, 5 and 7: the control library's New and Open dialogs, and the stake library's Open,
+        /// The control library's New and Open dialogs, and the stake library's Open,
         /// Export and Import, are titled with their caption; the control library's list its two file
         /// types, the export its three, the import the point text files.
         /// </summary>
@@ -274,7 +274,7 @@ namespace ElviTor.Tests
         }
 
         /// <summary>
-        /// Jobs 4 and 5: a library made with New (a name typed without extension) is listed by Open
+        /// A library made with New (a name typed without extension) is listed by Open
         /// under its first file type, as is the project's own library, and opening it loads its points;
         /// a control list exported as *.dat opens again with that type.
         /// </summary>
@@ -313,7 +313,7 @@ namespace ElviTor.Tests
                         Call(c, control ? "btnOpenPointLib_Click" : "btnOpen_Click");
                         loaded.Add(control ? string.Join(" ", Document.ProjectData.ListControl.Select(q => q.PointName)) : string.Join(" ", Document.ProjectData.ListStake.Select(q => q.PointName)));
                         if (!control) continue;
-                        // Job 4: the list exported as *.dat (the second type) opens again with that type.
+                        // The list exported as *.dat (the second type) opens again with that type.
                         foreach (string handler in new[] { "btnSaveControl_Click", "btnOpenPointLib_Click" })
                         {
                             Answer<MyFileDialog>(f =>
@@ -339,7 +339,7 @@ namespace ElviTor.Tests
             }
         }
 
-        /// <summary>Job 10: a section point edited from pole height 1.5 m to 1.0 m is 0.5 m higher, and so is its height difference.</summary>
+        /// <summary>A section point edited from pole height 1.5 m to 1.0 m is 0.5 m higher, and so is its height difference.</summary>
         [Fact]
         public void SectionPointLibrary_Edit_HeightDifferenceFollowsThePoleHeight()
         {

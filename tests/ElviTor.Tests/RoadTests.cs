@@ -6,7 +6,7 @@ using Xunit;
 
 namespace ElviTor.Tests
 {
-    /// <summary>Job 40: centre line and profile, loaded as ctlCenterLine / ctlProfile do.</summary>
+    /// <summary>Centre line and profile, loaded as ctlCenterLine / ctlProfile do.</summary>
     public class RoadTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "elvitor-road-" + Guid.NewGuid().ToString("N"));

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace ElviTor.Tests
 {
-    /// <summary>Jobs 23-30: the Setting tile's pages and the Parameter tile, driven through their own handlers.</summary>
+    /// <summary>The Setting tile's pages and the Parameter tile, driven through their own handlers.</summary>
     public class SettingTests : IDisposable
     {
         const double D = Math.PI / 180.0;
@@ -130,7 +130,7 @@ namespace ElviTor.Tests
             return new[] { x, y, h2 };
         }
 
-        /// <summary>Job 24: three typed point pairs made from known Bursa parameters give them back, and conversions use them.</summary>
+        /// <summary>Three typed point pairs made from known Bursa parameters give them back, and conversions use them.</summary>
         [Fact]
         public void CalcSurveyParam_SevenParametersFromThreeTypedPairs_AreShownAppliedAndUsedByBLH2XYh()
         {
@@ -216,7 +216,7 @@ namespace ElviTor.Tests
                 string.Format("off by {0:F4} {1:F4} {2:F4}", x - e[0], y - e[1], h - e[2]));
         }
 
-        /// <summary>Job 24: method 3 of the page (four parameters + fixed height fit) from plane pairs typed in, via frmCal4Result.</summary>
+        /// <summary>Method 3 of the page (four parameters + fixed height fit) from plane pairs typed in, via frmCal4Result.</summary>
         [Fact]
         public void CalcSurveyParam_FourParametersAndHeightFit_AreShownInFrmCal4ResultAndUsed()
         {
@@ -258,7 +258,7 @@ namespace ElviTor.Tests
             }
         }
 
-        /// <summary>Job 25: plane parameters (ctl_Setting_CalcPlanePara) and height fit (ctlHeightFix) from control points.</summary>
+        /// <summary>Plane parameters (ctl_Setting_CalcPlanePara) and height fit (ctlHeightFix) from control points.</summary>
         [Fact]
         public void CalcPlanePara_AndHeightFix_FromControlPoints_AreAppliedToConversions()
         {
@@ -318,7 +318,7 @@ namespace ElviTor.Tests
             page.GetType().GetMethod("Initialize", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, null);
         }
 
-        /// <summary>Job 26: calibrating on a known point (RegulatePoint) from a typed measured and known plane point.</summary>
+        /// <summary>Calibrating on a known point (RegulatePoint) from a typed measured and known plane point.</summary>
         [Fact]
         public void CheckPointParameter_CalibratesOnAKnownPoint_AndTheOffsetTakesTheMeasuredPointOntoIt()
         {
@@ -358,7 +358,7 @@ namespace ElviTor.Tests
             }
         }
 
-        /// <summary>Job 27: grid shift from a known point (TruckPoint).</summary>
+        /// <summary>Grid shift from a known point (TruckPoint).</summary>
         [Fact]
         public void TruckPointParameter_GridShiftFromAKnownPoint_IsStoredInTheProject()
         {
@@ -386,7 +386,7 @@ namespace ElviTor.Tests
                 Document.ProjectData.truckpt = old;
             }
         }
-        /// <summary>Job 23: a datum typed into CoordSetCE on the survey page, kept on leaving the page, is what conversions use.</summary>
+        /// <summary>A datum typed into CoordSetCE on the survey page, kept on leaving the page, is what conversions use.</summary>
         [Fact]
         public void SurveyPage_DatumTypedIntoCoordSetCE_IsUsedByConversionsAfterLeavingThePage()
         {
@@ -428,7 +428,7 @@ namespace ElviTor.Tests
                 Boxes.Run(() => { ctl_Setting_Survey page = new ctl_Setting_Survey(); Init(page); page.Save(false); });
             }
         }
-        /// <summary>Job 28: a Trimble .dc file loaded through Convertor.LoadTrimbleDC (001 DatumReader) sets the conversion.</summary>
+        /// <summary>A Trimble .dc file loaded through Convertor.LoadTrimbleDC (DatumReader) sets the conversion.</summary>
         [Fact]
         public void LoadTrimbleDC_ReadsProjectionEllipsoidAndSevenParameters_AndConversionsUseThem()
         {
@@ -473,7 +473,7 @@ namespace ElviTor.Tests
             return null;
         }
 
-        /// <summary>Job 30: a colour set in ctlChangeColor goes into the custom scheme (ctlCustomScheme, ctlColorBlock) and is previewed on the host.</summary>
+        /// <summary>A colour set in ctlChangeColor goes into the custom scheme (ctlCustomScheme, ctlColorBlock) and is previewed on the host.</summary>
         [Fact]
         public void CustomScheme_ColourSetInCtlChangeColor_IsStoredShownAndPreviewed()
         {
@@ -500,7 +500,7 @@ namespace ElviTor.Tests
             Assert.NotEqual(picked.ToArgb(), ColorSchemes.CurrentScheme.ColorList[0].ToArgb());   // only previewed
         }
 
-        /// <summary>Job 29: software settings chosen on the page are written to the environment settings when it is left.</summary>
+        /// <summary>Software settings chosen on the page are written to the environment settings when it is left.</summary>
         [Fact]
         public void SoftSetting_ChoicesAreWrittenToTheEnvironmentSettingsOnRelease()
         {

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace ElviTor.Tests
 {
-    /// <summary>Jobs 32-37, 41 and 42: the Wizard, Survey and COGO pages, with figures worked out by hand.</summary>
+    /// <summary>The Wizard, Survey and COGO pages, with figures worked out by hand.</summary>
     public class SurveyCogoTests
     {
         static readonly Lazy<List<string>> startup = new Lazy<List<string>>(
@@ -24,7 +24,7 @@ namespace ElviTor.Tests
 
         static void Click(object o, string handler) { Call(o, handler, o, EventArgs.Empty); }
 
-        /// <summary>Job 41: ctlLength, a 3-4-12 box: horizontal 5, slope 13, azimuth atan(4/3) = 53°07′48″.</summary>
+        /// <summary>ctlLength, a 3-4-12 box: horizontal 5, slope 13, azimuth atan(4/3) = 53°07′48″.</summary>
         [Fact]
         public void Length_345Triangle_Gives5Horizontal13SlopeAndTheAzimuth()
         {
@@ -45,7 +45,7 @@ namespace ElviTor.Tests
             Assert.Contains("53°07′48", lines[2]);
         }
 
-        /// <summary>Job 41: ctlAreaInView, a 3-4-5 triangle: area 6 m² (0.009 mu), perimeter 12 m.</summary>
+        /// <summary>ctlAreaInView, a 3-4-5 triangle: area 6 m² (0.009 mu), perimeter 12 m.</summary>
         [Fact]
         public void AreaInView_345Triangle_Gives6SquareMetresAnd12Perimeter()
         {
@@ -64,7 +64,7 @@ namespace ElviTor.Tests
             Assert.Contains("12.000 m", text);
         }
 
-        /// <summary>Job 42: ctlDms both ways: -30.5125° is -30°30′45″, and 12°34′56″ is 12.58222…°.</summary>
+        /// <summary>ctlDms both ways: -30.5125° is -30°30′45″, and 12°34′56″ is 12.58222…°.</summary>
         [Fact]
         public void Dms_SplitsAndJoinsDegrees()
         {
@@ -76,7 +76,7 @@ namespace ElviTor.Tests
             Assert.Equal(12 + 34 / 60.0 + 56 / 3600.0, ctlDms.DmsToDegree(12, 34, 56), 12);
         }
 
-        /// <summary>Job 42: ctlIncludedAngle, vertex (0,0), P1 due north, P3 at north-east-east: 90° and 45°.</summary>
+        /// <summary>ctlIncludedAngle, vertex (0,0), P1 due north, P3 at north-east-east: 90° and 45°.</summary>
         [Fact]
         public void IncludedAngle_NorthToEastIs90_AndNorthToNorthEastIs45()
         {
@@ -86,7 +86,7 @@ namespace ElviTor.Tests
         }
 
         /// <summary>
-        /// Job 42: ctlCoordShow's source side, latitude 0 and longitude 90° at height 100 m lie on the
+        /// ctlCoordShow's source side, latitude 0 and longitude 90° at height 100 m lie on the
         /// Y axis at a + 100 (WGS84 a = 6378137 m).
         /// </summary>
         [Fact]
@@ -109,7 +109,7 @@ namespace ElviTor.Tests
             Assert.Equal(0, p.xyz.Z, 3);
         }
 
-        /// <summary>Job 33, averaged point: x 1 and 3 average to 2 with spread 1; weights 1/rms give (1000+1000)/150.</summary>
+        /// <summary>Averaged point: x 1 and 3 average to 2 with spread 1; weights 1/rms give (1000+1000)/150.</summary>
         [Fact]
         public void Average_PlainAndWeighted()
         {
@@ -126,7 +126,7 @@ namespace ElviTor.Tests
         }
 
         /// <summary>
-        /// Job 35, frmIndirectB (distance intersection): A (0,0,100), B (10,0,110), 6 m from A and 8 m
+        /// frmIndirectB (distance intersection): A (0,0,100), B (10,0,110), 6 m from A and 8 m
         /// from B meet at (3.6, -4.8), left of A→B; height leans to the nearer A: (100·8 + 110·6) / 14 = 104.2857.
         /// </summary>
         [Fact]
@@ -156,7 +156,7 @@ namespace ElviTor.Tests
         }
 
         /// <summary>
-        /// Job 35, frmIndirectB on the same base: with only B and the sides typed, Calculate refuses
+        /// frmIndirectB on the same base: with only B and the sides typed, Calculate refuses
         /// (A is not taken at the origin); once A is typed the result is (3.6, -4.8), and a second
         /// calculation with sides 6 and 6 leaves that first result as it was.
         /// </summary>
@@ -222,7 +222,7 @@ namespace ElviTor.Tests
         }
 
         /// <summary>
-        /// Job 36, ctlStakePoint with the simulator on: a target 3 m north, 4 m west and 1 m below the
+        /// ctlStakePoint with the simulator on: a target 3 m north, 4 m west and 1 m below the
         /// position gives "north 3", "west 4", height difference 1 and distance 5.
         /// </summary>
         [Fact]
@@ -264,7 +264,7 @@ namespace ElviTor.Tests
         }
 
         /// <summary>
-        /// Job 32, frmFrameWizard's first page: Next creates the project (ctlCreateProject.SaveData);
+        /// frmFrameWizard's first page: Next creates the project (ctlCreateProject.SaveData);
         /// going back and giving another name replaces it, removing the first one's folder. (Cancel's
         /// ProjectRollBack first reopens the old project, which can't be read back: hidden patterns.)
         /// </summary>
@@ -295,7 +295,7 @@ namespace ElviTor.Tests
         }
 
         /// <summary>
-        /// Job 34 (with job 33's frmConfig tolerances), ctlStorePoint's auto-record by distance, pace
+        /// With frmConfig's tolerances, ctlStorePoint's auto-record by distance, pace
         /// 10 m: the first fix is stored, the same spot again is not (0 m), a fix ~64 m north
         /// (1e-5 rad) that is only a single-point solution (worse than the Float limit) is not, the
         /// same fix as RTK fixed is. (The rms limits are checked alike, but the rms is taken from
@@ -338,7 +338,7 @@ namespace ElviTor.Tests
         }
 
         /// <summary>
-        /// Job 37, ctlStakeSection on a curve element as frmSectionData makes it: start station 100,
+        /// ctlStakeSection on a curve element as frmSectionData makes it: start station 100,
         /// heading north, R 50 turning right, a quarter circle. A position 10 m outside the middle of
         /// the arc is 39.270 m (25·π/2 / 2) ahead of the start and 10 m left of the line.
         /// </summary>
