@@ -395,8 +395,6 @@ namespace ElviTor
 				System.Windows.Forms.MessageBox.Show(Resources.Zs9kv3yNDw());
 				return;
 			}
-			GpsAntenna gpsAntenna = new GpsAntenna();
-			gpsAntenna.PoleSlantHeight = tbBasePantH.data;
 			// Records the antenna height matching the current pole height, so a later pole height
 			// change can shift the averaged height by the difference.
 			antH = Document.EnvironmentSet.AntBase.AntH;

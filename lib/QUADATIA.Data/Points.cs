@@ -152,8 +152,7 @@ namespace QUADATIA.Data
 
         public virtual object Clone()
         {
-            HDPoint p = (HDPoint)MemberwiseClone();
-            return p;
+            return MemberwiseClone();
         }
 
         public override string ToString()

@@ -141,8 +141,7 @@ namespace FeatureTables{
         /// </summary>
         public static ElviTor.Features GetFeature(int cell, int index)
         {
-            int nCell = cell;
-            switch (nCell)
+            switch (cell)
             {
                 case 0:
                     return Category0Features[index];

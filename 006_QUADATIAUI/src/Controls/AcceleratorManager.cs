@@ -102,7 +102,7 @@ namespace QUADATIA.UI.Controls
             {
                 return false;
             }
-            object sender = (object)e.Target ?? (object)e.Handler.Target;
+            object sender = e.Target ?? e.Handler.Target;
             e.Handler(sender, EventArgs.Empty);
             return true;
         }
