@@ -208,7 +208,7 @@ namespace ElviTor.Tests
 
         static bool Press(Form f, Keys k)
         {
-            Message m = Message.Create(f.Handle, 0x0100, (IntPtr)(int)k, IntPtr.Zero);
+            Message m = Message.Create(f.Handle, (int)QUADATIA.Win32.Win32API.WM_KEYDOWN, (IntPtr)(int)k, IntPtr.Zero);
             return f.PreProcessMessage(ref m);
         }
     }
