@@ -222,8 +222,8 @@ namespace ElviTor
             }
         }
     }
-#if ELVITOR_COPY_003
-    // 002_ElviTor/src/EncryptContext.cs is the built copy of EncryptContext.
+#if ROAD_EDITION_COPY
+    // ElviTor/EncryptContext.cs is the built copy of EncryptContext.
     /// <summary>
     /// Holds activation state and dispatches conversions to one external library, picked from the
     /// file name given to Load.

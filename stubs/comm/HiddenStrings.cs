@@ -1,11 +1,11 @@
-// Stand-ins for the hidden-string accessors used by 005 (QUADATIA.CommunicationLibrary).
+// Stand-ins for the hidden-string accessors used by QUADATIA.CommunicationLibrary.
 // The original program reads these strings from an encrypted table; that table is outside the
 // program and is not reproduced. Each accessor returns a marker made from its argument ("#5272"),
 // never the text itself. Parsers that split on such a string therefore cannot read the message.
 
 namespace bDqb25anUXlINv8baa
 {
-    /// <summary>Stand-in for the string table accessor of 005.</summary>
+    /// <summary>Stand-in for the string table accessor of QUADATIA.CommunicationLibrary.</summary>
     internal static class UvCR768EmpbSg2v40g
     {
         /// <summary>Returns the marker "#n" for the hidden string n.</summary>

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace QUADATIA.UI.Controls
 {
     /// <summary>
-    /// 按 InputType 约束输入的文本框。数值类输入由 006 的 NumberInput、IntNumberInput、
+    /// 按 InputType 约束输入的文本框。数值类输入由 QUADATIA.UI 的 NumberInput、IntNumberInput、
     /// AngleInput、LatitudeInput、LongitudeInput 挂接在本框上完成；data 是框中的数值
     /// （角度和经纬度为弧度），Min/Max 为数值范围，Sign 为是否允许负数，CaptionText 为
     /// 弹出输入板时的标题。

@@ -1,6 +1,6 @@
 /*
  * Stands in for the native activation/conversion libraries that EncryptContext
- * (002_ElviTor/src/EncryptContext.cs) calls: KernelConvert.dll, GeoidModalLib.dll and
+ * (ElviTor/EncryptContext.cs) calls: KernelConvert.dll, GeoidModalLib.dll and
  * Initedll.dll. Those are Windows libraries of outside makers and cannot be had here.
  * This stand-in exports the same entry points and ALWAYS REFUSES: no activation code is
  * ever accepted, no licence end date is given, no coordinate type is offered and no
