@@ -189,15 +189,12 @@ namespace ElviTor
                     // The city number is accepted only at exactly 7 characters. Any other length
                     // returns false, and the work group is then not saved either. For the second
                     // server type both boxes are hidden, so they are neither checked nor saved.
-                    if (cmbServer.SelectedIndex == 1)
-                    {
-                    }
-                    else if (txtCityPhone.Text.Length == 7)
+                    if (cmbServer.SelectedIndex != 1 && txtCityPhone.Text.Length == 7)
                     {
                         Document.EnvironmentSet.QuadatiaBaseSet.WirelessSetting.CityNumberString = txtCityPhone.Text;
                         Document.EnvironmentSet.QuadatiaBaseSet.WirelessSetting.WorkGroup = int.Parse(txtWorkGroup.Text);
                     }
-                    else
+                    else if (cmbServer.SelectedIndex != 1)
                     {
                         return false;
                     }
