@@ -434,8 +434,9 @@ namespace ElviTor
             }
             else
             {
-                // On cancel the saved clone replaces the entry, so readPtList keeps the values it
-                // had before the dialog opened.
+                // On cancel the saved clone replaces the entry, in the library as in readPtList,
+                // so both keep the values they had before the dialog opened.
+                Document.ProjectData.ListStake[Document.ProjectData.ListStake.IndexOf(readPtList[ptId])] = ptCopy;
                 readPtList.RemoveAt(ptId);
                 readPtList.Insert(ptId, ptCopy);
             }

@@ -339,6 +339,51 @@ namespace ElviTor.Tests
             }
         }
 
+        /// <summary>
+        /// A stake point whose edit was cancelled is edited again: the new height reaches the library
+        /// and its file.
+        /// </summary>
+        [Fact]
+        public void StakeLibrary_EditAfterACancelledEdit_IsSaved()
+        {
+            StakePointCollection lib = Document.ProjectData.ListStake;
+            string keep = lib.FileFullPath, file = Path.GetTempFileName();
+            try
+            {
+                lib.CreateFile(file);
+                StakePoint p = new StakePoint();
+                p.PointName = "S1";
+                p.Xyh = new XYH(3375000, 530000, 20);
+                lib.Add(p);
+                lib.SaveFile();
+                Assert.Empty(Boxes.Run(() =>
+                {
+                    ctl_Project_StakeLib c = new ctl_Project_StakeLib();
+                    c.CreateControl();
+                    foreach (bool ok in new[] { false, true })
+                    {
+                        ((QUADATIA.UI.Controls.CustomListView)Field(c, "pointNListView")).SelectRowIndex = 0;
+                        Answer<frmStakePointEditor>(f =>
+                        {
+                            if (ok) ((QUADATIA.UI.Controls.QUADATIATextBox)Field(f, "tbPtH")).data = 21.5;
+                            Call(f, ok ? "btOK_Click" : "btnCancel_Click");
+                        });
+                        Call(c, "btnEdit_Click");
+                    }
+                }));
+                Assert.Equal(21.5, lib.Single().Xyh.h);
+                StakePointCollection back = new StakePointCollection();
+                Assert.True(back.LoadFile(file));
+                Assert.Equal(21.5, back.Single().Xyh.h);
+            }
+            finally
+            {
+                lib.FileFullPath = keep;
+                lib.LoadFile();
+                File.Delete(file);
+            }
+        }
+
         /// <summary>A section point edited from pole height 1.5 m to 1.0 m is 0.5 m higher, and so is its height difference.</summary>
         [Fact]
         public void SectionPointLibrary_Edit_HeightDifferenceFollowsThePoleHeight()
