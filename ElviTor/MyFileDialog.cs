@@ -658,7 +658,9 @@ namespace ElviTor
             this.treeView1.SuspendLayout();
             if (this.treeView1.Nodes[0].Text != rootPath)
             {
+                this.comboBox2.SelectedIndexChanged -= this.comboBox2_SelectedIndexChanged;
                 this.comboBox2.SelectedIndex = this.comboBox2.Items.IndexOf(rootPath);
+                this.comboBox2.SelectedIndexChanged += this.comboBox2_SelectedIndexChanged;
                 this.treeView1.Nodes.Clear();
 
                 TreeNode node = new TreeNode(rootPath);
@@ -683,7 +685,9 @@ namespace ElviTor
             this.treeView1.SuspendLayout();
             if (this.treeView1.Nodes[0].Text != rootPath)
             {
+                this.comboBox2.SelectedIndexChanged -= this.comboBox2_SelectedIndexChanged;
                 this.comboBox2.SelectedIndex = this.comboBox2.Items.IndexOf(rootPath);
+                this.comboBox2.SelectedIndexChanged += this.comboBox2_SelectedIndexChanged;
                 this.treeView1.Nodes.Clear();
 
                 TreeNode node = new TreeNode(rootPath);

@@ -384,6 +384,35 @@ namespace ElviTor.Tests
             }
         }
 
+        /// <summary>
+        /// After a drive is picked in the file dialog, the application-folder button roots the tree
+        /// at that folder, also when no drive entry names it.
+        /// </summary>
+        [Fact]
+        public void FileDialog_AppFolderAfterAPickedDrive_RootsTheTreeThere()
+        {
+            string error = null, root = null;
+            Boxes.Run(() =>
+            {
+                Answer<MyFileDialog>(f =>
+                {
+                    try
+                    {
+                        ComboBox drives = (ComboBox)Field(f, "comboBox2");
+                        drives.Items.Add(Path.GetTempPath());
+                        drives.SelectedIndex = drives.Items.Count - 1;
+                        Call(f, "btnSDCard_Click");
+                        root = ((TreeView)Field(f, "treeView1")).Nodes[0].Text;
+                    }
+                    catch (Exception e) { error = (e.InnerException ?? e).Message; }
+                    Call(f, "btnCancel_Click");
+                });
+                Call(new ctl_Project_StakeLib(), "btnOpen_Click");
+            });
+            Assert.Null(error);
+            Assert.Equal(Path.GetFullPath(@".\"), root);
+        }
+
         /// <summary>A section point edited from pole height 1.5 m to 1.0 m is 0.5 m higher, and so is its height difference.</summary>
         [Fact]
         public void SectionPointLibrary_Edit_HeightDifferenceFollowsThePoleHeight()
