@@ -328,13 +328,13 @@ namespace ElviTor
                 pt.xyh.y -= Document.ProjectData.truckpt.Dy;
                 pt.xyh.h -= Document.ProjectData.truckpt.Dh;
                 pt.DT = Document.GpsMsg.Time.Data;
-                // The point is added here, on the thread that raised GetNewData, before the UI
-                // delegate runs. The table row, the chart point and mApc must stay in step by
-                // index, because btnDelete_Click removes the same index from all three.
-                mApc.Add(pt);
+                // The point is added in the UI delegate, on the form thread, together with its
+                // table row and chart point. The three must stay in step by index, because
+                // btnDelete_Click removes the same index from all three.
                 //显示界面
                 EventHandler d1 = delegate
                 {
+                    mApc.Add(pt);
                     this.btnAvgStart.Text = mApc.Count.ToString() + " " + Properties.Resources.strStopAv;
                     //显示最后数据
                     this.txtX0.Text = mApc.AverageXYH.x.ToString("0.000");
@@ -378,8 +378,7 @@ namespace ElviTor
                 try
                 {
                     // Invoke marshals the UI update to the form thread. Its exceptions are
-                    // swallowed, so the fix is still counted and the stop checks still run even if
-                    // the form cannot be updated.
+                    // swallowed, so the stop checks still run even if the form cannot be updated.
                     this.Invoke(d1);
                 }
                 catch

@@ -126,6 +126,43 @@ namespace ElviTor.Tests
         }
 
         /// <summary>
+        /// frmAverage while a fix from the GPS thread waits for the form thread: the averaged
+        /// points and the table rows stay one to one (a delete removes the same index from both),
+        /// and once the form thread runs, both hold the new fix.
+        /// </summary>
+        [Fact]
+        public void Average_FixWaitingForTheFormThread_KeepsPointsAndRowsInStep()
+        {
+            _ = startup.Value;
+            int[] waiting = null, done = null;
+            Assert.Empty(Boxes.Run(() =>
+            {
+                frmAverage f = frmAverage.Instance;
+                IntPtr handle = f.Handle;
+                ListView rows = Field<ListView>(f, "listView1");
+                f.Apc.Clear();
+                rows.Items.Clear();
+                f.GetType().GetField("mIsAveraging", Any).SetValue(f, true);
+                QUADATIA.CommunicationLibrary.GpsPoint gp = new QUADATIA.CommunicationLibrary.GpsPoint();
+                gp.Blh84 = new BLH(0.4014257, 1.9896753, 50);
+                Call(f, "position_GetNewData", gp);
+                System.Threading.Thread gps = new System.Threading.Thread(() => Call(f, "position_GetNewData", gp));
+                gps.IsBackground = true;
+                gps.Start();
+                for (int i = 0; i < 250 && (gps.ThreadState & System.Threading.ThreadState.WaitSleepJoin) == 0; i++)
+                    System.Threading.Thread.Sleep(20);
+                System.Threading.Thread.Sleep(200);
+                waiting = new[] { f.Apc.Count, rows.Items.Count };
+                while (!gps.Join(20))
+                    Application.DoEvents();
+                done = new[] { f.Apc.Count, rows.Items.Count };
+                f.GetType().GetField("mIsAveraging", Any).SetValue(f, false);
+            }));
+            Assert.Equal(new[] { 1, 1 }, waiting);
+            Assert.Equal(new[] { 2, 2 }, done);
+        }
+
+        /// <summary>
         /// frmIndirectB (distance intersection): A (0,0,100), B (10,0,110), 6 m from A and 8 m
         /// from B meet at (3.6, -4.8), left of A→B; height leans to the nearer A: (100·8 + 110·6) / 14 = 104.2857.
         /// </summary>
