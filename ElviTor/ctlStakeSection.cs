@@ -804,7 +804,7 @@ namespace ElviTor
                     label10.Text = Properties.Resources.LatitudeRMS + pos.XRms.ToString("f3");
                     label13.Text = Properties.Resources.LongitudeRMS + pos.YRms.ToString("f3");
                     label1.Text = Properties.Resources.HeightRMS + pos.HRms.ToString("f3");
-                    label23.Text = Properties.Resources.HDOP + pos.HRms.ToString("f3");
+                    label23.Text = Properties.Resources.HDOP + Document.GpsMsg.DOP.Data.HDop.ToString("f3");
 
                     // Without a defined stake line, the guide labels fall back to plain captions.
                     if (Document.SurveySet.IsStakeLineDefined)

@@ -390,10 +390,13 @@ namespace ElviTor.Tests
                 Document.EnvironmentSet.Gps.RunDemo((ref double b, ref double l, ref double h) => { }, 0.4014257, 1.9896753, 50);
                 try
                 {
+                    Field<System.Threading.Timer>(Document.EnvironmentSet.Gps, "tmrDemoData").Change(-1, -1);
                     ctlStakeSection c = new ctlStakeSection();
                     c.CreateControl();
                     QUADATIA.CommunicationLibrary.GpsPoint gp = new QUADATIA.CommunicationLibrary.GpsPoint();
                     gp.Blh84 = new BLH(0.4014257, 1.9896753, 50);
+                    gp.HRms = 0.05;
+                    Document.GpsMsg.DOP.Data.HDop = 1.25;
                     s.IsStakeLineDefined = false;
                     Call(c, "RefreshPosMsg", gp);
                     double x = Field<double>(c, "m_x"), y = Field<double>(c, "m_y");
@@ -419,7 +422,7 @@ namespace ElviTor.Tests
                     s.IsRoadProjection = true;
                     s.IsStakeStringByNorthEast = false;
                     Call(c, "RefreshPosMsg", gp);
-                    got = new[] { Field<Label>(c, "label20").Text, Field<Label>(c, "label15").Text };
+                    got = new[] { Field<Label>(c, "label20").Text, Field<Label>(c, "label15").Text, Field<Label>(c, "label23").Text };
                     c.Dispose();
                 }
                 finally
@@ -431,6 +434,7 @@ namespace ElviTor.Tests
             }));
             Assert.EndsWith("39.270", got[0]);
             Assert.EndsWith("10.000", got[1]);
+            Assert.EndsWith("1.250", got[2]);   // HDOP 1.25, not the height rms 0.05
             Assert.Equal(DIRECT.RIGHT, HDFunction.HDSet.SideDirection);   // go right to reach the line
         }
     }
