@@ -185,7 +185,7 @@ namespace ElviTor
             double num2 = double.Parse(textBox2.Text);
             // Which geometry is used for snapping depends on the name of the owning control passed
             // to ShowDialog, so Boss must be set before any step.
-            bool flag = base.Boss.Name.Equals("JdInfoBuilderForStaking");
+            bool flag = base.Boss.Name.Equals("ctlStakeSection");
             if (flag)
             {
                 // flag2 is true when one step crosses or lands on the section start from either
@@ -285,7 +285,7 @@ namespace ElviTor
         {
             double num = double.Parse(textBox1.Text);
             double num2 = double.Parse(textBox2.Text);
-            bool flag = base.Boss.Name.Equals("JdInfoBuilderForStaking");
+            bool flag = base.Boss.Name.Equals("ctlStakeSection");
             if (flag)
             {
                 // Boundary tests here have no 0.0001 margin on the start side, so a station
@@ -399,7 +399,7 @@ namespace ElviTor
         /// </summary>
         private bool TryGetVertexStation(ref double stationValue, ref string ptType)
         {
-            bool flag = base.Boss.Name.Equals("JdInfoBuilderForStaking");
+            bool flag = base.Boss.Name.Equals("ctlStakeSection");
             bool result;
             if (flag)
             {
