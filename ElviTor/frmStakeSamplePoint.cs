@@ -293,7 +293,7 @@ namespace ElviTor
                 // interval.
                 bool flag2 = (num > Document.SurveySet.StakingSection.Sections[0].L0 && num - num2 <= Document.SurveySet.StakingSection.Sections[0].L0) || (num < Document.SurveySet.StakingSection.Sections[0].L0 && num - num2 >= Document.SurveySet.StakingSection.Sections[0].L0);
                 // The start test takes priority over the end test when one step crosses both.
-                bool flag3 = (num + 0.0001 > Document.SurveySet.StakingSection.Sections[0].L0 + Document.SurveySet.StakingSection.Sections[0].Length && num - num2 <= Document.SurveySet.StakingSection.Sections[0].L0 + Document.SurveySet.StakingSection.Sections[0].Length) || (num < 0.0001 + Document.SurveySet.StakingSection.Sections[0].L0 + Document.SurveySet.StakingSection.Sections[0].Length && num - num2 >= Document.SurveySet.StakingSection.Sections[0].L0 + Document.SurveySet.StakingSection.Sections[0].Length);
+                bool flag3 = (num > 0.0001 + Document.SurveySet.StakingSection.Sections[0].L0 + Document.SurveySet.StakingSection.Sections[0].Length && num - num2 <= Document.SurveySet.StakingSection.Sections[0].L0 + Document.SurveySet.StakingSection.Sections[0].Length) || (num + 0.0001 < Document.SurveySet.StakingSection.Sections[0].L0 + Document.SurveySet.StakingSection.Sections[0].Length && num - num2 >= Document.SurveySet.StakingSection.Sections[0].L0 + Document.SurveySet.StakingSection.Sections[0].Length);
                 bool flag4 = flag2;
                 if (flag4)
                 {

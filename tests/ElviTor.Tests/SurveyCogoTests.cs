@@ -437,5 +437,42 @@ namespace ElviTor.Tests
             Assert.EndsWith("1.250", got[2]);   // HDOP 1.25, not the height rms 0.05
             Assert.Equal(DIRECT.RIGHT, HDFunction.HDSet.SideDirection);   // go right to reach the line
         }
+
+        /// <summary>
+        /// frmStakeSamplePoint opened from the section stake page on a section from station 100,
+        /// 50 m long, with no road loaded: from the section end (150) a step back of 10 goes to
+        /// 140, a second to 130.
+        /// </summary>
+        [Fact]
+        public void StakeSamplePoint_FromTheSectionEnd_StepsBackByTheInterval()
+        {
+            _ = startup.Value;
+            List<string> got = new List<string>();
+            var s = Document.SurveySet;
+            RoadAlgorithm.RoadSection[] road = s.RoadAlignment.Sections, section = s.StakingSection.Sections;
+            Assert.Empty(Boxes.Run(() =>
+            {
+                try
+                {
+                    s.RoadAlignment.Sections = null;
+                    s.StakingSection.Sections = new RoadAlgorithm.RoadSection[] { new RoadAlgorithm.RoadSection { L0 = 100, Length = 50 } };
+                    frmStakeSamplePoint f = frmStakeSamplePoint.Instance;
+                    f.Boss = new ctlStakeSection();
+                    Call(f, "Initialize");
+                    Field<QUADATIATextBox>(f, "textBox1").Text = "150.000";
+                    Field<QUADATIATextBox>(f, "textBox2").Text = "10";
+                    Click(f, "buttonLeft_Click");
+                    got.Add(Field<QUADATIATextBox>(f, "textBox1").Text);
+                    Click(f, "buttonLeft_Click");
+                    got.Add(Field<QUADATIATextBox>(f, "textBox1").Text);
+                }
+                finally
+                {
+                    s.RoadAlignment.Sections = road;
+                    s.StakingSection.Sections = section;
+                }
+            }));
+            Assert.Equal(new[] { "140.000", "130.000" }, got);
+        }
     }
 }
