@@ -98,13 +98,17 @@ namespace ElviTor
                     return;
                 }
 
-                // Parsing happens before any setting is assigned, but a failure in a later line
-                // leaves the earlier settings already changed; the catch below then shows the
-                // error and leaves DialogResult as it was.
-                Document.MySet.RoadCrossSectionSurveyStation = double.Parse(this.txtSurveyStation.Text);
-                Document.MySet.RoadCrossSectionSurveyStationInterval = double.Parse(this.txtSurveyStationInterval.Text);
-                Document.MySet.RoadCrossSectionWidthLeft = double.Parse(this.txtRoadWidthLeft.Text);
-                Document.MySet.RoadCrossSectionWidthRight = double.Parse(this.txtRoadWidthRight.Text);
+                // All four boxes are parsed before any setting is assigned, so a failure leaves
+                // the settings as they were; the catch below then shows the error and leaves
+                // DialogResult as it was.
+                double surveyStation = double.Parse(this.txtSurveyStation.Text);
+                double surveyStationInterval = double.Parse(this.txtSurveyStationInterval.Text);
+                double roadWidthLeft = double.Parse(this.txtRoadWidthLeft.Text);
+                double roadWidthRight = double.Parse(this.txtRoadWidthRight.Text);
+                Document.MySet.RoadCrossSectionSurveyStation = surveyStation;
+                Document.MySet.RoadCrossSectionSurveyStationInterval = surveyStationInterval;
+                Document.MySet.RoadCrossSectionWidthLeft = roadWidthLeft;
+                Document.MySet.RoadCrossSectionWidthRight = roadWidthRight;
                 // The angle is taken from the box's data value instead of parsing its text, so an
                 // empty angle box is not rejected here and the angle is not checked like the other
                 // fields.

@@ -94,6 +94,35 @@ namespace ElviTor.Tests
             Assert.Equal(101.0775, h, 1e-9);
         }
 
+        /// <summary>
+        /// frmCrossSectionSurveyStation's OK with a station and interval typed and a left width
+        /// that is no number: refused, and the saved station, interval and widths stay as they were.
+        /// </summary>
+        [Fact]
+        public void CrossSectionStation_BadWidth_KeepsTheSavedSettings()
+        {
+            Boxes.Run(() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ElviTor.Document).TypeHandle));
+            ElviTor.MySetting m = ElviTor.Document.MySet;
+            m.RoadCrossSectionSurveyStation = 100;
+            m.RoadCrossSectionSurveyStationInterval = 20;
+            m.RoadCrossSectionWidthLeft = 10;
+            m.RoadCrossSectionWidthRight = 12;
+            System.Windows.Forms.DialogResult result = System.Windows.Forms.DialogResult.None;
+            var boxes = Boxes.Run(() =>
+            {
+                ElviTor.frmCrossSectionSurveyStation f = ElviTor.frmCrossSectionSurveyStation.Instance;
+                string[] names = { "txtSurveyStation", "txtSurveyStationInterval", "txtRoadWidthLeft", "txtRoadWidthRight" };
+                string[] text = { "150", "25", "x", "15" };
+                for (int i = 0; i < 4; i++)
+                    ((System.Windows.Forms.Control)f.GetType().GetField(names[i], System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f)).Text = text[i];
+                f.GetType().GetMethod("btnOK_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(f, new object[] { f, EventArgs.Empty });
+                result = f.DialogResult;
+            });
+            Assert.Single(boxes);
+            Assert.NotEqual(System.Windows.Forms.DialogResult.OK, result);
+            Assert.Equal(new double[] { 100, 20, 10, 12 }, new[] { m.RoadCrossSectionSurveyStation, m.RoadCrossSectionSurveyStationInterval, m.RoadCrossSectionWidthLeft, m.RoadCrossSectionWidthRight });
+        }
+
         [Fact]
         public void CrossSectionPoint_CloneKeepsTheOffsetFromTheCentreLine()
         {
