@@ -228,9 +228,9 @@ namespace ElviTor
 
             // The results are appended in a fixed order after the box is cleared at the start, so
             // a second run does not stack onto the old text.
-            this.txtResult.Text += "水平距离：" + dist1.ToString("0.0000") + "米/n";
-            this.txtResult.Text += "斜坡长度 ：" + dist3.ToString("0.0000") + "米/n";
-            this.txtResult.Text += "高程差   ：" + dist2.ToString("0.0000") + "米/n";
+            this.txtResult.Text += "水平距离：" + dist1.ToString("0.0000") + "米\r\n";
+            this.txtResult.Text += "斜坡长度 ：" + dist3.ToString("0.0000") + "米\r\n";
+            this.txtResult.Text += "高程差   ：" + dist2.ToString("0.0000") + "米\r\n";
             this.txtResult.Text += "方位角   ：" + Dms.ToString(ang, Dms.StringType.Dms2, false,false);
         }
         private void btnCancel_Click(object sender, EventArgs e)

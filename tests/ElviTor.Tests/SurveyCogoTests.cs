@@ -163,6 +163,30 @@ namespace ElviTor.Tests
         }
 
         /// <summary>
+        /// frmDeltadistance, station (0,0,100) and target (3,4,112): the four results stand on
+        /// lines of their own, horizontal 5, slope 13, height difference 12.
+        /// </summary>
+        [Fact]
+        public void Deltadistance_345Triangle_ShowsEachResultOnItsOwnLine()
+        {
+            _ = startup.Value;
+            string[] lines = null;
+            Assert.Empty(Boxes.Run(() =>
+            {
+                frmDeltadistance f = frmDeltadistance.Instance;
+                double[] v = { 0, 0, 100, 3, 4, 112 };
+                string[] box = { "data1X", "data1Y", "data1H", "data2X", "data2Y", "data2H" };
+                for (int i = 0; i < 6; i++) Field<QUADATIATextBox>(f, box[i]).data = v[i];
+                Click(f, "btnCompute_Click");
+                lines = Field<TextBox>(f, "txtResult").Lines;
+            }));
+            Assert.Equal(4, lines.Length);
+            Assert.Equal("水平距离：5.0000米", lines[0]);
+            Assert.Equal("斜坡长度 ：13.0000米", lines[1]);
+            Assert.Equal("高程差   ：12.0000米", lines[2]);
+        }
+
+        /// <summary>
         /// frmIndirectB (distance intersection): A (0,0,100), B (10,0,110), 6 m from A and 8 m
         /// from B meet at (3.6, -4.8), left of A→B; height leans to the nearer A: (100·8 + 110·6) / 14 = 104.2857.
         /// </summary>
