@@ -74,33 +74,11 @@ namespace ElviTor
 
         public bool GetViewData()
         {
-            // Maps by fixed position, not by the SupportRefType order that filled the list, so
-            // that order must stay NMEA, CMR, RTCM32, RTCM30, RTCM23. Index -1 or above 4 leaves
-            // RefType_Out unchanged.
-            switch (this.cbRefType.SelectedIndex)
+            // The list holds the SupportRefType formats in their order, so the index picks the
+            // format shown. Index -1 leaves RefType_Out unchanged.
+            if (this.cbRefType.SelectedIndex >= 0)
             {
-                case 0:
-                    Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.NMEA;
-                    break;
-
-                case 1:
-                    Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.CMR;
-                    break;
-
-                case 2:
-                    Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.RTCM32;
-                    break;
-
-                case 3:
-                    Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.RTCM30;
-                    break;
-
-                case 4:
-                    Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.RTCM23;
-                    break;
-
-                default:
-                    break;
+                Document.EnvironmentSet.OemRoverSet.RefType_Out = Document.Analyzer.SupportRefType[this.cbRefType.SelectedIndex];
             }
             // Empty or non-numeric cut-off text keeps the stored cut-off. int.Parse throws on
             // empty or non-numeric interval text, so that box must hold a whole number.

@@ -95,22 +95,11 @@ namespace ElviTor
         {
             #region DifferenceWizardView
             //获取移动站设置
-            switch (this.cbRefType.SelectedIndex)
-
+            // The combo holds the analyzer's supported formats in their order, so the index picks
+            // the format shown; an index of -1 leaves RefType_Out unchanged.
+            if (this.cbRefType.SelectedIndex >= 0)
             {
-                // The index is mapped to a format by fixed position, not by the text shown, so it
-                // matches only when the supported list is in this exact order; an index of -1 or
-                // above 4 leaves RefType_Out unchanged.
-                case 0:
-                    Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.RTCM; break;
-                case 1:
-                    Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.RTCM16; break;
-                case 2:
-                    Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.RTCM32; break;
-                case 3:
-                    Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.RTCA; break;
-                case 4:
-                    Document.EnvironmentSet.OemRoverSet.RefType_Out = RefType.CMR; break;
+                Document.EnvironmentSet.OemRoverSet.RefType_Out = Document.Analyzer.SupportRefType[this.cbRefType.SelectedIndex];
             }
 
             // Empty or non-numeric cutoff text keeps the stored cutoff.

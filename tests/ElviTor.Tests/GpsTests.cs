@@ -234,6 +234,25 @@ namespace ElviTor.Tests
             });
             Assert.Equal(bases, baseBack);
             Assert.Equal(rovers, roverBack);
+
+            // Each rover difference page saves back the format it shows.
+            var formats = new List<RefType> { RefType.RTCM23, RefType.RTCM30 };
+            var formatBack = new List<RefType>();
+            Assert.Empty(Boxes.Run(() =>
+            {
+                foreach (RefType f in formats)
+                {
+                    foreach (string box in new[] { "cbGgaInterval", "txtRTKTInterval" })
+                    {
+                        Document.EnvironmentSet.OemRoverSet.RefType_Out = f;
+                        Control d = box == "cbGgaInterval" ? (Control)new RoverDifference() : new RoverDifferenceWizard();
+                        d.CreateControl();
+                        d.Dispose();   // Release saves the page
+                        formatBack.Add(Document.EnvironmentSet.OemRoverSet.RefType_Out);
+                    }
+                }
+            }));
+            Assert.Equal(formats.SelectMany(f => new[] { f, f }), formatBack);
         }
 
         /// <summary>Under zh-CN, the program's own culture, a server added and saved is listed when the editor opens again.</summary>
