@@ -80,8 +80,7 @@ namespace ElviTor
             {
                 Document.EnvironmentSet.OemRoverSet.RefType_Out = Document.Analyzer.SupportRefType[this.cbRefType.SelectedIndex];
             }
-            // Empty or non-numeric cut-off text keeps the stored cut-off. int.Parse throws on
-            // empty or non-numeric interval text, so that box must hold a whole number.
+            // Empty or non-numeric cut-off or interval text keeps the stored value.
             int cutOff;
             if (int.TryParse(this.cbCutoff.Text, out cutOff))
             {
@@ -90,7 +89,11 @@ namespace ElviTor
             Document.EnvironmentSet.OemRoverSet.IsUsingGlonass = this.checkGlonass.Checked;
             Document.EnvironmentSet.OemRoverSet.GgaNeed = this.checkGga.Checked;
             // The interval is saved even while GGA output is off and its box is disabled.
-            Document.EnvironmentSet.OemRoverSet.GgaInterval = int.Parse(this.cbGgaInterval.Text);
+            int interval;
+            if (int.TryParse(this.cbGgaInterval.Text, out interval))
+            {
+                Document.EnvironmentSet.OemRoverSet.GgaInterval = interval;
+            }
             return true;
         }
 

@@ -110,9 +110,13 @@ namespace ElviTor
             }
             Document.EnvironmentSet.OemRoverSet.IsUsingGlonass = this.chkEnableGlnOut.Checked;
             Document.EnvironmentSet.OemRoverSet.GgaNeed = this.chkRTKT.Checked;
-            // The interval is parsed even when position output is unchecked, so an invalid entry
-            // still throws.
-            Document.EnvironmentSet.OemRoverSet.GgaInterval = int.Parse(this.txtRTKTInterval.Text);
+            // Empty or non-numeric interval text keeps the stored interval, also when position
+            // output is unchecked.
+            int interval;
+            if (int.TryParse(this.txtRTKTInterval.Text, out interval))
+            {
+                Document.EnvironmentSet.OemRoverSet.GgaInterval = interval;
+            }
             #endregion
 
             return true;

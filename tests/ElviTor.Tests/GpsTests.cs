@@ -235,9 +235,11 @@ namespace ElviTor.Tests
             Assert.Equal(bases, baseBack);
             Assert.Equal(rovers, roverBack);
 
-            // Each rover difference page saves back the format it shows.
+            // Each rover difference page saves back the format it shows, and an emptied interval
+            // box keeps the stored interval.
             var formats = new List<RefType> { RefType.RTCM23, RefType.RTCM30 };
             var formatBack = new List<RefType>();
+            var intervalBack = new List<int>();
             Assert.Empty(Boxes.Run(() =>
             {
                 foreach (RefType f in formats)
@@ -245,14 +247,18 @@ namespace ElviTor.Tests
                     foreach (string box in new[] { "cbGgaInterval", "txtRTKTInterval" })
                     {
                         Document.EnvironmentSet.OemRoverSet.RefType_Out = f;
+                        Document.EnvironmentSet.OemRoverSet.GgaInterval = 7;
                         Control d = box == "cbGgaInterval" ? (Control)new RoverDifference() : new RoverDifferenceWizard();
                         d.CreateControl();
+                        Field<Control>(d, box).Text = "";
                         d.Dispose();   // Release saves the page
                         formatBack.Add(Document.EnvironmentSet.OemRoverSet.RefType_Out);
+                        intervalBack.Add(Document.EnvironmentSet.OemRoverSet.GgaInterval);
                     }
                 }
             }));
             Assert.Equal(formats.SelectMany(f => new[] { f, f }), formatBack);
+            Assert.Equal(new[] { 7, 7, 7, 7 }, intervalBack);
         }
 
         /// <summary>Under zh-CN, the program's own culture, a server added and saved is listed when the editor opens again.</summary>
