@@ -178,6 +178,7 @@ namespace ElviTor
             try
             {
                 array = line.Split(Resources.a5nsmBFZK().ToCharArray());
+                ant.AntSet = new AntennaSetting(array[0], ant.AntSet.Radius, ant.AntSet.PhaseOffset, ant.AntSet.BaseToPhase);
                 foreach (AntennaSetting antennaSetting in AntennaSetting.AntennaSettingList)
                 {
                     if (antennaSetting.Name.Equals(array[0]))
@@ -186,9 +187,9 @@ namespace ElviTor
                         break;
                     }
                 }
-                // AntSet here may be a shared entry of AntennaSettingList, so these writes change
-                // that preset for every antenna using it; when no name matches it is still the
-                // default R12 entry.
+                // When the name matches, AntSet is that model's shared entry of AntennaSettingList,
+                // so these writes change that preset for every antenna using it; when no name
+                // matches it is the line's own setting, started from the default R12 values.
                 ant.AntSet.Radius = double.Parse(array[1]);
                 ant.AntSet.PhaseOffset = double.Parse(array[2]);
                 ant.poleVerticalHeight = double.Parse(array[3]);

@@ -382,6 +382,27 @@ namespace ElviTor.Tests
             Assert.Contains("0D-0A", tail);
         }
 
+        /// <summary>An antenna line of a model with no preset keeps its values without changing the default preset.</summary>
+        [Fact]
+        public void AntennaLine_OfAnUnknownModel_KeepsItsValuesAndLeavesTheDefaultPreset()
+        {
+            AntennaSetting r12 = AntennaSetting.AntennaSettingList[0];
+            double[] keep = { r12.Radius, r12.PhaseOffset, r12.BaseToPhase };
+            GpsAntenna ant;
+            try
+            {
+                // The field separator is a hidden string here: its marker's '#' splits the line.
+                Assert.True(GpsAntenna.TryParse("X90#0.12#0.03#1.4#0#0.07", out ant));
+                Assert.Equal(new[] { 0.12, 0.03, 0.07 }, new[] { ant.AntSet.Radius, ant.AntSet.PhaseOffset, ant.AntSet.BaseToPhase });
+                Assert.Equal(1.43, ant.AntH, 9);
+                Assert.Equal(keep, new[] { r12.Radius, r12.PhaseOffset, r12.BaseToPhase });
+            }
+            finally
+            {
+                r12.Radius = keep[0]; r12.PhaseOffset = keep[1]; r12.BaseToPhase = keep[2];
+            }
+        }
+
         /// <summary>The console page sends the typed command, with CR LF when asked, to the receiver's link.</summary>
         [Fact]
         public void Console_SendsTheTypedCommandToTheReceiver()
