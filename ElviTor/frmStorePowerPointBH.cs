@@ -50,17 +50,16 @@ namespace ElviTor
 
             _isEdit = isEdit;
 
+            // The point is cloned, so Cancel leaves the caller's point untouched. This runs before
+            // Initialize, which in edit mode reads PresentPowerPoint.
+            PresentPowerPoint = presentPt.Clone() as PowerPoint;
+
             Initialize();
 
             EventArgs ev = new EventArgs();
             // The item list is refilled by hand here, after Initialize has set the type index,
             // because the SelectedIndexChanged event does not fire when the index is unchanged.
             cbItemType_SelectedIndexChanged(this, ev);
-
-            // The point is cloned, so Cancel leaves the caller's point untouched. This runs after
-            // Initialize, which in edit mode reads PresentPowerPoint, so at that moment Initialize
-            // still sees the previous point.
-            PresentPowerPoint = presentPt.Clone() as PowerPoint;
 
             if (rdoGaosi.Checked)
             {

@@ -222,6 +222,40 @@ namespace ElviTor.Tests
             Assert.Equal(10.0, pt.Xyh.h, 9);
         }
 
+        /// <summary>
+        /// The power-point editor (Version 2) opened to edit a tower's pole, then a point of
+        /// another category ("交叉点", the fourth of "点"): it shows that point's own category,
+        /// item and name.
+        /// </summary>
+        [Fact]
+        public void StorePowerPointBH_EditAfterAnotherCategory_ShowsThePointsOwnItem()
+        {
+            _ = startup.Value;
+            PowerPoint a = new PowerPoint { PointName = "G1", PtType_BH = PointType_Baihe.PT_Poling, EldelorItem = EldelorV1v2.GetEldelorItem(0, 1) };
+            PowerPoint b = new PowerPoint { PointName = "X5", PtType_BH = PointType_Baihe.PT_Point, EldelorItem = EldelorV1v2.GetEldelorItem(1, 3) };
+            object[] shown = null;
+            Boxes.Run(() =>
+            {
+                frmStorePowerPointBH f = frmStorePowerPointBH.Instance;
+                f.ShowDialog(null, a, true);
+                EventHandler look = (s, e) => { if (f.Visible) f.BeginInvoke(new MethodInvoker(() =>
+                {
+                    shown = new object[] { ((ComboBox)Member(f, "cbItemType")).SelectedIndex, ((ComboBox)Member(f, "cbItemName")).SelectedIndex, ((Control)Member(f, "nbName")).Text };
+                    Invoke(f, "btCancel_Click", f, EventArgs.Empty);
+                })); };
+                f.VisibleChanged += look;
+                try
+                {
+                    f.ShowDialog(null, b, true);
+                }
+                finally
+                {
+                    f.VisibleChanged -= look;
+                }
+            });
+            Assert.Equal(new object[] { 1, 3, "X5" }, shown);
+        }
+
         static object Member(object o, string name)
         {
             return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
