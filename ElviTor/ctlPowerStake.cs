@@ -703,13 +703,13 @@ namespace ElviTor
                 this.screenY1 = 0;
                 this.screenX2 = 0;
                 this.screenY2 = 0;
-                convertor.ToClientPoint(Document.ProjectData.ListPowerFrame[num22].x, Document.ProjectData.ListPowerFrame[num22].y, ref this.screenX1, ref this.screenY1);
-                convertor.ToClientPoint(Document.ProjectData.ListPowerFrame[num22 + 1].x, Document.ProjectData.ListPowerFrame[num22 + 1].y, ref this.screenX2, ref this.screenY2);
-                num20 = CoordinateGeometry.PowerLine.GetP1P2((double) this.screenX1, (double) this.screenY1, (double) this.screenX2, (double) this.screenY2, this.viewMinX, this.viewMinY, this.viewMaxX, this.viewMaxY, ref num16, ref num17, ref num18, ref num19);
+                num20 = CoordinateGeometry.PowerLine.GetP1P2(Document.ProjectData.ListPowerFrame[num22].x, Document.ProjectData.ListPowerFrame[num22].y, Document.ProjectData.ListPowerFrame[num22 + 1].x, Document.ProjectData.ListPowerFrame[num22 + 1].y, this.viewMinX, this.viewMinY, this.viewMaxX, this.viewMaxY, ref num16, ref num17, ref num18, ref num19);
                 // GetP1P2 returns a positive value only when it produced a segment to draw.
                 if (num20 > 0)
                 {
-                    g.DrawLine(this.pen, (int) num16, (int) num17, (int) num18, (int) num19);
+                    convertor.ToClientPoint(num16, num17, ref this.screenX1, ref this.screenY1);
+                    convertor.ToClientPoint(num18, num19, ref this.screenX2, ref this.screenY2);
+                    g.DrawLine(this.pen, this.screenX1, this.screenY1, this.screenX2, this.screenY2);
                 }
             }
             // The staking peg is drawn in red over the black frames, and the pen colour is

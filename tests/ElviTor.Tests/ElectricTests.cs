@@ -256,6 +256,41 @@ namespace ElviTor.Tests
             Assert.Equal(new object[] { 1, 3, "X5" }, shown);
         }
 
+        /// <summary>The tower-stake map of two towers 40 m apart, centred between them, draws the span between them.</summary>
+        [Fact]
+        public void PowerStake_TwoTowers_DrawsTheSpanBetweenThem()
+        {
+            _ = startup.Value;
+            int middle = 0;
+            Boxes.Run(() =>
+            {
+                PowerFramePointCollection list = Document.ProjectData.ListPowerFrame;
+                list.Clear();
+                list.Add(new PowerFramePoint { Name = "T1", x = 3000000, y = 500000 });
+                list.Add(new PowerFramePoint { Name = "T2", x = 3000040, y = 500000 });
+                try
+                {
+                    ctlPowerStake c = new ctlPowerStake();
+                    Invoke(c, "Initialize");
+                    var view = new QUADATIA.Data.ScreenPointConvertor(200, 200) { CenterX = 3000020, CenterY = 500000, Scale = 2 };
+                    using (var bmp = new System.Drawing.Bitmap(200, 200))
+                    using (var g = System.Drawing.Graphics.FromImage(bmp))
+                    {
+                        g.Clear(System.Drawing.Color.White);
+                        c.Draw(g, view);
+                        middle = bmp.GetPixel(100, 100).ToArgb();
+                    }
+                    Invoke(c, "Release");
+                }
+                finally
+                {
+                    list.Clear();
+                    Document.MySet.StakingPeg = null;
+                }
+            });
+            Assert.Equal(System.Drawing.Color.Black.ToArgb(), middle);
+        }
+
         static object Member(object o, string name)
         {
             return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
