@@ -1153,6 +1153,11 @@ namespace ElviTor
         /// </summary>
         private void btnAddPointOnLine_Click(object sender, EventArgs e)
         {
+            if (this.cmbPeg.SelectedIndex < 0)
+            {
+                MessageBox.Show(u.aph(114242));
+                return;
+            }
             if (frmAddPointOnLine.Instance.ShowDialog(this) == DialogResult.OK)
             {
                 GpsPoint data = Document.GpsMsg.Position.Data;
@@ -1242,8 +1247,11 @@ namespace ElviTor
             Document.MySet.IsRefLegSelected = false;
             Document.MySet.StakingPeg = this.GetTowerFrame(this.cmbPeg.SelectedIndex);
             this.btnShowReference_Click(sender, e);
-            this.map.PosConvertor.CenterX = Document.MySet.StakingPeg.x;
-            this.map.PosConvertor.CenterY = Document.MySet.StakingPeg.y;
+            if (Document.MySet.StakingPeg != null)
+            {
+                this.map.PosConvertor.CenterX = Document.MySet.StakingPeg.x;
+                this.map.PosConvertor.CenterY = Document.MySet.StakingPeg.y;
+            }
             this.map.BeginDraw();
         }
 

@@ -291,6 +291,44 @@ namespace ElviTor.Tests
             Assert.Equal(System.Drawing.Color.Black.ToArgb(), middle);
         }
 
+        /// <summary>
+        /// ctlTowerSurvey with no tower left in the peg list: the staking peg is cleared, and
+        /// "point on line" asks for a peg instead of taking the point.
+        /// </summary>
+        [Fact]
+        public void TowerSurvey_NoPegSelected_PegClearedAndPointOnLineAsksForOne()
+        {
+            _ = startup.Value;
+            List<string> boxes = Boxes.Run(() =>
+            {
+                PowerFramePointCollection list = Document.ProjectData.ListPowerFrame;
+                list.Clear();
+                list.Add(new PowerFramePoint { Name = "T1", IsTow = true, x = 3000000, y = 500000 });
+                Document.MySet.StakingPeg = null;
+                frmAddPointOnLine add = frmAddPointOnLine.Instance;
+                EventHandler ok = (s, e) => { if (add.Visible) add.BeginInvoke(new MethodInvoker(() => add.DialogResult = DialogResult.OK)); };
+                add.VisibleChanged += ok;
+                try
+                {
+                    ctlTowerSurvey c = new ctlTowerSurvey();
+                    Invoke(c, "Initialize");
+                    ComboBox peg = (ComboBox)Member(c, "cmbPeg");
+                    Assert.Equal(0, peg.SelectedIndex);
+                    peg.SelectedIndex = -1;
+                    Assert.Null(Document.MySet.StakingPeg);
+                    Invoke(c, "btnAddPointOnLine_Click", c, EventArgs.Empty);
+                }
+                finally
+                {
+                    add.VisibleChanged -= ok;
+                    list.Clear();
+                    Document.MySet.StakingPeg = null;
+                }
+            });
+            Assert.Single(boxes);
+            Assert.DoesNotContain("frmAddPointOnLine", boxes[0]);
+        }
+
         static object Member(object o, string name)
         {
             return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
