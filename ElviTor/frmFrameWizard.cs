@@ -453,6 +453,7 @@ namespace ElviTor
                 else if (CurrentControl.Name == "ctlGpsInfo")
                 {
                     this.ctlGpsInfo.BaseChecked(Document.EnvironmentSet.isSetBase);
+                    this.btnPoint.Visible = true;
                     // In rover mode the information page disables Back, so the user cannot return
                     // to the base link.
                     if (Document.EnvironmentSet.RoverMode)
@@ -488,6 +489,7 @@ namespace ElviTor
                 else if (CurrentControl.Name == "ctlGpsInfo")
                 {
                     this.ctlGpsInfo.BaseChecked(Document.EnvironmentSet.isSetBase);
+                    this.btnPoint.Visible = true;
                     if (Document.EnvironmentSet.RoverMode)
                     {
                         this.btnPoint.Enabled = false;
