@@ -215,6 +215,7 @@ namespace ElviTor
                 if (_ctlRover == null)
                 {
                     _ctlRover = new ctlSetRoverWizard();
+                    _ctlRover.Name = "ctlRover";
                 }
                 return _ctlRover;
             }
@@ -239,6 +240,7 @@ namespace ElviTor
                 if (_ctlGpsInfo == null)
                 {
                     _ctlGpsInfo = new ctlGpsInformation();
+                    _ctlGpsInfo.Name = "ctlGpsInfo";
                 }
                 return _ctlGpsInfo;
             }
@@ -263,6 +265,7 @@ namespace ElviTor
                 if (_ctlSettingSurveyWizard == null)
                 {
                     _ctlSettingSurveyWizard = new ctl_Setting_SurveyWizard();
+                    _ctlSettingSurveyWizard.Name = "ctlSetting_SurveyWizard";
                 }
 
                 return _ctlSettingSurveyWizard;

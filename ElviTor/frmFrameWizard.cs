@@ -416,6 +416,7 @@ namespace ElviTor
             if (currentControl.Name == "ctlRover")
             {
                 _ctlRover = new ctlSetRoverWizard();
+                _ctlRover.Name = "ctlRover";
                 _ctlRover.Parent = this;
                 currentControl = _ctlRover;
                 Caption = Resources.frmManageProject_ctlRoverWizard;

@@ -356,6 +356,34 @@ namespace ElviTor.Tests
         }
 
         /// <summary>
+        /// frmFrameWizard past the link (as after a connection): the information page shows Back,
+        /// and with rover chosen Next goes to the rover page, whose Back returns to it.
+        /// </summary>
+        [Fact]
+        public void Wizard_InformationPageShowsBack_NextGoesToTheRoverPageAndBackReturns()
+        {
+            _ = startup.Value;
+            bool back = false;
+            var pages = new List<string>();
+            Assert.Empty(Boxes.Run(() =>
+            {
+                frmFrameWizard w = new frmFrameWizard();
+                w.Show();
+                w.SwitchControl(w.ctlGpsInfo);
+                back = Field<ImageButton>(w, "btnPoint").Visible;
+                Field<RadioButton>(w.ctlGpsInfo, "rbtnSelect").Checked = true;
+                foreach (string button in new[] { "btnNext_Click", "btnPoint_Click" })
+                {
+                    Click(w, button);
+                    pages.Add(w.CurrentControl.GetType().Name);
+                }
+                w.Dispose();
+            }));
+            Assert.True(back);
+            Assert.Equal(new[] { "ctlSetRoverWizard", "ctlGpsInformation" }, pages);
+        }
+
+        /// <summary>
         /// With frmConfig's tolerances, ctlStorePoint's auto-record by distance, pace
         /// 10 m: the first fix is stored, the same spot again is not (0 m), a fix ~64 m north
         /// (1e-5 rad) that is only a single-point solution (worse than the Float limit) is not, the
