@@ -80,21 +80,22 @@ namespace QUADATIA.UI
                 }
                 else
                 {
-                    mLatAngle = value;
-                    mLatRadian = value * Math.PI / 180;
                     double temp = value;
                     if (value < 0) { temp = -value; }
+                    temp += 0.000000001;
                     int du = (int)temp;
                     int fen = (int)((temp - du) * 60);
                     double miao = (temp - du - fen / 60.0) * 3600;
                     if (value < 0)
                     {
-                        strText = du.ToString() + "S°" + fen.ToString() + "′" + miao.ToString() + "″";
+                        strText = du.ToString("00") + ":" + fen.ToString("00") + ":" + ((int)miao).ToString("00") + "S";
                     }
                     else
                     {
-                        strText = du.ToString() + "N°" + fen.ToString() + "′" + miao.ToString() + "″";
+                        strText = du.ToString("00") + ":" + fen.ToString("00") + ":" + ((int)miao).ToString("00") + "N";
                     }
+                    mLatAngle = value;
+                    mLatRadian = value * Math.PI / 180;
                     if (mHostTextbox != null)
                     {
                         mHostTextbox.Text = strText;

@@ -84,6 +84,7 @@ namespace QUADATIA.UI
 
                 double dValue = value;
                 if (value < 0) dValue = -value;
+                dValue += 0.000000001;
 
                 int iDegree = (int)dValue;
                 int iMinute = (int)((dValue - iDegree) * 60);
@@ -91,11 +92,11 @@ namespace QUADATIA.UI
 
                 if (value < 0)
                 {
-                    m_strText = iDegree + "°" + iMinute + "′" + dSecond + "″" + "W";
+                    m_strText = iDegree.ToString("000") + ":" + iMinute.ToString("00") + ":" + dSecond.ToString("00.00000") + "W";
                 }
                 else
                 {
-                    m_strText = iDegree + "°" + iMinute + "′" + dSecond + "″" + "E";
+                    m_strText = iDegree.ToString("000") + ":" + iMinute.ToString("00") + ":" + dSecond.ToString("00.00000") + "E";
                 }
 
                 if (m_hostTextbox != null)
