@@ -115,9 +115,9 @@ namespace QUADATIA.UI
             {
                 if (value == null || value.Length == 0)
                 {
-                    // An empty or null input stores a south-marked zero, while an input that fails
-                    // the pattern stores "00:00:00N".
-                    mStrLat = "00S°00′00″";
+                    // An empty or null input stores "00:00:00N", as does an input that fails the
+                    // pattern.
+                    mStrLat = "00:00:00N";
                     mLatAngle = 0;
                     mLatRadian = 0;
                     if (mHostTextbox != null)

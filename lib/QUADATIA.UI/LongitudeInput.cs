@@ -250,9 +250,10 @@ namespace QUADATIA.UI
                                 break;
                         }
 
-                        // The display text is rebuilt from the parsed numbers and keeps the
-                        // original last character as the hemisphere letter.
-                        this.m_strText = dblDeg + "°" + dblMin + "′" + dblSec + "″" + value.Substring(value.Length - 1);
+                        // The display text is rebuilt from the parsed numbers in the box's
+                        // DDD:MM:SS.SSSSS layout and keeps the original last character as the
+                        // hemisphere letter.
+                        this.m_strText = dblDeg.ToString("000") + ":" + dblMin.ToString("00") + ":" + dblSec.ToString("00.00000") + value.Substring(value.Length - 1);
                         this.m_Angle = dblDeg + dblMin / 60 + dblSec / 3600;
                         this.m_Radian = this.m_Angle / 180 * Math.PI;
 

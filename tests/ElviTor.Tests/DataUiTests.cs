@@ -69,6 +69,8 @@ namespace ElviTor.Tests
             using (LeavingBox i = new LeavingBox())
             using (LeavingBox t = new LeavingBox())
             using (LeavingBox l = new LeavingBox())
+            using (LeavingBox la = new LeavingBox())
+            using (LeavingBox lo = new LeavingBox())
             {
                 n.InputType = InputType.Numeric;
                 n.Min = 0; n.Max = 100; n.Sign = true;
@@ -109,6 +111,35 @@ namespace ElviTor.Tests
                 t.data = 30.51 * Math.PI / 180;
                 Assert.Equal("30:30:36N", t.Text);
                 Assert.Equal(30.51, t.data * 180 / Math.PI, 9);
+
+                // The helpers on a box of their own: an empty latitude box and degrees given to it
+                // show in the box's form and can be typed over.
+                LatitudeInput lat = new LatitudeInput();
+                lat.Regist(la);
+                Assert.Equal("00:00:00N", la.Text);
+                lat.latAngle = 45.0001;   // 45°00'00.36": the box shows whole seconds, the value stays whole
+                Assert.Equal("45:00:00N", la.Text);
+                Assert.Equal(45.0001, lat.latAngle, 9);
+                lat.latAngle = -30.2;
+                Assert.Equal("30:12:00S", la.Text);
+                la.SelectionStart = 0;
+                la.Type("4");
+                Assert.Equal(-40.2, lat.latAngle, 9);
+
+                // A longitude box holding colon text, and degrees given to it, likewise.
+                lo.Text = "90:00:00E";
+                LongitudeInput lon = new LongitudeInput();
+                lon.Regist(lo);
+                Assert.Equal("090:00:00.00000E", lo.Text);
+                lo.SelectionStart = 1;
+                lo.Type("8");
+                Assert.Equal(80, lon.longAngle, 9);
+                lon.longAngle = -10.2;
+                Assert.Equal("010:12:00.00000W", lo.Text);
+                Assert.Equal(-10.2, lon.longAngle, 9);
+                lo.SelectionStart = 1;
+                lo.Type("2");
+                Assert.Equal(-20.2, lon.longAngle, 9);
             }
         }
 
