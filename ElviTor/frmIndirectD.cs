@@ -51,9 +51,9 @@ namespace ElviTor
             cbinputmode.SelectedIndex = 0;
             // Status is reset after the event so that it matches the selected index.
             status = 0;
-            tbpt2ZoomH.InputType = InputType.Integer;
-            tbpt2ZoomX.InputType = InputType.Integer;
-            tbpt2ZoomY.InputType = InputType.Integer;
+            tbpt2ZoomH.InputType = InputType.Double;
+            tbpt2ZoomX.InputType = InputType.Double;
+            tbpt2ZoomY.InputType = InputType.Double;
 
             // No result exists yet, so saving starts disabled.
             btnSave.Enabled = false;
@@ -678,7 +678,7 @@ namespace ElviTor
             this.tbpt2ZoomX.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.tbpt2ZoomX.CaptionText = "";
             this.tbpt2ZoomX.data = 0D;
-            this.tbpt2ZoomX.InputType = QUADATIA.UI.InputType.Integer;
+            this.tbpt2ZoomX.InputType = QUADATIA.UI.InputType.Double;
             resources.ApplyResources(this.tbpt2ZoomX, "tbpt2ZoomX");
             this.tbpt2ZoomX.Max = double.MaxValue;
             this.tbpt2ZoomX.Min = -2147483648D;
@@ -691,7 +691,7 @@ namespace ElviTor
             this.tbpt2ZoomY.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.tbpt2ZoomY.CaptionText = "";
             this.tbpt2ZoomY.data = 0D;
-            this.tbpt2ZoomY.InputType = QUADATIA.UI.InputType.Integer;
+            this.tbpt2ZoomY.InputType = QUADATIA.UI.InputType.Double;
             resources.ApplyResources(this.tbpt2ZoomY, "tbpt2ZoomY");
             this.tbpt2ZoomY.Max = double.MaxValue;
             this.tbpt2ZoomY.Min = -2147483648D;
@@ -717,7 +717,7 @@ namespace ElviTor
             this.tbpt2ZoomH.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.tbpt2ZoomH.CaptionText = "";
             this.tbpt2ZoomH.data = 0D;
-            this.tbpt2ZoomH.InputType = QUADATIA.UI.InputType.Integer;
+            this.tbpt2ZoomH.InputType = QUADATIA.UI.InputType.Double;
             resources.ApplyResources(this.tbpt2ZoomH, "tbpt2ZoomH");
             this.tbpt2ZoomH.Max = double.MaxValue;
             this.tbpt2ZoomH.Min = -2147483648D;

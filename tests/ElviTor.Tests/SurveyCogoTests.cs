@@ -259,6 +259,39 @@ namespace ElviTor.Tests
         }
 
         /// <summary>
+        /// frmIndirectD (angle intersection) with coordinates typed to decimals, A (0.5, 0.5, 100.25)
+        /// and B (10.5, 0.5, 100.75), and 45° at each end: the point lies 5 m square off the middle
+        /// of AB, at x 5.5, and takes the mean height 100.5.
+        /// </summary>
+        [Fact]
+        public void IndirectD_DecimalCoordinatesAreTakenAsTyped()
+        {
+            _ = startup.Value;
+            StorePoint p = null;
+            Assert.Empty(Boxes.Run(() =>
+            {
+                frmIndirectD f = new frmIndirectD();
+                Action<string, string, string> put = (x, y, h) =>
+                {
+                    Field<QUADATIATextBox>(f, "tbpt2ZoomX").Text = x;
+                    Field<QUADATIATextBox>(f, "tbpt2ZoomY").Text = y;
+                    Field<QUADATIATextBox>(f, "tbpt2ZoomH").Text = h;
+                };
+                put("0.5", "0.5", "100.25");
+                Field<ComboBox>(f, "cbinputmode").SelectedIndex = 1;
+                put("10.5", "0.5", "100.75");
+                Field<QUADATIATextBox>(f, "tbpt2LineA").data = Math.PI / 4;
+                Field<QUADATIATextBox>(f, "tbpt2LineB").data = Math.PI / 4;
+                Click(f, "btnCalculate_Click");
+                p = f.StpP;
+                f.Dispose();
+            }));
+            Assert.Equal(5.5, p.Xyh.x, 6);
+            Assert.Equal(5.0, Math.Abs(p.Xyh.y - 0.5), 6);
+            Assert.Equal(100.5, p.Xyh.h, 6);
+        }
+
+        /// <summary>
         /// frmGetAngle at (100, 100) with the two points (110, 101) and (110, 99), either side of north:
         /// the angle between them is 2·atan(0.1) = 11.4°, not the reflex 348.6°.
         /// </summary>
