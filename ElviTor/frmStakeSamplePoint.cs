@@ -180,9 +180,12 @@ namespace ElviTor
         }
         private void stationForward_Click(object sender, EventArgs e)
         {
-            // double.Parse throws on empty or non-numeric text and nothing here catches it.
-            double num = double.Parse(textBox1.Text);
-            double num2 = double.Parse(textBox2.Text);
+            // An empty or non-numeric station or interval leaves the fields as they are.
+            double num, num2;
+            if (!double.TryParse(textBox1.Text, out num) || !double.TryParse(textBox2.Text, out num2))
+            {
+                return;
+            }
             // Which geometry is used for snapping depends on the name of the owning control passed
             // to ShowDialog, so Boss must be set before any step.
             bool flag = base.Boss.Name.Equals("ctlStakeSection");
@@ -283,8 +286,11 @@ namespace ElviTor
         }
         private void buttonLeft_Click(object sender, EventArgs e)
         {
-            double num = double.Parse(textBox1.Text);
-            double num2 = double.Parse(textBox2.Text);
+            double num, num2;
+            if (!double.TryParse(textBox1.Text, out num) || !double.TryParse(textBox2.Text, out num2))
+            {
+                return;
+            }
             bool flag = base.Boss.Name.Equals("ctlStakeSection");
             if (flag)
             {
@@ -375,15 +381,21 @@ namespace ElviTor
         {
             // Offset moves by one offset step; the result is written back without fixed
             // formatting.
-            double num = double.Parse(textBox3.Text);
-            double num2 = double.Parse(textBox4.Text);
+            double num, num2;
+            if (!double.TryParse(textBox3.Text, out num) || !double.TryParse(textBox4.Text, out num2))
+            {
+                return;
+            }
             num -= num2;
             textBox3.Text = num.ToString();
         }
         private void buttonUp_Click(object sender, EventArgs e)
         {
-            double num = double.Parse(textBox3.Text);
-            double num2 = double.Parse(textBox4.Text);
+            double num, num2;
+            if (!double.TryParse(textBox3.Text, out num) || !double.TryParse(textBox4.Text, out num2))
+            {
+                return;
+            }
             num += num2;
             textBox3.Text = num.ToString();
         }

@@ -526,10 +526,11 @@ namespace ElviTor.Tests
         /// <summary>
         /// frmStakeSamplePoint opened from the section stake page on a section from station 100,
         /// 50 m long, with no road loaded: from the section end (150) a step back of 10 goes to
-        /// 140, a second to 130.
+        /// 140, a second to 130; with the interval or offset step cleared the step buttons leave
+        /// the fields as they are.
         /// </summary>
         [Fact]
-        public void StakeSamplePoint_FromTheSectionEnd_StepsBackByTheInterval()
+        public void StakeSamplePoint_FromTheSectionEnd_StepsBackByTheInterval_NotWithAClearedOne()
         {
             _ = startup.Value;
             List<string> got = new List<string>();
@@ -550,6 +551,13 @@ namespace ElviTor.Tests
                     got.Add(Field<QUADATIATextBox>(f, "textBox1").Text);
                     Click(f, "buttonLeft_Click");
                     got.Add(Field<QUADATIATextBox>(f, "textBox1").Text);
+                    Field<QUADATIATextBox>(f, "textBox2").Text = "";
+                    Field<QUADATIATextBox>(f, "textBox3").Text = "2";
+                    Field<QUADATIATextBox>(f, "textBox4").Text = "";
+                    foreach (string button in new[] { "stationForward_Click", "buttonLeft_Click", "buttonUp_Click", "buttonDown_Click" })
+                        Click(f, button);
+                    got.Add(Field<QUADATIATextBox>(f, "textBox1").Text);
+                    got.Add(Field<QUADATIATextBox>(f, "textBox3").Text);
                 }
                 finally
                 {
@@ -557,7 +565,8 @@ namespace ElviTor.Tests
                     s.StakingSection.Sections = section;
                 }
             }));
-            Assert.Equal(new[] { "140.000", "130.000" }, got);
+            Assert.Equal(new[] { "140.000", "130.000", "130.000", "2" }, got);
         }
+
     }
 }
