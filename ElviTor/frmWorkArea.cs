@@ -19,6 +19,12 @@ namespace ElviTor
         /// </summary>
         private bool _UsingManu = false;
 
+        /// <summary>
+        /// Copies of the area's points as the dialog found them, put back by Cancel when there is
+        /// no file to reload.
+        /// </summary>
+        private List<WorkAreaPoint> _Original = new List<WorkAreaPoint>();
+
         #region INITIAL
 
         /// <summary>
@@ -44,6 +50,12 @@ namespace ElviTor
             this.xchkUseAuto.Checked = Document.SurveySet.WorkingArea.Visable;
 
             RefresListView();
+
+            this._Original.Clear();
+            foreach (WorkAreaPoint wp in Document.SurveySet.WorkingArea)
+            {
+                this._Original.Add(new WorkAreaPoint { Name = wp.Name, Item = wp.Item });
+            }
 
             //注册各控件事件
             mceWorkArea.PaintMapCE += new DrawObjectHandler(mceWorkArea_PaintMapCE);
@@ -291,10 +303,15 @@ namespace ElviTor
         private void ExitClick(object sender, EventArgs e)
         {
             // Cancel discards in-dialog edits by reloading the area from its file; if there is no
-            // file, the edits made to WorkingArea stay in memory.
+            // file, the points the dialog found are put back.
             if (File.Exists(Document.SurveySet.WorkingArea.FileFullPath))
             {
                 Document.SurveySet.WorkingArea.LoadFile();
+            }
+            else
+            {
+                Document.SurveySet.WorkingArea.Clear();
+                Document.SurveySet.WorkingArea.AddRange(this._Original);
             }
 
             this.DialogResult = DialogResult.Cancel;

@@ -568,5 +568,59 @@ namespace ElviTor.Tests
             Assert.Equal(new[] { "140.000", "130.000", "130.000", "2" }, got);
         }
 
+        /// <summary>
+        /// frmWorkArea on an area kept in no file, holding point A: a point B added through the
+        /// point editor is there until Cancel, which leaves A alone again.
+        /// </summary>
+        [Fact]
+        public void WorkArea_WithoutAFile_CancelTakesBackAnAddedPoint()
+        {
+            _ = startup.Value;
+            WorkArea area = Document.SurveySet.WorkingArea;
+            List<WorkAreaPoint> kept = area.ToList();
+            string[] during = null, after = null;
+            Assert.False(System.IO.File.Exists(area.FileFullPath));
+            try
+            {
+                area.Clear();
+                area.Add(new WorkAreaPoint { Name = "A", Item = new QUADATIA.QuadatiaMath.XCoord(1, 2, 0) });
+                Assert.Empty(Boxes.Run(() =>
+                {
+                    frmWorkArea f = new frmWorkArea();
+                    f.Show();
+                    // Answers the point editor on its own thread, before Boxes (a 200 ms poll) closes it.
+                    System.Threading.Thread answer = new System.Threading.Thread(() =>
+                    {
+                        for (int i = 0; i < 10000; i++, System.Threading.Thread.Sleep(2))
+                        {
+                            frmWorkAreaPointEditor ed;
+                            try { ed = Application.OpenForms.OfType<frmWorkAreaPointEditor>().FirstOrDefault(x => x.Visible); }
+                            catch (InvalidOperationException) { continue; }
+                            if (ed == null) continue;
+                            ed.BeginInvoke(new MethodInvoker(() =>
+                            {
+                                Field<QUADATIATextBox>(ed, "textBoxName").Text = "B";
+                                Click(ed, "btnOK_Click");
+                            }));
+                            return;
+                        }
+                    });
+                    answer.IsBackground = true;
+                    answer.Start();
+                    Click(f, "AddPoint");
+                    during = area.Select(w => w.Name).ToArray();
+                    Click(f, "ExitClick");
+                    after = area.Select(w => w.Name).ToArray();
+                    f.Dispose();
+                }));
+            }
+            finally
+            {
+                area.Clear();
+                area.AddRange(kept);
+            }
+            Assert.Equal(new[] { "A", "B" }, during);
+            Assert.Equal(new[] { "A" }, after);
+        }
     }
 }
