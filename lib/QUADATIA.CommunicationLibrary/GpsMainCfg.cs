@@ -117,8 +117,7 @@ namespace QUADATIA.CommunicationLibrary
                 {
                     case CommLibMode.Full:
                         // Each mode's name list must line up with its type array position by
-                        // position; the Full list has 16 names against 17 types, so HD8000x has no
-                        // name.
+                        // position.
                         return new string[] { "HD8000VL",  "HD8000", "HD8000G",
                         "HD11X0",
                         "HD9000",
@@ -127,7 +126,7 @@ namespace QUADATIA.CommunicationLibrary
 			    "HD8600","Stinger","H0805","H0807",
                         "K7",
 			    "Hi-Max",
-                        "G43"};
+                        "G43","HD8000x"};
                     case CommLibMode.RTK:
                         return new string[] { "HD8000VL", "HD8000", "HD8000G",
                         "HD11X0", "HD9000"

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using QUADATIA;
 using QUADATIA.CommunicationLibrary;
 using Xunit;
@@ -140,6 +143,43 @@ namespace ElviTor.Tests
             Assert.False(d.Position.GetNew);
             Assert.True(d.Ephemeris.GetNew);
             Assert.True(d.Time.GetNew);
+        }
+
+        // The connection dialog as the user works it: picks in its lists, then OK. Gives the
+        // boxes shown and the dialog; its settings file (unCfg.xml in the user's documents) is
+        // put back afterwards.
+        static List<string> ConnectDialog(string handset, string port, string receiver, out FrmConnectSet dialog)
+        {
+            string cfg = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "unCfg.xml");
+            byte[] keep = File.Exists(cfg) ? File.ReadAllBytes(cfg) : null;
+            FrmConnectSet f = null;
+            try
+            {
+                File.Delete(cfg);
+                return Boxes.Run(() =>
+                {
+                    f = new FrmConnectSet(null);
+                    Func<string, ComboBox> list = name => (ComboBox)typeof(FrmConnectSet).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                    list("reList").SelectedItem = handset;
+                    list("portList").Text = port;
+                    list("roverList").SelectedItem = receiver;
+                    typeof(FrmConnectSet).GetMethod("okBtn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
+                });
+            }
+            finally
+            {
+                dialog = f;
+                if (keep != null) File.WriteAllBytes(cfg, keep); else File.Delete(cfg);
+            }
+        }
+
+        [Fact]
+        public void ConnectDialog_OemBoardPickedByName_IsTheOneConnected()
+        {
+            FrmConnectSet f;
+            Assert.Empty(ConnectDialog("网络移动站", "3", "CSI", out f));
+            Assert.Equal(DialogResult.OK, f.DialogResult);
+            Assert.IsType<ProtocolCSI>(f.NewGps.DataAnalyzer);
         }
     }
 }
