@@ -561,11 +561,11 @@ namespace QUADATIA.CommunicationLibrary
 			}
 			catch
 			{
-				isOtherQUADATIA=true;
-				rover=GpsCfg.QUADATIA_Type.V8;
-				oem=GpsCfg.OEM_Type.NovAtel;
-				baudrate=19200;
-				DefaultHpcConfig();
+				// A port or baud rate that is not usable is reported, and the dialog stays open
+				// with the choices as they are.
+				isShowDialog=true;
+				MessageBox.Show(Resources.enDevice);
+				return;
 			}
 			SaveConfig();
 			// The factory builds the object from the rover, connection and OEM type. Port, baud

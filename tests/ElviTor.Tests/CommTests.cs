@@ -181,5 +181,14 @@ namespace ElviTor.Tests
             Assert.Equal(DialogResult.OK, f.DialogResult);
             Assert.IsType<ProtocolCSI>(f.NewGps.DataAnalyzer);
         }
+
+        [Fact]
+        public void ConnectDialog_PortLeftEmpty_SaysSoAndStaysOpen()
+        {
+            FrmConnectSet f;
+            Assert.Single(ConnectDialog("网络移动站", "", "CSI", out f));
+            Assert.NotEqual(DialogResult.OK, f.DialogResult);
+            Assert.Null(f.NewGps);
+        }
     }
 }
