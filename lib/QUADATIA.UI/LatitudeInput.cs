@@ -281,9 +281,9 @@ namespace QUADATIA.UI
         public void Regist(TextBox hostTextbox)
         {
             mHostTextbox = hostTextbox;
-            // A MaxLength of 15 decides the overflow trimming in strText and the end-of-text
-            // checks in KeyPress.
-            mHostTextbox.MaxLength = 15;
+            // A MaxLength of 9, the length of "DD:MM:SSN", decides the overflow trimming in
+            // strText and the end-of-text checks in KeyPress, and keeps the box from growing.
+            mHostTextbox.MaxLength = 9;
             // Parses whatever the box already holds, so the box is rewritten in canonical form at
             // once.
             strText = mHostTextbox.Text;

@@ -125,6 +125,18 @@ namespace ElviTor.Tests
                 la.SelectionStart = 0;
                 la.Type("4");
                 Assert.Equal(-40.2, lat.latAngle, 9);
+                // Its nine places: a hemisphere letter typed on the last one replaces it, a digit
+                // there or past it and a stray letter change nothing.
+                la.SelectionStart = 8;
+                la.Type("n");
+                la.SelectionStart = 8;
+                la.Type("5");
+                la.SelectionStart = 9;
+                la.Type("5");
+                la.SelectionStart = 3;
+                la.Type("x");
+                Assert.Equal("40:12:00N", la.Text);
+                Assert.Equal(40.2, lat.latAngle, 9);
 
                 // A longitude box holding colon text, and degrees given to it, likewise.
                 lo.Text = "90:00:00E";
@@ -147,7 +159,8 @@ namespace ElviTor.Tests
         {
             public void Leave_() { OnLeave(EventArgs.Empty); }
 
-            // Each key as the box gets it: KeyPress, the insert at the caret unless handled, KeyUp.
+            // Each key as the box gets it: KeyPress, the insert at the caret unless handled or the box
+            // is full, KeyUp.
             public void Type(string keys)
             {
                 foreach (char c in keys)
@@ -155,7 +168,7 @@ namespace ElviTor.Tests
                     KeyPressEventArgs e = new KeyPressEventArgs(c);
                     OnKeyPress(e);
                     int at = SelectionStart;
-                    if (!e.Handled) { Text = Text.Insert(at, c.ToString()); SelectionStart = at + 1; }
+                    if (!e.Handled && Text.Length < MaxLength) { Text = Text.Insert(at, c.ToString()); SelectionStart = at + 1; }
                     OnKeyUp(new KeyEventArgs(Keys.None));
                 }
             }
