@@ -43,16 +43,16 @@ namespace QUADATIA.UI
                 double miao = (temp - du - fen / 60.0) * 3600;
                 // The hemisphere letter comes from the sign of the radian value, while the degree,
                 // minute and second figures come from the absolute value.
-                // Assigning strText reparses this string in the box's own "DD:MM:SS" form, and
-                // strText sets the host's Text; the value set is then kept whole, not the shown
-                // whole seconds.
+                // The string is kept as it is built, in the box's own "DD:MM:SS" form with its
+                // leading zeros, and shown in the host below; the value set is kept whole, not the
+                // shown whole seconds.
                 if (value < 0)
                 {
-                    strText = du.ToString("00") + ":" + fen.ToString("00") + ":" + ((int)miao).ToString("00") + "S";
+                    mStrLat = du.ToString("00") + ":" + fen.ToString("00") + ":" + ((int)miao).ToString("00") + "S";
                 }
                 else
                 {
-                    strText = du.ToString("00") + ":" + fen.ToString("00") + ":" + ((int)miao).ToString("00") + "N";
+                    mStrLat = du.ToString("00") + ":" + fen.ToString("00") + ":" + ((int)miao).ToString("00") + "N";
                 }
                 mLatRadian = value;
                 mLatAngle = value * 180 / Math.PI;
@@ -88,11 +88,11 @@ namespace QUADATIA.UI
                     double miao = (temp - du - fen / 60.0) * 3600;
                     if (value < 0)
                     {
-                        strText = du.ToString("00") + ":" + fen.ToString("00") + ":" + ((int)miao).ToString("00") + "S";
+                        mStrLat = du.ToString("00") + ":" + fen.ToString("00") + ":" + ((int)miao).ToString("00") + "S";
                     }
                     else
                     {
-                        strText = du.ToString("00") + ":" + fen.ToString("00") + ":" + ((int)miao).ToString("00") + "N";
+                        mStrLat = du.ToString("00") + ":" + fen.ToString("00") + ":" + ((int)miao).ToString("00") + "N";
                     }
                     mLatAngle = value;
                     mLatRadian = value * Math.PI / 180;

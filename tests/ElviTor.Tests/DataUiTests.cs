@@ -137,6 +137,12 @@ namespace ElviTor.Tests
                 la.Type("x");
                 Assert.Equal("40:12:00N", la.Text);
                 Assert.Equal(40.2, lat.latAngle, 9);
+                // A latitude under 10° shows with its leading zero and can be typed over.
+                lat.latAngle = 5.5;
+                Assert.Equal("05:30:00N", la.Text);
+                la.SelectionStart = 4;
+                la.Type("5");
+                Assert.Equal(5 + 35 / 60.0, lat.latAngle, 9);
 
                 // A longitude box holding colon text, and degrees given to it, likewise.
                 lo.Text = "90:00:00E";
