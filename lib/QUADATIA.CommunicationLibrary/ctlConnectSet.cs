@@ -247,7 +247,8 @@ namespace QUADATIA.CommunicationLibrary
 		#region Save data
 
 		/// <summary>
-		/// Returns false and leaves ob untouched when the separator entry is selected. Otherwise it
+		/// Returns false and leaves ob untouched when the separator entry is selected, or when the
+		/// baud rate or port is not usable, which it reports. Otherwise it
 		/// parses the form, saves to the file, and hands back a new receiver object through ob.
 		/// </summary>
 		public bool SaveData(ref object ob)
@@ -260,8 +261,8 @@ namespace QUADATIA.CommunicationLibrary
 				try
 				{
 					// Text is parsed rather than read from SelectedIndex, so a typed value is
-					// accepted. Text that is not a number falls through to the catch and the
-					// defaults.
+					// accepted. A baud rate that is not a number, or no port, falls through to the
+					// catch.
 					baudrate = Int32.Parse(cmbBaudrate.Text);
 					portDevice = int.TryParse(cmbPort.Text, out commPort) ? string.Empty : cmbPort.Text.Trim();
 					if (portDevice.Length == 0 && commPort == 0) throw new FormatException();
@@ -285,12 +286,10 @@ namespace QUADATIA.CommunicationLibrary
 				}
 				catch
 				{
-					isQuadatiaReceiver = true;
-					receiverType = GpsCfg.QUADATIA_Type.V8;
-					oemType = GpsCfg.OEM_Type.NovAtel;
-					baudrate = 19200;
-					DefaultHpcConfig();
-
+					// A port or baud rate that is not usable is reported, and the page stays with
+					// the choices as they are.
+					MessageBox.Show(Resources.enDevice);
+					return false;
 				}
 				SaveConfig();
 
@@ -672,11 +671,8 @@ namespace QUADATIA.CommunicationLibrary
 			}
 			catch
 			{
-				this.isQuadatiaReceiver = true;
-				this.receiverType = GpsCfg.QUADATIA_Type.V8;
-				this.oemType = GpsCfg.OEM_Type.NovAtel;
-				this.baudrate = 19200;
-				this.DefaultHpcConfig();
+				MessageBox.Show(Resources.enDevice);
+				return;
 			}
 			this.SaveConfig();
 			this.NewGps = this.GetGps();

@@ -190,5 +190,21 @@ namespace ElviTor.Tests
             Assert.NotEqual(DialogResult.OK, f.DialogResult);
             Assert.Null(f.NewGps);
         }
+
+        [Fact]
+        public void WizardConnectPage_PortLeftEmpty_SaysSoAndStaysOnThePage()
+        {
+            object gps = null;
+            bool saved = true;
+            List<string> boxes = Boxes.Run(() =>
+            {
+                ctlConnectSet page = new ctlConnectSet();
+                ((ComboBox)typeof(ctlConnectSet).GetField("cmbPort", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page)).Text = "";
+                saved = page.SaveData(ref gps);
+            });
+            Assert.Single(boxes);
+            Assert.False(saved);
+            Assert.Null(gps);
+        }
     }
 }
