@@ -526,5 +526,35 @@ namespace ElviTor.Tests
                 Document.EnvironmentSet.IsUpdataStakePtLib = stake;
             }
         }
+
+        /// <summary>A server list file with a short line still takes the list saved from the editor.</summary>
+        [Fact]
+        public void ServerAddressEditor_FileWithAShortLine_IsRewrittenOnSave()
+        {
+            _ = startup.Value;
+            string file = Document.EnvironmentSet.ApplicationPath + @"\SysData\Config\设置\固定站设置\ServerAddress.ini";
+            string log = QUADATIA.QUADATIA_IO.CurrentPath + @"\Log.txt";
+            byte[] keep = System.IO.File.ReadAllBytes(file), keepLog = System.IO.File.Exists(log) ? System.IO.File.ReadAllBytes(log) : null;
+            try
+            {
+                System.IO.File.WriteAllText(file, "1:cmnet\r\n", System.Text.Encoding.Unicode);
+                List<string> boxes = Boxes.Run(() =>
+                {
+                    frmServerAddressEditor f = new frmServerAddressEditor("cmnet", "10.1.2.3", "2101");   // the short line is logged
+                    ((Control)Field(f, "txtNum")).Text = "7";
+                    Call(f, "btnAdd_click");
+                    Call(f, "Save");
+                    f.Dispose();
+                });
+                Assert.Contains(":cmnet:10.1.2.3:2101", System.IO.File.ReadAllText(file, System.Text.Encoding.Unicode));
+                Assert.Single(boxes);
+            }
+            finally
+            {
+                GC.Collect(); GC.WaitForPendingFinalizers();   // a reader left open by the editor would keep the file
+                System.IO.File.WriteAllBytes(file, keep);
+                if (keepLog == null) System.IO.File.Delete(log); else System.IO.File.WriteAllBytes(log, keepLog);
+            }
+        }
     }
 }
