@@ -152,7 +152,7 @@ namespace ElviTor
                 return logFileName;
             }
         }
-        private string logFileName = string.Empty;
+        private string logFileName = QUADATIA.QUADATIA_IO.CurrentPath + @"\ProgramLog.txt";
 
         /// <summary>
         /// 点库文件所在路径

@@ -556,5 +556,26 @@ namespace ElviTor.Tests
                 if (keepLog == null) System.IO.File.Delete(log); else System.IO.File.WriteAllBytes(log, keepLog);
             }
         }
+
+        /// <summary>The program log is written beside the program, and a second line is appended.</summary>
+        [Fact]
+        public void LogWriteLine_AppendsToTheProgramLog()
+        {
+            _ = startup.Value;
+            string log = Document.EnvironmentSet.LogFilePath;
+            Assert.NotEqual("", log);
+            byte[] keep = System.IO.File.Exists(log) ? System.IO.File.ReadAllBytes(log) : null;
+            try
+            {
+                if (keep != null) System.IO.File.Delete(log);
+                Assert.True(Document.EnvironmentSet.LogWriteLine("first"));
+                Assert.True(Document.EnvironmentSet.LogWrite("second"));
+                Assert.Equal("first" + Environment.NewLine + "second", System.IO.File.ReadAllText(log));
+            }
+            finally
+            {
+                if (keep == null) System.IO.File.Delete(log); else System.IO.File.WriteAllBytes(log, keep);
+            }
+        }
     }
 }
