@@ -295,7 +295,12 @@ namespace ElviTor
             {
                 StorePoint sp = frmPointFromList.Instance.ReturnPt as StorePoint;
 
-                _BLH = sp.Blh84;
+                // A stored point gives its measured position; a point of the other lists, as on
+                // the graph, its grid coordinates.
+                if (sp != null)
+                    _BLH = sp.Blh84;
+                else
+                    Document.xyh2BLH(frmPointFromList.Instance.ReturnPt.Xyh, ref _BLH);
                 ShowSourcePoint();
             }
         }

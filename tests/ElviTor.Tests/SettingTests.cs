@@ -386,6 +386,33 @@ namespace ElviTor.Tests
                 Document.ProjectData.truckpt = old;
             }
         }
+        /// <summary>A control point picked from the list as the grid shift's source point is shown in the source boxes.</summary>
+        [Fact]
+        public void TruckPointParameter_SourcePickedFromTheControlPointList_IsShown()
+        {
+            _ = startup.Value;
+            ControlPoint p = new ControlPoint { PointName = "TP", Xyh = new XYH(3375000.5, 530000.25, 21) };
+            Document.ProjectData.ListControl.Add(p);
+            double[] shown = null;
+            try
+            {
+                List<string> forms = RunAnswering(() =>
+                {
+                    ctl_Setting_TruckPointParameter page = new ctl_Setting_TruckPointParameter();
+                    Init(page);
+                    frmPointFromList.Instance.DefatultListSelectIndex = 1;   // the control points
+                    try { Call(page, "btnSourceFromList_Click"); }
+                    finally { frmPointFromList.Instance.DefatultListSelectIndex = 0; }
+                    shown = new[] { "txtSourceX", "txtSourceY", "txtSourceH" }.Select(n => ((QUADATIATextBox)Field(page, n)).data).ToArray();
+                }, f => f is frmPointFromList, DialogResult.OK, f => { });
+                Assert.Equal(new[] { "frmPointFromList" }, forms);
+                Assert.Equal(new[] { 3375000.5, 530000.25, 21 }, shown.Select(v => Math.Round(v, 4)));
+            }
+            finally
+            {
+                Document.ProjectData.ListControl.Remove(p);
+            }
+        }
         /// <summary>A datum typed into CoordSetCE on the survey page, kept on leaving the page, is what conversions use.</summary>
         [Fact]
         public void SurveyPage_DatumTypedIntoCoordSetCE_IsUsedByConversionsAfterLeavingThePage()
