@@ -151,41 +151,40 @@ namespace ElviTor
                 if (System.IO.File.Exists(filename))
                 {
 
-                    using (System.IO.StreamReader sr = new System.IO.StreamReader(filename, System.Text.Encoding.Unicode))
+                    using System.IO.StreamReader sr = new System.IO.StreamReader(filename, System.Text.Encoding.Unicode);
+                    string str;
+                    string[] strArray;
+                    while (!sr.EndOfStream)
                     {
-                        string str;
-                        string[] strArray;
-                        while (!sr.EndOfStream)
+                        str = sr.ReadLine();
+                        // Each line is split on ':' into at least five fields; a line with fewer
+                        // throws, the reader is closed, and the catch below abandons the rest of
+                        // the file, keeping only the rows already added.
+                        strArray = str.Split(':');
+                        System.Windows.Forms.ListViewItem item = new System.Windows.Forms.ListViewItem();
+
+                        // Under zh-CN the first field is the displayed number; otherwise the
+                        // second field is used. The file layout therefore depends on the culture
+                        // that wrote it, and WriteSet must produce the matching shape.
+                        if (System.Globalization.CultureInfo.CurrentCulture.ToString() == "zh-CN")
                         {
-                            str = sr.ReadLine();
-                            // Each line is split on ':' into at least five fields; a line with fewer
-                            // throws, the reader is closed, and the catch below abandons the rest of
-                            // the file, keeping only the rows already added.
-                            strArray = str.Split(':');
-                            System.Windows.Forms.ListViewItem item = new System.Windows.Forms.ListViewItem();
-
-                            // Under zh-CN the first field is the displayed number; otherwise the
-                            // second field is used. The file layout therefore depends on the culture
-                            // that wrote it, and WriteSet must produce the matching shape.
-                            if (System.Globalization.CultureInfo.CurrentCulture.ToString() == "zh-CN")
-                            {
-                                item.Text = strArray[0];
-                            }
-                            else
-                            {
-                                item.Text = strArray[1];
-                            }
-                            item.SubItems.Add(strArray[2]);
-                            item.SubItems.Add(strArray[3]);
-                            item.SubItems.Add(strArray[4]);
-
-                            // Rows whose number field is empty are dropped, so they vanish from the
-                            // file on the next save.
-                            if (item.Text != string.Empty)
-                                listViewServerAddress.Items.Add(item);
-
+                            item.Text = strArray[0];
                         }
+                        else
+                        {
+                            item.Text = strArray[1];
+                        }
+                        item.SubItems.Add(strArray[2]);
+                        item.SubItems.Add(strArray[3]);
+                        item.SubItems.Add(strArray[4]);
+
+                        // Rows whose number field is empty are dropped, so they vanish from the
+                        // file on the next save.
+                        if (item.Text != string.Empty)
+                            listViewServerAddress.Items.Add(item);
+
                     }
+                    sr.Close();
 
                 }
 
