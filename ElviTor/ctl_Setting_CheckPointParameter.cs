@@ -313,7 +313,12 @@ namespace ElviTor
             if (frmPointFromList.Instance.ShowDialog(this) == DialogResult.OK)
             {
                 StorePoint point = frmPointFromList.Instance.ReturnPt as StorePoint;
-                currentBlh = point.Blh84;
+                // A stored point gives its measured position; a point of the other lists its grid
+                // coordinates.
+                if (point != null)
+                    currentBlh = point.Blh84;
+                else
+                    Document.xyh2BLH(frmPointFromList.Instance.ReturnPt.Xyh, ref currentBlh);
                 ShowSourceXyh();
             }
         }

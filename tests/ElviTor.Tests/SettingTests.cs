@@ -386,14 +386,14 @@ namespace ElviTor.Tests
                 Document.ProjectData.truckpt = old;
             }
         }
-        /// <summary>A control point picked from the list as the grid shift's source point is shown in the source boxes.</summary>
+        /// <summary>A control point picked from the list as the grid shift's, or the check point's, source point is shown in the source boxes.</summary>
         [Fact]
-        public void TruckPointParameter_SourcePickedFromTheControlPointList_IsShown()
+        public void TruckAndCheckPointParameter_SourcePickedFromTheControlPointList_IsShown()
         {
             _ = startup.Value;
             ControlPoint p = new ControlPoint { PointName = "TP", Xyh = new XYH(3375000.5, 530000.25, 21) };
             Document.ProjectData.ListControl.Add(p);
-            double[] shown = null;
+            double[] shown = null, shownCheck = null;
             try
             {
                 List<string> forms = RunAnswering(() =>
@@ -405,8 +405,18 @@ namespace ElviTor.Tests
                     finally { frmPointFromList.Instance.DefatultListSelectIndex = 0; }
                     shown = new[] { "txtSourceX", "txtSourceY", "txtSourceH" }.Select(n => ((QUADATIATextBox)Field(page, n)).data).ToArray();
                 }, f => f is frmPointFromList, DialogResult.OK, f => { });
-                Assert.Equal(new[] { "frmPointFromList" }, forms);
+                forms.AddRange(RunAnswering(() =>
+                {
+                    ctl_Setting_CheckPointParameter check = new ctl_Setting_CheckPointParameter();
+                    Init(check);
+                    frmPointFromList.Instance.DefatultListSelectIndex = 1;
+                    try { Call(check, "QUADATIAButton3_Click"); }
+                    finally { frmPointFromList.Instance.DefatultListSelectIndex = 0; }
+                    shownCheck = new[] { "ntripBand", "login", "ntripVersion" }.Select(n => ((QUADATIATextBox)Field(check, n)).data).ToArray();
+                }, f => f is frmPointFromList, DialogResult.OK, f => { }));
+                Assert.Equal(new[] { "frmPointFromList", "frmPointFromList" }, forms);
                 Assert.Equal(new[] { 3375000.5, 530000.25, 21 }, shown.Select(v => Math.Round(v, 4)));
+                Assert.Equal(new[] { 3375000.5, 530000.25, 21 }, shownCheck.Select(v => Math.Round(v, 4)));
             }
             finally
             {
