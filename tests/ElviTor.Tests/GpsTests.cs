@@ -295,7 +295,6 @@ namespace ElviTor.Tests
             }
             finally
             {
-                GC.Collect(); GC.WaitForPendingFinalizers();   // a read that threw leaves its reader open
                 if (keep == null) File.Delete(file); else File.WriteAllBytes(file, keep);
             }
         }
