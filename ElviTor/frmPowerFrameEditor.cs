@@ -304,8 +304,8 @@ namespace ElviTor
         }
 
         /// <summary>
-        /// Both the compute and reset buttons on the panels are wired here. Clearing the valid flag
-        /// empties the list, so OK demands a fresh computation.
+        /// The tower panel's reset button is wired here. Clearing the valid flag empties the list,
+        /// so OK demands a fresh computation.
         /// </summary>
         private void btComputeTask_Click(object sender, EventArgs e)
         {
@@ -1228,7 +1228,7 @@ namespace ElviTor
             this.btComputeTask.Size = new System.Drawing.Size(77, 23);
             this.btComputeTask.TabIndex = 5;
             this.btComputeTask.Text = "展点计算";
-            this.btComputeTask.Click += new System.EventHandler(this.btComputeTask_Click);
+            this.btComputeTask.Click += new System.EventHandler(this.btOKPullPoint_Click);
             // 
             // plTowPoint
             // 

@@ -329,6 +329,45 @@ namespace ElviTor.Tests
             Assert.DoesNotContain("frmAddPointOnLine", boxes[0]);
         }
 
+        /// <summary>
+        /// frmPowerFrameEditor on a pole 100 m between two poles: the pole panel's compute button
+        /// lists its pits, and OK then takes the point.
+        /// </summary>
+        [Fact]
+        public void PowerFrameEditor_PolePanelCompute_ListsThePitsAndOkTakesThePoint()
+        {
+            _ = startup.Value;
+            int rows = -1;
+            DialogResult result = DialogResult.None;
+            List<string> boxes = Boxes.Run(() =>
+            {
+                PowerFramePointCollection list = Document.ProjectData.ListPowerFrame;
+                list.Clear();
+                PowerFramePoint a = new PowerFramePoint { Name = "P1", IsTow = false, x = 1000, y = 2000 };
+                PowerFramePoint b = new PowerFramePoint { Name = "P2", IsTow = false, x = 1100, y = 2000, LeftWidth = 2, RightWidth = 2 };
+                PowerFramePoint c = new PowerFramePoint { Name = "P3", IsTow = false, x = 1200, y = 2000 };
+                list.Add(a); list.Add(b); list.Add(c);
+                try
+                {
+                    frmPowerFrameEditor f = new frmPowerFrameEditor(a, b, c);
+                    f.Show();
+                    Invoke(f, "ibPullPoint_Click", f, EventArgs.Empty);
+                    ((QUADATIAButton)Member(f, "btComputeTask")).PerformClick(f, EventArgs.Empty);
+                    rows = ((ListView)Member(f, "lvPoints")).Items.Count;
+                    Invoke(f, "btok_Click", f, EventArgs.Empty);
+                    result = f.DialogResult;
+                    f.Close();
+                }
+                finally
+                {
+                    list.Clear();
+                }
+            });
+            Assert.True(boxes.Count == 0, "editor showed: " + string.Join(" | ", boxes));
+            Assert.Equal(4, rows);
+            Assert.Equal(DialogResult.OK, result);
+        }
+
         static object Member(object o, string name)
         {
             return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
