@@ -609,11 +609,11 @@ namespace ElviTor
             {
                 convertor.ToClientPoint(Document.MySet.RefPoint.X, Document.MySet.RefPoint.Y, ref this.clientX, ref this.clientY);
                 this.blackPen.Color = Color.Blue;
-                this.blackBrush = new SolidBrush(Color.Blue);
+                ((SolidBrush)this.blackBrush).Color = Color.Blue;
                 g.DrawEllipse(this.blackPen, this.clientX - 5, this.clientY - 5, 10, 10);
                 g.FillEllipse(this.blackBrush, this.clientX - 3, this.clientY - 3, 6, 6);
                 this.blackPen.Color = Color.Black;
-                this.blackBrush = new SolidBrush(Color.Black);
+                ((SolidBrush)this.blackBrush).Color = Color.Black;
             }
             // Without a live or demo receiver, the position marker is skipped. The last gpsX and
             // gpsY would be stale or never set.

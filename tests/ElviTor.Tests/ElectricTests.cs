@@ -368,6 +368,44 @@ namespace ElviTor.Tests
             Assert.Equal(DialogResult.OK, result);
         }
 
+        /// <summary>
+        /// ctlTowerSurvey repainted with a reference point set: it paints with its own brush, the
+        /// one Release disposes, instead of leaving new brushes behind on every paint.
+        /// </summary>
+        [Fact]
+        public void TowerSurvey_RepaintWithReferencePoint_KeepsItsOwnBrush()
+        {
+            _ = startup.Value;
+            object before = null, after = null;
+            PowerXYZ keep = Document.MySet.RefPoint;
+            Boxes.Run(() =>
+            {
+                Document.MySet.RefPoint = new PowerXYZ("R", 3000000, 500000, 10);
+                Document.MySet.IsRefPointAssigned = true;
+                try
+                {
+                    ctlTowerSurvey c = new ctlTowerSurvey();
+                    Invoke(c, "Initialize");
+                    before = Member(c, "blackBrush");
+                    var view = new QUADATIA.Data.ScreenPointConvertor(200, 200) { CenterX = 3000000, CenterY = 500000, Scale = 2 };
+                    using (var bmp = new System.Drawing.Bitmap(200, 200))
+                    using (var g = System.Drawing.Graphics.FromImage(bmp))
+                    {
+                        c.Draw(g, view);
+                        c.Draw(g, view);
+                    }
+                    after = Member(c, "blackBrush");
+                    Invoke(c, "Release");
+                }
+                finally
+                {
+                    Document.MySet.IsRefPointAssigned = false;
+                    Document.MySet.RefPoint = keep;
+                }
+            });
+            Assert.Same(before, after);
+        }
+
         static object Member(object o, string name)
         {
             return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
