@@ -45,10 +45,15 @@ namespace ElviTor
         }
         #region Check Click
         /// <summary>
-        /// False after any add, insert, edit or delete in either table, and true after a save or
-        /// load. Apply and CloseCheck ask to save while it is false.
+        /// False after any add, insert, edit or delete in the intersection table, and true after
+        /// its save or load. Apply and CloseCheck ask to save while it is false.
         /// </summary>
         public bool IsSaved = true;
+        /// <summary>
+        /// The same for the curve-element table, so saving or loading one table does not count
+        /// as saving the other.
+        /// </summary>
+        public bool IsBlockSaved = true;
         /// <summary>
         /// The last intersection file saved or opened. Apply loads this path, so it must point at a
         /// file that matches the table.
@@ -979,7 +984,7 @@ namespace ElviTor
                 listViewItem1.SubItems.Add(istkLineEditor2.LS);
                 listViewItem1.SubItems.Add(istkLineEditor2.Direct);
                 this.listViewBlock.Items.Add(listViewItem1);
-                IsSaved = false;
+                IsBlockSaved = false;
             }
 
         }
@@ -998,7 +1003,7 @@ namespace ElviTor
                     listViewItem1.SubItems.Add(istkLineEditor2.LS);
                     listViewItem1.SubItems.Add(istkLineEditor2.Direct);
                     this.listViewBlock.Items.Insert(num, listViewItem1);
-                    IsSaved = false;
+                    IsBlockSaved = false;
                 }
 
             }
@@ -1024,7 +1029,7 @@ namespace ElviTor
                     listViewItem1.SubItems.Add(istkLineEditor2.LS);
                     listViewItem1.SubItems.Add(istkLineEditor2.Direct);
                     this.listViewBlock.Items.Insert(num, listViewItem1);
-                    IsSaved = false;
+                    IsBlockSaved = false;
                 }
 
             }
@@ -1041,7 +1046,7 @@ namespace ElviTor
                 {
                     int index = this.listViewBlock.SelectedIndices[0];
                     this.listViewBlock.Items.RemoveAt(index);
-                    IsSaved = false;
+                    IsBlockSaved = false;
                 }
             }
             else
@@ -1185,7 +1190,7 @@ namespace ElviTor
                     }
                     streamWriter.Close();
                     System.Windows.Forms.MessageBox.Show(ElviTor.Properties.Resources.HEaPbZpwmk());
-                    IsSaved = true;
+                    IsBlockSaved = true;
 
                 }
             }
@@ -1198,7 +1203,7 @@ namespace ElviTor
         {
             // As with Apply in intersection mode, the section file at filePathSEC is what gets
             // loaded, so unsaved rows are written first. Here a single row is enough.
-            if (this.listViewBlock.Items.Count > 0 && !this.IsSaved)
+            if (this.listViewBlock.Items.Count > 0 && !this.IsBlockSaved)
             {
                 // Only OK is offered. The file dialog that follows can still be cancelled, in
                 // which case the loaded file is the one already at filePathSEC.
@@ -1243,7 +1248,7 @@ namespace ElviTor
                                 aLQlHRghGivF3VnKh4.LjoDDpJdGNdLXiO8ff.mIaCoLHVw(35062) +listViewItem1.SubItems[3].Text+aLQlHRghGivF3VnKh4.LjoDDpJdGNdLXiO8ff.mIaCoLHVw(35068)+ listViewItem1.SubItems[4].Text);
                         }
                         streamWriter.Close();
-                        this.IsSaved = true;
+                        this.IsBlockSaved = true;
                     }
                 }
             }
@@ -1355,7 +1360,7 @@ namespace ElviTor
                     }
                     streamReader.Close();
                     // The freshly loaded table matches its file, so it starts out marked saved.
-                    IsSaved = true;
+                    IsBlockSaved = true;
                 }
             }
             catch
@@ -1382,9 +1387,8 @@ namespace ElviTor
         #region 检查关闭
         public bool CloseCheck()
         {
-            // A single IsSaved flag covers both tables, so an edit in either one marks the whole
-            // screen unsaved.
-            if ((this.listViewBlock.Items.Count > 0 ||this.listViewJD.Items.Count>0) && !this.IsSaved)
+            // Each table has its own flag, so an unsaved edit in either one asks.
+            if ((this.listViewBlock.Items.Count > 0 && !this.IsBlockSaved) || (this.listViewJD.Items.Count > 0 && !this.IsSaved))
             {
                 System.Windows.Forms.DialogResult dialogResult = System.Windows.Forms.MessageBox.Show( ElviTor.Properties.Resources.wy(), ElviTor.Properties.Resources.k57PIegAxk(), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                 // Yes saves each table that has rows, and each save asks for its own file. Yes lets
@@ -1401,11 +1405,9 @@ namespace ElviTor
                     }
                     if (this.listViewBlock.Items.Count > 0)
                     {
-                        this.IsSaved = false;
                         SaveBlock(this, e);
-                        saved = saved && this.IsSaved;
+                        saved = saved && this.IsBlockSaved;
                     }
-                    this.IsSaved = saved;
                     return saved;
                 }
                 else if (DialogResult.No == dialogResult)

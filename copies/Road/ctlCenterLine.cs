@@ -96,10 +96,16 @@ namespace ElviTor
 		}
 
 		/// <summary>
-		/// Set to false by every add, insert, edit or delete, and set back to true by a save or a
-		/// load. CloseCheck reads it to decide whether to prompt before discarding rows.
+		/// Set to false by every add, insert, edit or delete of an intersection row, and set back
+		/// to true by its save or load. CloseCheck reads it to decide whether to prompt before
+		/// discarding rows.
 		/// </summary>
 		public bool IsSaved = true;
+		/// <summary>
+		/// The same for the segment rows, so saving or loading one list does not count as saving
+		/// the other.
+		/// </summary>
+		public bool IsBlockSaved = true;
 		private RoadAlgorithm.RoadAlignment job = new RoadAlgorithm.RoadAlignment();
 		/// <summary>
 		/// Both panels are placed at the same spot (1, 24), so they overlap. Only one is visible at
@@ -456,7 +462,7 @@ namespace ElviTor
 				lvi.SubItems.Add(form1.LS);
 				lvi.SubItems.Add(form1.Direct);
 				listViewBlock.Items.Add(lvi);
-				IsSaved = false;
+				IsBlockSaved = false;
 			}
 		}
 
@@ -475,7 +481,7 @@ namespace ElviTor
 					lvi.SubItems.Add(form1.LS);
 					lvi.SubItems.Add(form1.Direct);
 					listViewBlock.Items.Insert(selectItem, lvi);
-					IsSaved = false;
+					IsBlockSaved = false;
 				}
 			}
 			else
@@ -501,7 +507,7 @@ namespace ElviTor
 					lvii.SubItems.Add(form1.LS);
 					lvii.SubItems.Add(form1.Direct);
 					listViewBlock.Items.Insert(selectItem, lvii);
-					IsSaved = false;
+					IsBlockSaved = false;
 				}
 			}
 			else
@@ -519,7 +525,7 @@ namespace ElviTor
 				{
 					int selectItem = listViewBlock.SelectedIndices[0];
 					listViewBlock.Items.RemoveAt(selectItem);
-					IsSaved = false;
+					IsBlockSaved = false;
 				}
 			}
 			else
@@ -658,7 +664,7 @@ namespace ElviTor
 					}
 					sw.Close();
 					MessageBox.Show(Resources.OutputFileSucceeded);
-					IsSaved = true;
+					IsBlockSaved = true;
 				}
 			}
 			else
@@ -734,7 +740,7 @@ namespace ElviTor
 						listViewBlock.Items.Add(lvi);
 					}
 					sr.Close();
-					IsSaved = true;
+					IsBlockSaved = true;
 				}
 			}
 			catch
@@ -762,7 +768,7 @@ namespace ElviTor
 		{
 			if (this.listViewBlock.Items.Count > 0 || this.listViewJD.Items.Count > 0)
 			{
-				if (this.IsSaved == false)
+				if (this.IsSaved == false || this.IsBlockSaved == false)
 				{
 					DialogResult dr = MessageBox.Show(Resources.SaveFileOrNot, Resources.uiMsgBoxCaptionPrompt, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
 
@@ -777,11 +783,9 @@ namespace ElviTor
 						}
 						if (this.listViewBlock.Items.Count > 0)
 						{
-							this.IsSaved = false;
 							Control_btnOutputBlockFile_Click(this, e);
-							saved = saved && this.IsSaved;
+							saved = saved && this.IsBlockSaved;
 						}
-						this.IsSaved = saved;
 						return saved;
 					}
 					else if (DialogResult.No == dr)

@@ -123,6 +123,67 @@ namespace ElviTor.Tests
             Assert.Equal(new double[] { 100, 20, 10, 12 }, new[] { m.RoadCrossSectionSurveyStation, m.RoadCrossSectionSurveyStationInterval, m.RoadCrossSectionWidthLeft, m.RoadCrossSectionWidthRight });
         }
 
+        const System.Reflection.BindingFlags Any = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+
+        static object Field(object o, string name) { return o.GetType().GetField(name, Any).GetValue(o); }
+
+        static void Call(object o, string name) { o.GetType().GetMethod(name, Any).Invoke(o, new object[] { o, EventArgs.Empty }); }
+
+        /// <summary>Runs answer on the next shown form whose type is named type, on its thread, before Boxes closes it.</summary>
+        static void Answer(string type, Action<System.Windows.Forms.Form> answer)
+        {
+            var w = new System.Threading.Thread(() =>
+            {
+                for (int i = 0; i < 10000; i++, System.Threading.Thread.Sleep(2))
+                {
+                    System.Windows.Forms.Form f;
+                    try { f = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Cast<System.Windows.Forms.Form>(System.Windows.Forms.Application.OpenForms), x => x.Visible && x.GetType().Name == type); }
+                    catch (InvalidOperationException) { continue; }
+                    if (f == null) continue;
+                    f.BeginInvoke(new System.Windows.Forms.MethodInvoker(() => answer(f)));
+                    return;
+                }
+            });
+            w.IsBackground = true;
+            w.Start();
+        }
+
+        /// <summary>
+        /// ctlCenterLine: a segment row deleted, then an intersection file opened; closing still
+        /// asks whether to save (the ask is closed unanswered, so the close is stopped).
+        /// </summary>
+        [Fact]
+        public void CentreLine_SegmentDeletedThenIntersectionFileOpened_CloseStillAsksToSave()
+        {
+            Boxes.Run(() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ElviTor.Document).TypeHandle));
+            string file = Write("jd.dbl", "ElviTor\nBP,0,0,0,0,0,0\nJD1,100,0,0,50,0,0\nEP,100,100,0,0,0,0\n");
+            bool closes = true;
+            int jd = 0, blocks = 0;
+            Boxes.Run(() =>
+            {
+                ElviTor.ctlCenterLine c = new ElviTor.ctlCenterLine();
+                var host = new System.Windows.Forms.Form();
+                host.Controls.Add(c);
+                host.Show();
+                Call(c, "btnBlockMode_Click");
+                var block = c.listViewBlock;
+                block.Items.Add(new System.Windows.Forms.ListViewItem(new[] { "S1", "∞", "∞", "50", "右" }));
+                block.Items.Add(new System.Windows.Forms.ListViewItem(new[] { "S2", "∞", "∞", "60", "右" }));
+                block.Items[1].Selected = true;
+                Answer("MessageBoxForm", m => m.DialogResult = System.Windows.Forms.DialogResult.Yes);
+                Call(c, "DeleteBlock");
+                Answer("MyFileDialog", d => { d.GetType().GetField("selectedFilePath", Any).SetValue(d, file); Call(d, "btnOK_Click"); });
+                Call(c, "OpenJD");
+                jd = ((System.Windows.Forms.ListView)Field(c, "listViewJD")).Items.Count;
+                blocks = block.Items.Count;
+                closes = c.CloseCheck();
+                host.Close();
+            });
+            Assert.Equal(1, blocks);
+            Assert.Equal(3, jd);
+            Assert.False(closes);
+        }
+
         [Fact]
         public void CrossSectionPoint_CloneKeepsTheOffsetFromTheCentreLine()
         {
