@@ -251,7 +251,7 @@ namespace ElviTor
 			this.txtPoleHeight.CaptionText = "";
 			this.txtPoleHeight.data = 0.0;
 			A_.ApplyResources(this.txtPoleHeight, d.xUktaDd27RGLjXoDOh.alk(18544));
-			this.txtPoleHeight.InputType = InputType.Int;
+			this.txtPoleHeight.InputType = InputType.Numeric;
 			this.txtPoleHeight.Max = 1.7976931348623157E+308;
 			this.txtPoleHeight.Min = -2147483648.0;
 			this.txtPoleHeight.Name = d.xUktaDd27RGLjXoDOh.alk(18578);

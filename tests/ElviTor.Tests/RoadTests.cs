@@ -184,6 +184,38 @@ namespace ElviTor.Tests
             Assert.False(closes);
         }
 
+        /// <summary>frmCrossSectionPointInfo's OK with pole height 1.85 typed keeps 1.85 as the pole height.</summary>
+        [Fact]
+        public void CrossSectionPointInfo_FractionalPoleHeight_IsKept()
+        {
+            Boxes.Run(() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ElviTor.Document).TypeHandle));
+            var ant = ElviTor.Document.EnvironmentSet.AntCurrent;
+            double pole = ant.PoleVerticalHeight;
+            string family = ElviTor.Document.SurveySet.PointFamilyName;
+            int id = ElviTor.Document.SurveySet.PointID;
+            double kept = 0;
+            try
+            {
+                Boxes.Run(() =>
+                {
+                    ElviTor.frmCrossSectionPointInfo f = ElviTor.frmCrossSectionPointInfo.Instance;
+                    ((System.Windows.Forms.Control)Field(f, "txtPointFamilyName")).Text = "K";
+                    ((System.Windows.Forms.Control)Field(f, "txtPointID")).Text = "7";
+                    ((System.Windows.Forms.Control)Field(f, "txtStation")).Text = "120";
+                    ((System.Windows.Forms.Control)Field(f, "txtPoleHeight")).Text = "1.85";
+                    Call(f, "btnOK_Click");
+                    kept = ElviTor.Document.EnvironmentSet.AntCurrent.PoleVerticalHeight;
+                });
+            }
+            finally
+            {
+                ant.PoleVerticalHeight = pole;
+                ElviTor.Document.SurveySet.PointFamilyName = family;
+                ElviTor.Document.SurveySet.PointID = id;
+            }
+            Assert.Equal(1.85, kept, 9);
+        }
+
         [Fact]
         public void CrossSectionPoint_CloneKeepsTheOffsetFromTheCentreLine()
         {
