@@ -125,24 +125,39 @@ namespace ElviTor
 
         private void btnPlus_Click(object sender, EventArgs e)
         {
-            // Both boxes are parsed with no guard, so an empty or non-numeric entry throws out of
-            // this click handler. A negative interval makes plus step backwards.
-            double surveyStation = double.Parse(this.txtSurveyStation.Text);
-            double surveyStationInterval = double.Parse(this.txtSurveyStationInterval.Text);
+            // An empty or non-numeric entry in either box is caught and shown as an input error,
+            // as OK does, and the station is left as typed. A negative interval makes plus step
+            // backwards.
+            try
+            {
+                double surveyStation = double.Parse(this.txtSurveyStation.Text);
+                double surveyStationInterval = double.Parse(this.txtSurveyStationInterval.Text);
 
-            surveyStation += surveyStationInterval;
-            // Written without the "0.0" format used on open, so repeated steps can show more
-            // digits.
-            this.txtSurveyStation.Text = surveyStation.ToString();
+                surveyStation += surveyStationInterval;
+                // Written without the "0.0" format used on open, so repeated steps can show more
+                // digits.
+                this.txtSurveyStation.Text = surveyStation.ToString();
+            }
+            catch
+            {
+                MessageBox.Show(ElviTor.Properties.Resources.InputError5);
+            }
         }
 
         private void btnMinus_Click(object sender, EventArgs e)
         {
-            double surveyStation = double.Parse(this.txtSurveyStation.Text);
-            double surveyStationInterval = double.Parse(this.txtSurveyStationInterval.Text);
+            try
+            {
+                double surveyStation = double.Parse(this.txtSurveyStation.Text);
+                double surveyStationInterval = double.Parse(this.txtSurveyStationInterval.Text);
 
-            surveyStation -= surveyStationInterval;
-            this.txtSurveyStation.Text = surveyStation.ToString();
+                surveyStation -= surveyStationInterval;
+                this.txtSurveyStation.Text = surveyStation.ToString();
+            }
+            catch
+            {
+                MessageBox.Show(ElviTor.Properties.Resources.InputError5);
+            }
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

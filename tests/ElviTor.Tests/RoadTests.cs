@@ -216,6 +216,24 @@ namespace ElviTor.Tests
             Assert.Equal(1.85, kept, 9);
         }
 
+        /// <summary>frmCrossSectionSurveyStation's plus with the station box cleared: refused with a message, no fault.</summary>
+        [Fact]
+        public void CrossSectionStation_PlusWithStationCleared_IsRefused()
+        {
+            Boxes.Run(() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ElviTor.Document).TypeHandle));
+            string station = null;
+            var boxes = Boxes.Run(() =>
+            {
+                ElviTor.frmCrossSectionSurveyStation f = ElviTor.frmCrossSectionSurveyStation.Instance;
+                ((System.Windows.Forms.Control)Field(f, "txtSurveyStation")).Text = "";
+                ((System.Windows.Forms.Control)Field(f, "txtSurveyStationInterval")).Text = "20";
+                Call(f, "btnPlus_Click");
+                station = ((System.Windows.Forms.Control)Field(f, "txtSurveyStation")).Text;
+            });
+            Assert.Single(boxes);
+            Assert.Equal("", station);
+        }
+
         [Fact]
         public void CrossSectionPoint_CloneKeepsTheOffsetFromTheCentreLine()
         {
