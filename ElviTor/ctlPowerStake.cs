@@ -733,17 +733,17 @@ namespace ElviTor
                 this.pen.Color = Color.Black;
                 this.pen.DashStyle = DashStyle.Solid;
             }
-            // Brushes are swapped to blue for the reference-point fill and back to black for later
-            // text and the position marker.
+            // The text brush is recoloured blue for the reference-point fill and back to black for
+            // later text and the position marker.
             if (Document.MySet.IsRefPointAssigned)
             {
                 convertor.ToClientPoint(Document.MySet.RefPoint.X, Document.MySet.RefPoint.Y, ref this.screenX, ref this.screenY);
                 this.pen.Color = Color.Blue;
-                this.textBrush = new SolidBrush(Color.Blue);
+                ((SolidBrush)this.textBrush).Color = Color.Blue;
                 g.DrawEllipse(this.pen, this.screenX - 5, this.screenY - 5, 10, 10);
                 g.FillEllipse(this.textBrush, this.screenX - 3, this.screenY - 3, 6, 6);
                 this.pen.Color = Color.Black;
-                this.textBrush = new SolidBrush(Color.Black);
+                ((SolidBrush)this.textBrush).Color = Color.Black;
             }
             if (this.IsPointSelected)
             {

@@ -369,14 +369,15 @@ namespace ElviTor.Tests
         }
 
         /// <summary>
-        /// ctlTowerSurvey repainted with a reference point set: it paints with its own brush, the
-        /// one Release disposes, instead of leaving new brushes behind on every paint.
+        /// ctlTowerSurvey and ctlPowerStake repainted with a reference point set: each paints with
+        /// its own brush, the one Release disposes, instead of leaving new brushes behind on every
+        /// paint.
         /// </summary>
         [Fact]
-        public void TowerSurvey_RepaintWithReferencePoint_KeepsItsOwnBrush()
+        public void TowerSurveyAndPowerStake_RepaintWithReferencePoint_KeepTheirOwnBrush()
         {
             _ = startup.Value;
-            object before = null, after = null;
+            object before = null, after = null, stakeBefore = null, stakeAfter = null;
             PowerXYZ keep = Document.MySet.RefPoint;
             Boxes.Run(() =>
             {
@@ -396,6 +397,16 @@ namespace ElviTor.Tests
                     }
                     after = Member(c, "blackBrush");
                     Invoke(c, "Release");
+                    ctlPowerStake s = new ctlPowerStake();
+                    Invoke(s, "Initialize");
+                    stakeBefore = Member(s, "textBrush");
+                    using (var bmp = new System.Drawing.Bitmap(200, 200))
+                    using (var g = System.Drawing.Graphics.FromImage(bmp))
+                    {
+                        s.Draw(g, view);
+                    }
+                    stakeAfter = Member(s, "textBrush");
+                    Invoke(s, "Release");
                 }
                 finally
                 {
@@ -404,6 +415,7 @@ namespace ElviTor.Tests
                 }
             });
             Assert.Same(before, after);
+            Assert.Same(stakeBefore, stakeAfter);
         }
 
         static object Member(object o, string name)
