@@ -866,7 +866,7 @@ namespace ElviTor
             // here.
             page--;
             // Out-of-range page numbers are ignored, and the current rows are left as they are.
-            if (page < 0 || page > page_count || page_count == 0)
+            if (page < 0 || page >= page_count || page_count == 0)
                 return;
 
 

@@ -454,5 +454,35 @@ namespace ElviTor.Tests
                 File.Delete(file);
             }
         }
+
+        /// <summary>
+        /// With 150 points (two pages), asking the store library for page 3 is out of range: the
+        /// shown rows (the 50 of the last page) are left as they are.
+        /// </summary>
+        [Fact]
+        public void StoreLibrary_PageAfterTheLast_LeavesTheRows()
+        {
+            StorePointCollection lib = Document.ProjectData.ListStore;
+            List<StorePoint> old = lib.ToList();
+            int rows = 0;
+            try
+            {
+                lib.Clear();
+                for (int i = 0; i < 150; i++) { StorePoint p = new StorePoint(); p.PointName = "P" + i; lib.Add(p); }
+                Assert.Empty(Boxes.Run(() =>
+                {
+                    ctl_Project_StoreLib c = new ctl_Project_StoreLib();
+                    c.CreateControl();
+                    c.RefreshList(3);
+                    rows = ((QUADATIA.UI.Controls.CustomListView)Field(c, "listviewPoints")).LvItemCount;
+                }));
+                Assert.Equal(50, rows);
+            }
+            finally
+            {
+                lib.Clear();
+                lib.AddRange(old);
+            }
+        }
     }
 }
