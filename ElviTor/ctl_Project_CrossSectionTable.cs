@@ -98,10 +98,12 @@ namespace ElviTor
                 //断面点库
                 Document.ProjectData.ListCrossSection.Remove(p);               
             }
-            // This removes one contiguous block that starts at SelectRowIndex and is as long as
-            // the number of selected rows. The list view therefore only matches the point list
-            // when the selection is contiguous and starts at SelectRowIndex.
-            this.listView.RemoveRange(this.listView.SelectRowIndex, listView.SelectRowIndexList.Count);
+            // Each selected row is removed on its own, from the highest row down, so earlier
+            // removals do not shift rows still to be removed.
+            List<int> rows = new List<int>(listView.SelectRowIndexList);
+            rows.Sort();
+            for (int i = rows.Count - 1; i > -1; i--)
+                this.listView.RemoveAt(rows[i]);
             // After the loop, nSelectedIndex holds the last selected index, so the selection moves
             // to the row just above it. When that would go below zero, the selection is cleared
             // with -1.

@@ -484,5 +484,39 @@ namespace ElviTor.Tests
                 lib.AddRange(old);
             }
         }
+
+        /// <summary>
+        /// Deleting rows 1 and 3 of four in the cross-section table leaves rows 2 and 4, in the
+        /// table as in the point list.
+        /// </summary>
+        [Fact]
+        public void CrossSectionTable_DeleteSeparateRows_RemovesThoseRows()
+        {
+            CrossSectionPointCollection lib = Document.ProjectData.ListCrossSection;
+            List<CrossSectionPoint> old = lib.ToList();
+            List<string> shown = new List<string>();
+            try
+            {
+                lib.Clear();
+                for (int i = 1; i <= 4; i++) { CrossSectionPoint p = new CrossSectionPoint(); p.Station = 100 * i; lib.Add(p); }
+                Boxes.Run(() =>
+                {
+                    ctl_Project_CrossSectionTable c = new ctl_Project_CrossSectionTable();
+                    c.CreateControl();
+                    QUADATIA.UI.Controls.CustomListView v = (QUADATIA.UI.Controls.CustomListView)Field(c, "listView");
+                    v.SelectRowIndexList = new List<int> { 0, 2 };
+                    Answer<Form>(f => f.DialogResult = DialogResult.Yes);
+                    Call(c, "btnDeletePoint_Click");
+                    for (int r = 0; r < v.LvItemCount; r++) shown.Add(v[r, 0]);
+                });
+                Assert.Equal(new[] { 200.0, 400.0 }, lib.Select(q => q.Station));
+                Assert.Equal(new[] { "200.000", "400.000" }, shown);
+            }
+            finally
+            {
+                lib.Clear();
+                lib.AddRange(old);
+            }
+        }
     }
 }
