@@ -237,7 +237,7 @@ namespace ElviTor
                           Document.EnvironmentSet.ProjectName = lvProject.Items[lvProject.SelectedIndices[0]].Text;
 
                     // The base project is opened first so that Create below builds from it. If the
-                    // open fails, the previous project is reopened and creation still goes ahead.
+                    // open fails, the previous project is reopened and the wizard stays on this page.
                     bool okold = Document.ProjectData.Open(Document.EnvironmentSet.ProjectName, Document.EnvironmentSet.ProjectPath, Document.EnvironmentSet.PointLibraryPath);
                     if (okold)
                     {
@@ -249,7 +249,7 @@ namespace ElviTor
                         MessageBox.Show(Resources.ProjectOperationFailed());
                         Document.EnvironmentSet.ProjectName = oldPrjName;
                         Document.ProjectData.Open(Document.EnvironmentSet.ProjectName, Document.EnvironmentSet.ProjectPath, Document.EnvironmentSet.PointLibraryPath);
-
+                        return false;
                     }
                     // In this mode the datum name and the new project name are the same string.
                     Document.EnvironmentSet.ProjectName = tbDatumBss.Text;

@@ -518,5 +518,44 @@ namespace ElviTor.Tests
                 lib.AddRange(old);
             }
         }
+
+        /// <summary>
+        /// A new datum project whose chosen base project will not open is not made: the wizard
+        /// page stays. (The open project is one gone from disk as well: reopening a project file
+        /// here reads hidden field names, whose text is not recovered.)
+        /// </summary>
+        [Fact]
+        public void CreateProject_DatumFromABaseThatWillNotOpen_IsNotMade()
+        {
+            EnvironmentSetting env = Document.EnvironmentSet;
+            string keepName = env.ProjectName, keepWizard = env.prjNameWizard, id = Guid.NewGuid().ToString("N").Substring(0, 8);
+            object keepFile = Field(Document.ProjectData, "projectFilename");
+            string made = env.ProjectRoot + "\\Projectd" + id;
+            bool ok = true;
+            try
+            {
+                List<string> boxes = Boxes.Run(() =>
+                {
+                    ctlCreateProject c = new ctlCreateProject();
+                    env.ProjectName = "gone" + id;
+                    ((ListView)Field(c, "lvProject")).Items.Add("gone" + id).Selected = true;
+                    ((RadioButton)Field(c, "radioCreate")).Checked = true;
+                    ((TextBox)Field(c, "tbDatumBss")).Text = "d" + id;
+                    object o = null;
+                    ok = c.SaveData(ref o);
+                });
+                Assert.Single(boxes);                                 // the open failed, and says so
+                Assert.False(ok);
+                Assert.False(Directory.Exists(made));
+            }
+            finally
+            {
+                env.ProjectName = keepName;
+                env.prjNameWizard = keepWizard;
+                env.HistoryPrjList.Remove("d" + id);
+                Document.ProjectData.GetType().GetField("projectFilename", Any).SetValue(Document.ProjectData, keepFile);
+                if (Directory.Exists(made)) Directory.Delete(made, true);
+            }
+        }
     }
 }
