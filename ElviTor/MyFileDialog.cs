@@ -742,10 +742,16 @@ namespace ElviTor
             if (this.isSave)
             {
                 // Overwriting needs an explicit Yes, and No is the default button. Answering No
-                // leaves the dialog open with no result set.
-                if (File.Exists(this.selectedFilePath))
+                // leaves the dialog open with no result set. The file looked for is the one
+                // Release will give, with the chosen type's extension added.
+                string path = this.selectedFilePath;
+                if (this.SelectedFilter != ".hrtk" && !this.SelectedFilter.EndsWith(".*") && !path.EndsWith(this.SelectedFilter.Substring(1), StringComparison.CurrentCultureIgnoreCase))
                 {
-                    if (MessageBox.Show(Properties.Resources.ReplaceExistingFile + Path.GetFileName(this.selectedFilePath), Properties.Resources.ConfirmSaveAs, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+                    path += this.SelectedFilter.Substring(1);
+                }
+                if (File.Exists(path))
+                {
+                    if (MessageBox.Show(Properties.Resources.ReplaceExistingFile + Path.GetFileName(path), Properties.Resources.ConfirmSaveAs, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                     {
                         this.result = new FileDialogResult(this.comboBoxType.Items[this.selectedType].ToString(), this.selectedFilePath, Path.GetFileName(this.selectedFilePath), this.selectedType, true);
                         // IsCovered marks the result as replacing an existing file.

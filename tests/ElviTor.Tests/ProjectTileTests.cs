@@ -557,5 +557,35 @@ namespace ElviTor.Tests
                 if (Directory.Exists(made)) Directory.Delete(made, true);
             }
         }
+
+        /// <summary>
+        /// Saving under a name typed without extension, where that name with the chosen type's
+        /// extension exists, asks before replacing it; with no Yes the file is kept.
+        /// </summary>
+        [Fact]
+        public void FileDialog_SaveOverANameWithoutItsExtension_AsksFirst()
+        {
+            string name = Document.EnvironmentSet.PointLibraryPath + "t" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            File.WriteAllText(name + ".woc", "keep");
+            MyFileDialog shown = null;
+            try
+            {
+                List<string> boxes = Boxes.Run(() =>
+                {
+                    Answer<MyFileDialog>(f =>
+                    {
+                        shown = f;
+                        f.GetType().GetField("selectedFilePath", Any).SetValue(f, name);
+                        Call(f, "btnOK_Click");
+                        if (f.DialogResult != DialogResult.OK) Call(f, "btnCancel_Click");   // not replaced: the dialog is left
+                    });
+                    Call(new ctl_Project_StakeLib(), "btnSave_Click");      // the stake export, first type *.woc
+                    shown.Dispose();    // now, with the box it owned: in a finalizer at unload it cannot lay out
+                });
+                Assert.Contains(boxes, b => b.Contains(R("ReplaceExistingFile")));
+                Assert.Equal("keep", File.ReadAllText(name + ".woc"));
+            }
+            finally { File.Delete(name + ".woc"); }
+        }
     }
 }
