@@ -116,6 +116,8 @@ namespace ElviTor
             {
                 this.listView.SelectRowIndex = -1;
             }
+            //重新写入磁盘
+            Document.ProjectData.ListCrossSection.SaveFile();
             SetControlsEnable();
         }
         /// <summary>

@@ -487,7 +487,7 @@ namespace ElviTor.Tests
 
         /// <summary>
         /// Deleting rows 1 and 3 of four in the cross-section table leaves rows 2 and 4, in the
-        /// table as in the point list.
+        /// table as in the point list and its file.
         /// </summary>
         [Fact]
         public void CrossSectionTable_DeleteSeparateRows_RemovesThoseRows()
@@ -495,9 +495,11 @@ namespace ElviTor.Tests
             CrossSectionPointCollection lib = Document.ProjectData.ListCrossSection;
             List<CrossSectionPoint> old = lib.ToList();
             List<string> shown = new List<string>();
+            string keep = lib.FileFullPath, file = Path.GetTempFileName();
             try
             {
                 lib.Clear();
+                lib.FileFullPath = file;
                 for (int i = 1; i <= 4; i++) { CrossSectionPoint p = new CrossSectionPoint(); p.Station = 100 * i; lib.Add(p); }
                 Boxes.Run(() =>
                 {
@@ -511,11 +513,16 @@ namespace ElviTor.Tests
                 });
                 Assert.Equal(new[] { 200.0, 400.0 }, lib.Select(q => q.Station));
                 Assert.Equal(new[] { "200.000", "400.000" }, shown);
+                CrossSectionPointCollection back = new CrossSectionPointCollection();
+                Assert.True(back.LoadFile(file));
+                Assert.Equal(new[] { 200.0, 400.0 }, back.Select(q => q.Station));
             }
             finally
             {
                 lib.Clear();
                 lib.AddRange(old);
+                lib.FileFullPath = keep;
+                File.Delete(file);
             }
         }
 
