@@ -600,6 +600,9 @@ namespace ElviTor
                 if (Document.ProjectData.ListStore == null)
                     Document.ProjectData.ListStore = new StorePointCollection();
                 Document.ProjectData.ListStore.Clear();
+                // The current path is saved so the previous library can be reloaded if the chosen
+                // file fails to load.
+                string temp_fileFullPath = Document.ProjectData.ListStore.FileFullPath;
                 Document.ProjectData.ListStore.FileFullPath = FileResult.SelectedFileFullPath;
                 string filePath = FileResult.SelectedFileFullPath;//打开的文件
                 int index = filePath.LastIndexOf(Path.DirectorySeparatorChar) + 1;
@@ -620,9 +623,6 @@ namespace ElviTor
                     Document.ProjectData.ListStore.FileFullPath = copy_to;
                 }
 
-                // The current path is saved so the previous library can be reloaded if the chosen
-                // file fails to load.
-                string temp_fileFullPath = Document.ProjectData.ListStore.FileFullPath;
                 Document.ProjectData.ListStore.FileFullPath = filePath;
                 // When loading fails, the previous path is restored and reloaded, so the store is
                 // not left empty.

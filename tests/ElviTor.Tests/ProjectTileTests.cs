@@ -594,5 +594,42 @@ namespace ElviTor.Tests
             }
             finally { File.Delete(name + ".woc"); }
         }
+
+        /// <summary>
+        /// Opening a file that is not a store library keeps the library that was open, with its
+        /// points, instead of taking over the unreadable file.
+        /// </summary>
+        [Fact]
+        public void StoreLibrary_OpenAnUnreadableFile_KeepsTheOpenLibrary()
+        {
+            StorePointCollection lib = Document.ProjectData.ListStore;
+            List<StorePoint> old = lib.ToList();
+            string keep = lib.FileFullPath, mine = Path.GetTempFileName(), name = "t" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".txt";
+            string bad = Path.Combine(Path.GetTempPath(), name);
+            File.WriteAllText(bad, "not a point library\n");
+            try
+            {
+                lib.Clear();
+                StorePoint p = new StorePoint();
+                p.PointName = "P1";
+                lib.Add(p);
+                lib.SaveFile(mine);
+                List<string> boxes = Boxes.Run(() =>
+                {
+                    Answer<MyFileDialog>(f => { f.GetType().GetField("selectedFilePath", Any).SetValue(f, bad); Call(f, "btnOK_Click"); });
+                    Call(new ctl_Project_StoreLib(), "btnOpenLib_Click");
+                });
+                Assert.Single(boxes);                                 // not a store library
+                Assert.Equal(mine, lib.FileFullPath);
+                Assert.Equal(new[] { "P1" }, lib.Select(q => q.PointName));
+            }
+            finally
+            {
+                lib.Clear();
+                lib.AddRange(old);
+                lib.FileFullPath = keep;
+                foreach (string f in new[] { mine, bad, Document.EnvironmentSet.PointLibraryPath + "\\" + name }) File.Delete(f);
+            }
+        }
     }
 }
