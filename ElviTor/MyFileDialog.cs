@@ -276,17 +276,18 @@ namespace ElviTor
 
         protected override void Release()
         {
-            // The ".hrtk" pattern takes the path as it is. Every other pattern except a ".*" one
-            // gets its extension appended when the path lacks it. Substring(1) drops the leading
-            // '*', so "*.dat" gives ".dat" and "survey" becomes "survey.dat". The match is
-            // case-insensitive, so "SURVEY.DAT" is left unchanged.
+            // The ".hrtk" pattern takes the path as it is. When saving, every other pattern except
+            // a ".*" one gets its extension appended when the path lacks it. Substring(1) drops the
+            // leading '*', so "*.dat" gives ".dat" and "survey" becomes "survey.dat". The match is
+            // case-insensitive, so "SURVEY.DAT" is left unchanged. A file picked to open is taken
+            // as listed, since the pattern may list "x.data" under "*.dat".
             if (this.SelectedFilter == ".hrtk")
             {
                 this.result.SelectedFileFullPath = this.SelectedFilePath;
             }
             else
             {
-                if (!this.SelectedFilter.EndsWith(".*") && !selectedFilePath.EndsWith(this.SelectedFilter.Substring(1), StringComparison.CurrentCultureIgnoreCase))
+                if (this.isSave && !this.SelectedFilter.EndsWith(".*") && !selectedFilePath.EndsWith(this.SelectedFilter.Substring(1), StringComparison.CurrentCultureIgnoreCase))
                 {
                     selectedFilePath += this.SelectedFilter.Substring(1);
                     this.result.SelectedFileFullPath = selectedFilePath;
@@ -345,6 +346,7 @@ namespace ElviTor
                 Win32API.DrawIconEx(hdc, 0, 0, fi.hIcon, this.imageList1.ImageSize.Width, this.imageList1.ImageSize.Height, 0, 0, 0x0003);
                 graphics.ReleaseHdc(hdc);
             }
+            Win32API.DestroyIcon(fi.hIcon);
             this.imageList1.Images.Add(bitmap);
 
             return this.imageList1.Images.Count - 1;

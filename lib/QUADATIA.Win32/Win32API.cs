@@ -309,6 +309,12 @@ namespace QUADATIA.Win32
             return hIcon != IntPtr.Zero;
         }
 
+        /// <summary>释放 GetFileInfo 取得的图标：这里从不取得图标，空句柄无可释放。</summary>
+        public static bool DestroyIcon(IntPtr hIcon)
+        {
+            return hIcon != IntPtr.Zero;
+        }
+
         /// <summary>模拟按键：VK_NONAME 只用来唤醒屏幕，这里无事可做。</summary>
         public static uint SendInput(uint count, ref INPUT input, int size)
         {
