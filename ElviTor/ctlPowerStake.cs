@@ -1417,9 +1417,9 @@ namespace ElviTor
                     this.cmbLeg.Items.Add("任务挡方向-大号");
                     this.cmbLeg.Items.Add("小号线路方向侧向线-小号");
                     this.cmbLeg.Items.Add("小号线路方向侧向线-大号");
-                    // The eight extra legs are offered only when AngleForSplit is nonzero, so
-                    // AddTaskPoints is indexed only in that case.
-                    if (Document.ProjectData.ListPowerFrame[this.cmbPeg.SelectedIndex].AngleForSplit != 0.0)
+                    // The eight extra legs are offered only for a tower whose AngleForSplit is
+                    // nonzero, the only peg whose AddTaskPoints are computed and drawn.
+                    if (Document.ProjectData.ListPowerFrame[this.cmbPeg.SelectedIndex].IsTow && Document.ProjectData.ListPowerFrame[this.cmbPeg.SelectedIndex].AngleForSplit != 0.0)
                     {
                         this.cmbLeg.Items.Add("任务方向补助1-小号");
                         this.cmbLeg.Items.Add("任务方向补助1-大号");

@@ -292,6 +292,51 @@ namespace ElviTor.Tests
         }
 
         /// <summary>
+        /// The tower-stake leg list of a pole and a tower, both with a split angle: the pole offers its
+        /// four legs, the only ones it has, and the tower's extra leg 5 runs from the tower to its
+        /// first extra pit.
+        /// </summary>
+        [Fact]
+        public void PowerStake_SplitAngle_ExtraLegsOnlyForATower()
+        {
+            _ = startup.Value;
+            int poleLegs = 0, towerLegs = 0;
+            double[] leg = null;
+            Boxes.Run(() =>
+            {
+                PowerFramePointCollection list = Document.ProjectData.ListPowerFrame;
+                list.Clear();
+                list.Add(new PowerFramePoint { Name = "P1", x = 3000000, y = 500000, IsTow = false, IsTaskPointValid = true, AngleForSplit = 0.2 });
+                PowerFramePoint tower = new PowerFramePoint { Name = "T1", x = 3000040, y = 500000, IsTow = true, IsTaskPointValid = true, AngleForSplit = 0.2 };
+                tower.AddTaskPoints[0] = new QUADATIA.Data.XYH(3000045, 500003, 12);
+                list.Add(tower);
+                try
+                {
+                    ctlPowerStake c = new ctlPowerStake();
+                    Invoke(c, "Initialize");
+                    ComboBox peg = (ComboBox)Member(c, "cmbPeg"), legs = (ComboBox)Member(c, "cmbLeg");
+                    peg.SelectedIndex = 0;
+                    poleLegs = legs.Items.Count;
+                    peg.SelectedIndex = 1;
+                    towerLegs = legs.Items.Count;
+                    legs.SelectedIndex = 4;
+                    PowerLine l = Document.MySet.ReferencePegLeg;
+                    leg = new[] { l.QDx, l.QDy, l.ZDx, l.ZDy };
+                    Invoke(c, "Release");
+                }
+                finally
+                {
+                    list.Clear();
+                    Document.MySet.StakingPeg = null;
+                    Document.MySet.IsRefLegSelected = false;
+                }
+            });
+            Assert.Equal(4, poleLegs);
+            Assert.Equal(12, towerLegs);
+            Assert.Equal(new double[] { 3000040, 500000, 3000045, 500003 }, leg);
+        }
+
+        /// <summary>
         /// ctlTowerSurvey with no tower left in the peg list: the staking peg is cleared, and
         /// "point on line" asks for a peg instead of taking the point.
         /// </summary>
