@@ -127,7 +127,9 @@ namespace QUADATIA.UI
                     return;
                 }
                 //检查输入文本
-                if (value.Length >=mHostTextbox.MaxLength)
+                // Before a box is registered, the length is that of the registered box, 9.
+                int maxLength = mHostTextbox != null ? mHostTextbox.MaxLength : 9;
+                if (value.Length >=maxLength)
                 {
                     //将尾加上的方向字符判断拿出来
                     if (value.Substring(value.Length - 1).Equals("S") || value.Substring(value.Length - 1).Equals("N") || value.Substring(value.Length - 1).Equals("s") || value.Substring(value.Length - 1).Equals("n"))
@@ -137,27 +139,27 @@ namespace QUADATIA.UI
                         // MaxLength characters.
                         if (value.Substring(0, 1).Equals("0") || value.Substring(0, 1).Equals("S") || value.Substring(0, 1).Equals("N"))
                         {
-                            value = value.Substring(1, mHostTextbox.MaxLength - 1) + value.Substring(value.Length - 1);
+                            value = value.Substring(1, maxLength - 1) + value.Substring(value.Length - 1);
                         }
                         else
                         {
-                            value = value.Substring(0, mHostTextbox.MaxLength - 1) + value.Substring(value.Length - 1);
+                            value = value.Substring(0, maxLength - 1) + value.Substring(value.Length - 1);
                         }
                     }
                     else
                     {
                         if (value.Substring(0, 1).Equals("0") || value.Substring(0, 1).Equals("N"))
                         {
-                            value = value.Substring(1, mHostTextbox.MaxLength - 1) + "N";
+                            value = value.Substring(1, maxLength - 1) + "N";
                         }
                         else if (value.Substring(0, 1).Equals("S"))
                         {
-                            value = value.Substring(1, mHostTextbox.MaxLength - 1) + "S";
+                            value = value.Substring(1, maxLength - 1) + "S";
                         }
                         else
                         {
                             // With no hemisphere letter at the end, north is assumed.
-                            value = value.Substring(0, mHostTextbox.MaxLength - 1) + "N";
+                            value = value.Substring(0, maxLength - 1) + "N";
                         }
                     }
                 }
@@ -428,8 +430,9 @@ namespace QUADATIA.UI
         }
         private void On_HostTextbox_KeyUp(object sender, KeyEventArgs e)
         {
-            // Syncs the numbers after every key release. It expects exactly two colons, otherwise
-            // the stored text resets to zero north.
+            // Syncs the numbers after every key release. It expects exactly two colons and three
+            // numeric fields, otherwise (for example after a paste) the stored text resets to zero
+            // north.
             mStrLat = mHostTextbox.Text;
             //获取度分秒
             string[] temp = new string[3];
@@ -437,14 +440,7 @@ namespace QUADATIA.UI
             Double du;
             Double fen;
             Double miao;
-            if (temp.Length == 3)
-            {
-                // Double.Parse throws on a non-numeric field, for example one left by a paste.
-                du = Double.Parse(temp[0]);
-                fen = Double.Parse(temp[1]);
-                miao = Double.Parse(temp[2]);
-            }
-            else
+            if (temp.Length != 3 || !Double.TryParse(temp[0], out du) || !Double.TryParse(temp[1], out fen) || !Double.TryParse(temp[2], out miao))
             {
                 du = 0;
                 fen = 0;

@@ -125,11 +125,12 @@ namespace QUADATIA.UI
                 }
                 else
                 {
-                    // For any non-empty value, this reads m_hostTextbox.MaxLength, so Regist must
-                    // have been called first. The branches below re-shape the fixed-length text
+                    // The length is the registered box's MaxLength, or 16, the one Regist gives,
+                    // before a box is registered. The branches below re-shape the fixed-length text
                     // after an overflow or a shortfall. They look at the first character and at
                     // whether the last one is the hemisphere letter.
-                    if (value.Length >= m_hostTextbox.MaxLength)
+                    int maxLength = m_hostTextbox != null ? m_hostTextbox.MaxLength : 16;
+                    if (value.Length >= maxLength)
                     {
                         if (value.Substring(value.Length - 1).Equals("W") ||
                             value.Substring(value.Length - 1).Equals("w") ||
@@ -142,12 +143,12 @@ namespace QUADATIA.UI
                                 value.Substring(0, 1).Equals("2"))
                             // 如果第一个字符是0,1,2，则从最后一位逆向删除字符（因是固定长度，故从最后删除一个相当于从前面向后删除）
                             {
-                                value = value.Substring(1, m_hostTextbox.MaxLength - 1) + value.Substring(value.Length - 1);
+                                value = value.Substring(1, maxLength - 1) + value.Substring(value.Length - 1);
                             }
                             else
                             // 否则从最后一位逆向删除字符
                             {
-                                value = value.Substring(0, m_hostTextbox.MaxLength - 1) + value.Substring(value.Length - 1);
+                                value = value.Substring(0, maxLength - 1) + value.Substring(value.Length - 1);
                             }
                         }
                         else
@@ -157,17 +158,17 @@ namespace QUADATIA.UI
                                 value.Substring(0, 1).Equals("1"))
                             // 如果第一个字符0或1，则需从开头删除一位，并在末尾追加0
                             {
-                                value = value.Substring(1, m_hostTextbox.MaxLength - 1) + "0";
+                                value = value.Substring(1, maxLength - 1) + "0";
                             }
                             else if (value.Substring(0, 1).Equals("2"))
                             // 如果第一个字符 2,则从开头删除一位，并在末尾追加W
                             {
-                                value = value.Substring(1, m_hostTextbox.MaxLength - 1) + "W";
+                                value = value.Substring(1, maxLength - 1) + "W";
                             }
                             else
                             // 否则从最后一位逆向删除字符
                             {
-                                value = value.Substring(0, m_hostTextbox.MaxLength - 1) + "W";
+                                value = value.Substring(0, maxLength - 1) + "W";
                             }
                         }
                     }
@@ -461,17 +462,11 @@ namespace QUADATIA.UI
             m_strText = m_hostTextbox.Text;
             string[] arrData = new string[3];
             // The hemisphere letter is dropped and the rest is split on ':'. Only exactly three
-            // fields are parsed, and any other count resets the value to zero. double.Parse uses
-            // the current culture's decimal separator.
+            // numeric fields are taken, and anything else (for example a paste) resets the value
+            // to zero. double.TryParse uses the current culture's decimal separator.
             arrData = m_strText.Length > 0 ? m_strText.Substring(0, m_strText.Length - 1).Split(':') : new string[0];
             double dblDeg, dblMin, dblSec;
-            if (arrData.Length == 3)
-            {
-                dblDeg = double.Parse(arrData[0]);
-                dblMin = double.Parse(arrData[1]);
-                dblSec = double.Parse(arrData[2]);
-            }
-            else
+            if (arrData.Length != 3 || !double.TryParse(arrData[0], out dblDeg) || !double.TryParse(arrData[1], out dblMin) || !double.TryParse(arrData[2], out dblSec))
             {
                 dblSec = dblMin = dblDeg = 0.0;
                 m_strText = strZeroDeg;

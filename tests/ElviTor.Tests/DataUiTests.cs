@@ -158,6 +158,17 @@ namespace ElviTor.Tests
                 lo.SelectionStart = 1;
                 lo.Type("2");
                 Assert.Equal(-20.2, lon.longAngle, 9);
+
+                // A paste (Ctrl+V passes KeyPress) that leaves a field that is no number gives 0.
+                la.Text = "ab:cd:efN";
+                la.Type("\u0016");
+                Assert.Equal(0, lat.latAngle, 9);
+                lo.Text = "abc:de:fg.hijklE";
+                lo.Type("\u0016");
+                Assert.Equal(0, lon.longAngle, 9);
+                // Text given before a box is registered is read as a registered box reads it.
+                Assert.Equal(12.51, new LatitudeInput { strText = "12:30:36N" }.latAngle, 9);
+                Assert.Equal(90, new LongitudeInput { strText = "90:00:00E" }.longAngle, 9);
             }
         }
 
