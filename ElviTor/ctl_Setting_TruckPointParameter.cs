@@ -136,6 +136,10 @@ namespace ElviTor
                             return false;
                     }
                 }
+                else
+                {
+                    Document.GpsMsg.Position.GetNewData -= CheckTruckPointParameter;
+                }
                 return true;
             }
             catch (System.Exception)
@@ -494,7 +498,13 @@ namespace ElviTor
 
             tr.Close();
 
-            TruckPoint.TryParse(str, out _TrunkPoint);
+            // A file that does not parse leaves the working offset as it was.
+            TruckPoint parsed;
+            if (!TruckPoint.TryParse(str, out parsed))
+            {
+                return;
+            }
+            _TrunkPoint = parsed;
 
             _TrunkPoint.UpdateByOffset();
 

@@ -423,6 +423,44 @@ namespace ElviTor.Tests
                 Document.ProjectData.ListControl.Remove(p);
             }
         }
+        /// <summary>
+        /// Grid shift: importing a file that holds no offset keeps the offset shown, and closing the
+        /// page with the offset unchanged and not in use stops its live position updates.
+        /// </summary>
+        [Fact]
+        public void TruckPointParameter_UnreadableImportKeepsTheOffset_AndCloseStopsPositionUpdates()
+        {
+            _ = startup.Value;
+            TruckPoint old = Document.ProjectData.truckpt;
+            string bad = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".tp");
+            System.IO.File.WriteAllText(bad, "not an offset");
+            Document.ProjectData.truckpt = new TruckPoint { Sy = 530000.25, Ty = 530001.0, Dy = -0.75 };
+            double shown = 0;
+            bool closed = false, listening = true;
+            try
+            {
+                List<string> forms = RunAnswering(() =>
+                {
+                    ctl_Setting_TruckPointParameter page = new ctl_Setting_TruckPointParameter();
+                    Init(page);
+                    Call(page, "btnParameterPage_Click");
+                    Call(page, "btnImport_Click");
+                    shown = ((QUADATIATextBox)Field(page, "txtOffsetY")).data;
+                    closed = page.CloseCheck();
+                    Delegate d = (Delegate)Field(Document.GpsMsg.Position, "getNewData");
+                    listening = d != null && d.GetInvocationList().Any(h => h.Target == page);
+                }, f => f is MyFileDialog, DialogResult.OK, f => { f.GetType().GetField("selectedFilePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f, bad); Call(f, "btnOK_Click"); });
+                Assert.Equal(new[] { "MyFileDialog" }, forms);
+                Assert.Equal(-0.75, shown, 6);
+                Assert.True(closed);
+                Assert.False(listening);
+            }
+            finally
+            {
+                Document.ProjectData.truckpt = old;
+                System.IO.File.Delete(bad);
+            }
+        }
         /// <summary>A datum typed into CoordSetCE on the survey page, kept on leaving the page, is what conversions use.</summary>
         [Fact]
         public void SurveyPage_DatumTypedIntoCoordSetCE_IsUsedByConversionsAfterLeavingThePage()
